@@ -1,0 +1,11 @@
+namespace GmailNotifierPro.PluginInterface
+{
+    public interface IPluginFeatureProvider
+    {
+        string GetAdditionalFeatures();
+
+        bool SendMail(Mail mail);
+
+        int GetAccountIDByDescription(string description);
+    }
+}

@@ -1,0 +1,42 @@
+using System;
+using System.IO;
+using System.Xml.Serialization;
+
+namespace GmailNotifierPro
+{
+    [Serializable]
+    public class MailAttachment
+    {
+        public MailAttachment()
+        { }
+
+        public string Filename { get; set; }
+        public string StorageFilename { get; set; }
+        public string ContentType { get; set; }
+        public long Size { get; set; }
+
+        [XmlIgnore]
+        public bool DecryptBeforeSend { get; set; }
+
+        public void StoreEncrypted(Stream attStream)
+        {
+            byte[] buffer = new byte[Size];
+            attStream.Read(buffer, 0, (int)Size);
+            using (FileCipher cipher = new FileCipher(null, null))
+            {
+                byte[] encBuffer = cipher.Encrypt(buffer);
+                File.WriteAllBytes(StorageFilename, encBuffer);
+            }
+        }
+
+        public void StoreDecrypted(string outputFilename)
+        {
+            byte[] buffer = File.ReadAllBytes(this.StorageFilename);
+            using (FileCipher cipher = new FileCipher(null, null))
+            {
+                byte[] decBuffer = cipher.Decrypt(buffer);
+                File.WriteAllBytes(outputFilename, decBuffer);
+            }
+        }
+    }
+}
