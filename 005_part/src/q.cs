@@ -5,9 +5,9 @@ using System.Xml;
 using System.Xml.Serialization;
 using BelroRia;
 
-public sealed class UpdateHelper
+public sealed class ReleaseManager
 {
-    public string GetFileName(string path)
+    public string GetFilenameFromUrl(string path)
     {
         string result = path;
         string source = path;
@@ -31,7 +31,7 @@ public sealed class UpdateHelper
         return result;
     }
 
-    public ReleaseInfo LoadReleaseInfoFromFile(string fileName)
+    public ReleaseInfo GetReleaseInfoFromFile(string fileName)
     {
         ReleaseInfo info = null;
         XmlSerializer serializer = new XmlSerializer(typeof(ReleaseInfo));
@@ -47,7 +47,7 @@ public sealed class UpdateHelper
         }
         catch (Exception ex)
         {
-            Logger.bu(ex, true, null);
+            Logger.LogException(ex, true, null);
         }
         finally
         {
@@ -73,7 +73,7 @@ public sealed class UpdateHelper
         }
         catch (Exception ex)
         {
-            Logger.bu(ex, true, null);
+            Logger.LogException(ex, true, null);
         }
         finally
         {
@@ -123,7 +123,7 @@ public sealed class UpdateHelper
         return result;
     }
 
-    public VersionComparison CompareToVersion(Version version, string other)
+    public VersionState CompareVersion(Version version, string other)
     {
         string[] parts = other.Split('.');
         int major = 0;
@@ -143,32 +143,32 @@ public sealed class UpdateHelper
         }
         if (version.Major > major)
         {
-            return VersionComparison.Newer;
+            return VersionState.Newer;
         }
         if (version.Major < major)
         {
-            return VersionComparison.Older;
+            return VersionState.Older;
         }
         if (version.Minor > minor)
         {
-            return VersionComparison.Newer;
+            return VersionState.Newer;
         }
         if (version.Minor < minor)
         {
-            return VersionComparison.Older;
+            return VersionState.Older;
         }
         if (version.Build > build)
         {
-            return VersionComparison.Newer;
+            return VersionState.Newer;
         }
         if (version.Build < build)
         {
-            return VersionComparison.Older;
+            return VersionState.Older;
         }
-        return VersionComparison.Equal;
+        return VersionState.Equal;
     }
 
-    public VersionComparison CompareVersions(string first, string second)
+    public VersionState CompareVersion(string first, string second)
     {
         string[] firstParts = first.Split('.');
         int firstMajor = 0;
@@ -204,47 +204,56 @@ public sealed class UpdateHelper
         }
         if (firstMajor > secondMajor)
         {
-            return VersionComparison.Newer;
+            return VersionState.Newer;
         }
         if (firstMajor < secondMajor)
         {
-            return VersionComparison.Older;
+            return VersionState.Older;
         }
         if (firstMinor > secondMinor)
         {
-            return VersionComparison.Newer;
+            return VersionState.Newer;
         }
         if (firstMinor < secondMinor)
         {
-            return VersionComparison.Older;
+            return VersionState.Older;
         }
         if (firstBuild > secondBuild)
         {
-            return VersionComparison.Newer;
+            return VersionState.Newer;
         }
         if (firstBuild < secondBuild)
         {
-            return VersionComparison.Older;
+            return VersionState.Older;
         }
-        return VersionComparison.Equal;
+        return VersionState.Equal;
     }
 
     public void ReplaceFileInDirectory(string fileName, string sourceDirectory, string targetDirectory)
     {
-        Logger.bs("Upgrade File: " + sourceDirectory + "/" + fileName);
+        Logger.LogMessage("Upgrade File: " + sourceDirectory + "/" + fileName);
         if (File.Exists(sourceDirectory + "/" + fileName))
         {
-            Logger.bs("Deleting: " + targetDirectory + fileName);
+            Logger.LogMessage("Deleting: " + targetDirectory + fileName);
             File.Delete(targetDirectory + fileName);
-            Logger.bs("Moving: " + sourceDirectory + "/" + fileName + " to: " + targetDirectory + fileName);
+            Logger.LogMessage("Moving: " + sourceDirectory + "/" + fileName + " to: " + targetDirectory + fileName);
             File.Move(sourceDirectory + "/" + fileName, targetDirectory + fileName);
-            Logger.bs("Success");
+            Logger.LogMessage("Success");
         }
     }
 }
 
 namespace BelroRia
 {
+    /// <summary>How a version compares to another; GreaterVersion: the other one is greater.</summary>
+    public enum VersionState
+    {
+        Newer,
+        Older,
+        Equal,
+        GreaterVersion = Older
+    }
+
     [Serializable]
     public class FileItem
     {

@@ -186,7 +186,7 @@ public sealed class MainForm : Form {
 	 }
 
 	 string translation = row.Cells[3].Value as string;
-	 string english = row.Cells[2].Value as string;
+	 string english = row.Cells[1].Value as string;
 
 	 if (translation != null) {
 			ProcessModifiedPercentages(row, translation, english);
@@ -291,6 +291,8 @@ public sealed class MainForm : Form {
 	 }
 
 	 translationItemSource.List.Add(list);
+	 dataGridView1.DataMember = string.Empty;
+	 dataGridView1.DataSource = list.List;
 	 ProcessAllRows();
 
 	 this.Text = "CYVIDOR Translator - " + Path.GetFileName(_filePath);

@@ -20,6 +20,15 @@ internal sealed class ResourceStrings {
     [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
     internal ResourceStrings() {
     }
+    
+    internal static global::System.Resources.ResourceManager ResourceManager {
+        get {
+            if (object.ReferenceEquals(resourceMan, null)) {
+                resourceMan = new global::System.Resources.ResourceManager("GmailNotifierPro.Translations.Strings", typeof(ResourceStrings).Assembly);
+            }
+            return resourceMan;
+        }
+    }
 }
 
 #pragma warning restore 1591

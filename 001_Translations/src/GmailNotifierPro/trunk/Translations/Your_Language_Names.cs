@@ -252,7 +252,7 @@ namespace GmailNotifierPro.Translations
                 {
                     foreach (string testFile in testFiles)
                     {
-                        string fileName = System.IO.Path.GetFileNameWithoutExtension(testFile);
+                        string fileName = System.IO.Path.GetFileNameWithoutExtension(System.IO.Path.GetFileNameWithoutExtension(testFile));
                         languages.Add(
                             new LanguageInfo
                             {
@@ -274,7 +274,7 @@ namespace GmailNotifierPro.Translations
             return languages;
         }
 
-        public byte[] GetLanguageResource(string languageCode)
+        public byte[] GetLanguageResource(string languageCode, string startupPath)
         {
             byte[] resource = null;
 
@@ -292,7 +292,7 @@ namespace GmailNotifierPro.Translations
                     }
                     else
                     {
-                        resource = System.IO.File.ReadAllBytes(language.LanguageCode.Replace(".dotlng", string.Empty) + ".GMN.language");
+                        resource = System.IO.File.ReadAllBytes(System.IO.Path.Combine(startupPath, language.LanguageCode.Replace(".dotlng", string.Empty) + ".GMN.language"));
                     }
                 }
 
@@ -304,6 +304,19 @@ namespace GmailNotifierPro.Translations
             }
 
             return resource;
+        }
+
+        public static bool IsRightToLeft(string languageCode)
+        {
+            try
+            {
+                return new System.Globalization.CultureInfo(languageCode).TextInfo.IsRightToLeft;
+            }
+            catch (Exception)
+            {
+                // testing files and unknown codes read left to right
+                return false;
+            }
         }
 
         private static int CompareByDisplayName(LanguageInfo lng1, LanguageInfo lng2)
