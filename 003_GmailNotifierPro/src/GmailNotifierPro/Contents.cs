@@ -4,7 +4,6 @@ using GmailNotifierPro;
 using GmailNotifierPro.Properties;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
-using Microsoft.WindowsAPICodePack.Taskbar;
 
 
 public sealed class AtomEntry : FeedItem
