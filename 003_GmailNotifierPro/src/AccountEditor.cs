@@ -330,7 +330,7 @@ internal sealed class AccountEditor
 
     private void ExportFromDlgMailSettingToMailAccount(ref MailAccount inA1, AccountEditForm inD1)
     {
-        inD1.GetAccountData().CopySettingsTo(inA1);
+        inD1.GetAccountData().ApplyTo(inA1);
         inA1.MyName = inD1.GetDisplayName();
         inA1.AutoBcc = inD1.GetServerName();
         inA1.AdvMailAccountSettings.CopyFrom(inD1.BuildAdvancedSettings());
@@ -373,7 +373,7 @@ internal sealed class AccountEditor
 
     private void ExportFromDlgCalSettingToCalAccount(ref CalAccount inA1, CalendarAccountPanel inD1)
     {
-        inD1.GetAccountSettings().CopySettingsTo(inA1);
+        inD1.GetAccountSettings().ApplyTo(inA1);
         inA1.CalendarId = inD1.GetCalendarId();
         inA1.UseCustomCalendarId = inD1.UsesCustomCalendarId();
     }
@@ -396,7 +396,7 @@ internal sealed class AccountEditor
 
     private void ExportFromDlgReaderSettingToReaderAccount(ref ReaderAccount inA1, EditAccountForm inD1)
     {
-        inD1.GetAccountSettings().CopySettingsTo(inA1);
+        inD1.GetAccountSettings().ApplyTo(inA1);
         inA1.UseCustomLabel = inD1.UseCustomLabel();
         inA1.Label = inD1.GetLabel();
         inA1.MaxItems = inD1.GetMaxItems();
@@ -404,12 +404,12 @@ internal sealed class AccountEditor
 
     private void ExportFromDlgDocsSettingToDocsAccount(ref PasswordAccount inA1, DocsAccountForm inD1)
     {
-        inD1.GetAccountData().CopySettingsTo(inA1);
+        inD1.GetAccountData().ApplyTo(inA1);
     }
 
     private void ExportFromDlgGPlusStreamSettingToGPlusAccount(ref GPlusAccount inA1, GPlusAccountEditor inD1)
     {
-        inD1.GetSettings().CopySettingsTo(inA1);
+        inD1.GetSettings().ApplyTo(inA1);
         inA1.AccessToken = inD1.GetAccessToken();
         inA1.RefreshToken = inD1.GetRefreshToken();
         inA1.AccessTokenExpirationUtc = inD1.GetAccessTokenExpiration();
@@ -430,12 +430,12 @@ internal sealed class AccountEditor
 
     private void ExportFromDlgCalSettings_MS_copyToMicrosoftCalendarAccount(ref MicrosoftCalendarAccount inA1, MicrosoftCalendarAccountSettingsForm inD1)
     {
-        inD1.GetSettings().CopySettingsTo(inA1);
+        inD1.GetSettings().ApplyTo(inA1);
     }
 
     private void ExportFromDlgFeedlySettingToFeedlyAccount(ref FeedlyAccount inA1, FeedlyAccountForm inD1)
     {
-        inD1.BuildSettings().CopySettingsTo(inA1);
+        inD1.BuildSettings().ApplyTo(inA1);
         inA1.UseCustomLabel = inD1.UseCustomLabel();
         inA1.Label = inD1.GetLabel();
         inA1.MaxItems = inD1.GetMaxItems();

@@ -31,7 +31,7 @@ internal sealed class OptionsForm : NotifierPageDialog
 
 	public static void ShowOptions(Form owner, Type pageType)
 	{
-		if (new PasswordGuard().RequestAccess(ConfigArea.Options))
+		if (new PasswordGuard().RequestAccess(ConfigArea.TAB))
 		{
 			new OptionsForm(owner, pageType).ShowDialog(owner);
 		}

@@ -53,7 +53,7 @@ internal sealed class ActionMatcher
 			string value = null;
 			if (rule.ItemAttribute == ItemAttribute.Body)
 			{
-				value = item.hii();
+				value = item.GetPlainText();
 			}
 			else if (rule.ItemAttribute == ItemAttribute.From)
 			{

@@ -168,7 +168,7 @@ namespace GmailNotifierPro
         {
             List<KeyValuePair<string, string>> doc = new List<KeyValuePair<string, string>>();
             doc.Add(new KeyValuePair<string, string>(ResourceLocalizer.Translate(LStrings.Items, true), TwitterData.UnreadCount().ToString()));
-            doc.Add(new KeyValuePair<string, string>(ResourceLocalizer.Translate(LStrings.LastUpdate, true), ProviderUpdateInfo.GetLastUpdateText().ToString()));
+            doc.Add(new KeyValuePair<string, string>(ResourceLocalizer.Translate(LStrings.LastUpdate, true), ProviderUpdateInfo.GetLastChecked().ToString()));
             return doc;
         }
 

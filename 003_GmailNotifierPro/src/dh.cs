@@ -176,7 +176,7 @@ internal sealed class MailPipeListener
         MailInfo mailInfo = new MailInfo();
         mailInfo.Title = pipeMessage.ReadString();
         
-        mailInfo.SetSubject(pipeMessage.ReadString());
+        mailInfo.SetBodyText(pipeMessage.ReadString());
         
         for (Int32 i = pipeMessage.ReadInt32(); i > 0; i--)
         {
@@ -225,7 +225,7 @@ internal sealed class MailPipeListener
         context.GetTrayIcon().BeginInvoke(new MethodInvoker(delegate()
         {
             AccountContext notification = new AccountContext();
-            notification.SetSession(MailPriority.MailTo);
+            notification.SetSession(ComposeMode.MailTo);
             notification.SetInfo(mailInfo);
             AttachmentHelper.AddNotification(notification);
         }));

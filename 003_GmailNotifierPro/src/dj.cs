@@ -167,9 +167,9 @@ internal sealed class CalendarService2
                 foreach (JToken item in items)
                 {
                     CalendarItem calItem = new CalendarItem();
-                    calItem.SetAccountID(ca.ID);
+                    calItem.SetAccountId(ca.ID);
                     calItem.SetAppointmentID((String)item.Value<String>(@"id"));
-                    calItem.SetSubject((String)item.Value<String>(@"summary"));
+                    calItem.Title = (String)item.Value<String>(@"summary");
                     calItem.Link = (String)item.Value<String>(@"htmlLink");
                     calItem.SetNoteDescription((String)item.Value<String>(@"description"));
                     String smst = (String)item.Value<JToken>(@"start").Value<String>(@"dateTime");
@@ -221,14 +221,14 @@ internal sealed class CalendarService2
                     if (reminders == null || reminders.Value<Boolean>(@"useDefault"))
                     {
                         // use default
-                        calItem.SetReminderValue(defaultReminderValue);
+                        calItem.SetReminderSeconds(defaultReminderValue);
                     }
                     else
                     {
                         JArray reminderOverrides = reminders.Value<JArray>("overrides");
                         if (reminderOverrides == null)
                         {
-                            calItem.SetReminderValue(-1);
+                            calItem.SetReminderSeconds(-1);
                         }
                         else
                         {
@@ -236,7 +236,7 @@ internal sealed class CalendarService2
                             {
                                 if ((String)reminder.Value<String>(@"method") == @"popup")
                                 {
-                                    calItem.SetReminderValue((Int32)(reminder.Value<Int32>(@"minutes") * 60));
+                                    calItem.SetReminderSeconds((Int32)(reminder.Value<Int32>(@"minutes") * 60));
                                     break;
                                 }
                             }

@@ -48,7 +48,7 @@ internal sealed class PopAccountState : IInitializable
 
     public void Reset()
     {
-        PopMailChecker checker = MainApplicationContext.GetInstance().GetPopupNotifier().CommandCreateByAccountScheme(GetAccount()) as PopMailChecker;
+        PopMailChecker checker = MainApplicationContext.GetInstance().GetPopupNotifier().GetChecker(GetAccount()) as PopMailChecker;
         checker.DeleteMessages(this);
     }
 }

@@ -82,7 +82,7 @@ internal sealed partial class MailOptionsPanel : BaseUserControl
         mapiExitAfterRequestCheck.Checked = GNconfig.Data.MapiExitAfterRequest;
         useGmailSignatureCheck.Checked = GNconfig.Data.UseGmailSignature;
         txtUsername.Text = GNconfig.Data.GoogleAppsBusinessUsername;
-        txtPassword.Text = PasswordProtector.Unprotect(GNconfig.Data.GoogleAppsBusinessPassword);
+        txtPassword.Text = PasswordProtector.Decrypt(GNconfig.Data.GoogleAppsBusinessPassword);
 
         UpdateControls();
     }
@@ -120,7 +120,7 @@ internal sealed partial class MailOptionsPanel : BaseUserControl
         GNconfig.Data.MapiExitAfterRequest = mapiExitAfterRequestCheck.Checked;
         GNconfig.Data.UseGmailSignature = useGmailSignatureCheck.Checked;
         GNconfig.Data.GoogleAppsBusinessUsername = txtUsername.Text;
-        GNconfig.Data.GoogleAppsBusinessPassword = PasswordProtector.Protect(txtPassword.Text);
+        GNconfig.Data.GoogleAppsBusinessPassword = PasswordProtector.Encrypt(txtPassword.Text);
         GNconfig.Data.AlwaysCheckDefaultApplication = alwaysCheckDefaultAppCheck.Checked;
 
         MailClientRegistrator registrator = new MailClientRegistrator();

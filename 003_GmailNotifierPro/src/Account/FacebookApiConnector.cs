@@ -342,7 +342,7 @@ sealed class FacebookNotifier
                         AppendToken(tmpLastName),
                         AppendToken(tmpFirstName));
 
-                    model.SetSmallContent(string.Concat(smallest, AppendToken(tmpDescription)));
+                    model.SetSummary(string.Concat(smallest, AppendToken(tmpDescription)));
 
                     if (!string.IsNullOrEmpty(smallest) || type == FacebookEventType.FriendRequest)
                     {

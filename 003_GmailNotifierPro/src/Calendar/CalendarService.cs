@@ -61,9 +61,9 @@ internal sealed class CalendarService
 			foreach (JToken entry in (JArray)data)
 			{
 				CalendarItem item = new CalendarItem();
-				item.SetParentAccount(account.ID);
-				item.SetTitle(entry.Value<string>(StringDecoder.Decode(-870399961)));
-				item.SetDescription(entry.Value<string>(StringDecoder.Decode(-870399847)));
+				item.SetAccountId(account.ID);
+				item.Title = entry.Value<string>(StringDecoder.Decode(-870399961));
+				item.SetNoteDescription(entry.Value<string>(StringDecoder.Decode(-870399847)));
 				item.SetLocation(entry.Value<string>(StringDecoder.Decode(-870394265)));
 
 				if (entry.Value<string>(StringDecoder.Decode(-870394218)) != null)
@@ -73,8 +73,8 @@ internal sealed class CalendarService
 
 				try
 				{
-					item.SetStartTime(DateTime.Parse((string)entry.SelectToken(StringDecoder.Decode(-870394230))).ToLocalTime());
-					item.SetEndTime(DateTime.Parse((string)entry.SelectToken(StringDecoder.Decode(-870394181))).ToLocalTime());
+					item.SetAppointmentStartTime(DateTime.Parse((string)entry.SelectToken(StringDecoder.Decode(-870394230))).ToLocalTime());
+					item.SetAppointmentStopTime(DateTime.Parse((string)entry.SelectToken(StringDecoder.Decode(-870394181))).ToLocalTime());
 				}
 				catch (Exception)
 				{
@@ -82,8 +82,8 @@ internal sealed class CalendarService
 
 				item.ItemID = entry.Value<string>(StringDecoder.Decode(-870396434)) +
 					StringDecoder.Decode(-870388657) +
-					(item.GetStartTime().Ticks / 10000000L).ToString();
-				item.Issued = item.GetStartTime();
+					(item.GetAppointmentStartTime().Ticks / 10000000L).ToString();
+				item.Issued = item.GetAppointmentStartTime();
 				result.items.Add(item);
 			}
 		}

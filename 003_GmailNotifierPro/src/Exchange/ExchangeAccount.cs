@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using FeedDotNet.Common;
 using System.Drawing;
 using BelroRia;
 

@@ -1,4 +1,3 @@
-using FeedDotNet.Common;
 using Microsoft.Exchange.WebServices.Data;
 using System;
 using System.Linq;
@@ -35,11 +34,11 @@ namespace GmailNotifierPro
         {
             get
             {
-                return PasswordProtector.DecryptString(EncryptedPassword);
+                return PasswordProtector.Decrypt(EncryptedPassword);
             }
             set
             {
-                EncryptedPassword = PasswordProtector.EncryptString(value);
+                EncryptedPassword = PasswordProtector.Encrypt(value);
             }
         }
 

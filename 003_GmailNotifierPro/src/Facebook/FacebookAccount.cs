@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using FeedDotNet.Common;
 using System.Drawing;
 using System.ComponentModel;
 using System.Xml.Serialization;
@@ -105,7 +104,7 @@ namespace GmailNotifierPro
         {
             List<KeyValuePair<string, string>> res = new List<KeyValuePair<string, string>>();
             res.Add(new KeyValuePair<string, string>(ResourceLocalizer.Translate(LStrings.Items, true), FacebookData.UnreadCount().ToString()));
-            res.Add(new KeyValuePair<string, string>(ResourceLocalizer.Translate(LStrings.LastUpdate, true), ProviderUpdateInfo.GetUpdatedWhen().ToString()));
+            res.Add(new KeyValuePair<string, string>(ResourceLocalizer.Translate(LStrings.LastUpdate, true), ProviderUpdateInfo.GetLastChecked().ToString()));
             return res;
         }
 

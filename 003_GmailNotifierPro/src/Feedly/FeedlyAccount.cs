@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using FeedDotNet.Common;
 using System.Drawing;
 using System.ComponentModel;
 using System.Xml.Serialization;
@@ -60,15 +59,15 @@ namespace GmailNotifierPro
 
         public override void PrepareLoad()
         {
-            AccessToken = PasswordProtector.DecryptString(EncryptedAccessToken);
-            RefreshToken = PasswordProtector.DecryptString(EncryptedRefreshToken);
+            AccessToken = PasswordProtector.Decrypt(EncryptedAccessToken);
+            RefreshToken = PasswordProtector.Decrypt(EncryptedRefreshToken);
             base.PrepareLoad();
         }
 
         public override void PrepareSave()
         {
-            EncryptedAccessToken = PasswordProtector.EncryptString(AccessToken);
-            EncryptedRefreshToken = PasswordProtector.EncryptString(RefreshToken);
+            EncryptedAccessToken = PasswordProtector.Encrypt(AccessToken);
+            EncryptedRefreshToken = PasswordProtector.Encrypt(RefreshToken);
             base.PrepareSave();
         }
 
@@ -143,7 +142,7 @@ namespace GmailNotifierPro
         {
             List<KeyValuePair<string, string>> res = new List<KeyValuePair<string, string>>();
             res.Add(new KeyValuePair<string, string>(ResourceLocalizer.Translate(LStrings.Items, true), FeedlyData.UnreadCount().ToString()));
-            res.Add(new KeyValuePair<string, string>(ResourceLocalizer.Translate(LStrings.LastUpdate, true), ProviderUpdateInfo.GetUpdatedWhen().ToString()));
+            res.Add(new KeyValuePair<string, string>(ResourceLocalizer.Translate(LStrings.LastUpdate, true), ProviderUpdateInfo.GetLastChecked().ToString()));
             return res;
         }
 

@@ -153,7 +153,7 @@ internal sealed partial class FeedlyAccountForm : BaseUserControl
 			{
 				labels = MainApplicationContext.GetInstance().GetPopupNotifier()
 					.GetCheckDetails(this.CreateAccountCopy() as FeedlyAccount)
-					.GetLabels();
+					.GetDisplayNames();
 			}
 
 			this.labelComboBox.Items.AddRange(labels.ToArray());

@@ -114,7 +114,7 @@ internal sealed class FacebookAccountChecker : AccountEditorBase
         return tc;
     }
 
-    public bool QueueNotification(FacebookAccount fa, MarkReadOnly action, FacebookItemInfo item)
+    public bool QueueNotification(FacebookAccount fa, MarkOperation action, FacebookItemInfo item)
     {
         bool result = false;
         FacebookAccount lFA = fa;

@@ -329,7 +329,7 @@ internal sealed class MailActionMenu
         {
             foreach (IFeatureProvider provider in selection)
             {
-                MainApplicationContext.GetInstance().GetPopupNotifier().CheckAccountNow(provider as Account, true);
+                MainApplicationContext.GetInstance().GetPopupNotifier().QueueCheck(provider as Account, true);
             }
         };
         checkNowItem.Image = ImageResources.ResourceBitmap015();
@@ -508,7 +508,7 @@ internal sealed class MailActionMenu
                 bool supported = true;
                 foreach (CommandActionStep step in commandAction.ActionStepList)
                 {
-                    if (step.StepType == TypeStep.message && (step.MessageCommand & features) != step.MessageCommand)
+                    if (step.StepType == CommandActionStepType.MessageCommand && (step.MessageCommand & features) != step.MessageCommand)
                     {
                         supported = false;
                         break;
@@ -650,7 +650,7 @@ internal sealed class MailActionMenu
         }
         else if (e is MailInfo)
         {
-            AttachmentHelper.ComposeNewMail(accountManager.GetAccount((e as MailInfo).GetOwnerAccountID()) as MailAccount);
+            AttachmentHelper.ComposeNewMail(accountManager.GetAccount((e as MailInfo).GetAccountID()) as MailAccount);
         }
         else
         {

@@ -34,7 +34,7 @@ internal sealed class PopMailChecker : AccountEditorBase
                 try
                 {
                     ConnectionStatus connectionStatus;
-                    using (SessionHolder<Pop3> session = connectionManager.OpenSession<Pop3>(popAccount, out connectionStatus))
+                    using (SessionHolder<Pop3> session = new SessionHolder<Pop3>(popAccount, (Pop3)connectionManager.GetImapMailConnection(popAccount, out connectionStatus)))
                     {
                         if (connectionStatus.GetStatus() == AuthResult.Success)
                         {
@@ -207,7 +207,7 @@ internal sealed class PopMailChecker : AccountEditorBase
                     StringDecoder.Decode(-870398344), AppHelpers.JoinList<string>(request.GetLabels(), true),
                     StringDecoder.Decode(-870399333)));
                 ConnectionStatus status;
-                using (SessionHolder<Pop3> session = connectionManager.OpenSession<Pop3>(request.GetAccount(), out status))
+                using (SessionHolder<Pop3> session = new SessionHolder<Pop3>(request.GetAccount(), (Pop3)connectionManager.GetImapMailConnection(request.GetAccount(), out status)))
                 {
                     if (session.GetSession() == null)
                     {

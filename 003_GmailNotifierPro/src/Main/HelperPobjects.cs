@@ -2,7 +2,7 @@ using GmailNotifierPro;
 
 internal sealed class AccountContext
 {
-	private MailPriority _Session;
+	private ComposeMode _Session;
 	private MailAccount _Account;
 	private MailInfo _Info;
 	private string _StatusMessage;
@@ -11,11 +11,11 @@ internal sealed class AccountContext
 	{
 	}
 
-	public MailPriority GetSession()
+	public ComposeMode GetSession()
 	{
 		return _Session;
 	}
-	public void SetSession(MailPriority value)
+	public void SetSession(ComposeMode value)
 	{
 		_Session = value;
 	}

@@ -57,10 +57,10 @@ sealed class PluginFeatureHost : IPluginFeatureProvider {
 			MainApplicationContext.GetInstance().GetAlertManager().SubscribeAccountChanged((a,b)=>{
 				try {
 					if (b.GetAccountId() > 0) {
-						MailAccount account = MainApplicationContext.GetInstance().GetAlertManager().GetAccount(b.GetAccountId()) as MailAccount;
+						MailAccount account = MainApplicationContext.GetInstance().GetAlertManager().GetAccount(b.GetAccountID()) as MailAccount;
 						if (account != null && account.MailData != null) {
 							List<GmailNotifierPro.PluginInterface.Mail> mails = new List<GmailNotifierPro.PluginInterface.Mail>();
-							foreach (ItemInfo i in account.MailData.Items) {
+							foreach (ItemInfo i in account.MailData.items) {
 								var m = i as MailInfo;
 								if (m != null) {
 									mails.Add(rebexMsgFromMailInfo(m));
@@ -123,8 +123,8 @@ sealed class PluginFeatureHost : IPluginFeatureProvider {
 
 	private Mail rebexMsgFromMailInfo(MailInfo m) {
 		Mail mail = new Mail();
-		mail.AccountID = m.GetAccountId();
-		mail.Body = m.GetBody();
+		mail.AccountID = m.GetAccountID();
+		mail.Body = m.GetBodyHtml();
 		if (m.Author != null) {
 			mail.From = m.Author.Email;
 		}

@@ -59,8 +59,8 @@ internal sealed class ScheduleRuleDialog : BaseUserControl
 			this.SundayCheckBox.Checked = ((rule.Days & Days.Sunday) == Days.Sunday);
 			this.AllDayCheckBox.Checked = rule.IsAllDay;
 			this.SpecificTimesCheckBox.Checked = !rule.IsAllDay;
-			this.TimeFromInput.Value = DateTime.Today.Add(rule.TimeFrom.hkp());
-			this.TimeToInput.Value = DateTime.Today.Add(rule.TimeTo.hkp());
+			this.TimeFromInput.Value = DateTime.Today.Add(rule.TimeFrom.ToTimeSpan());
+			this.TimeToInput.Value = DateTime.Today.Add(rule.TimeTo.ToTimeSpan());
 		}
 		this.UpdateTimeInputsEnabled();
 	}

@@ -10,7 +10,6 @@ using GmailNotifierPro.Properties;
 
 using BelroRia;
 using Rebex.Mail;
-using FeedDotNet;
 
 public sealed partial class MessageViewForm : RibbonFormBase
 {

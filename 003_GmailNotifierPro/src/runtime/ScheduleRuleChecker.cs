@@ -73,10 +73,10 @@ internal sealed class ScheduleChecker
                     {
                         result = true;
                     }
-                    else if (((now.TimeOfDay.CompareTo(rule.TimeFrom.toTimeSpan()) > 0) &&
-                             (now.TimeOfDay.CompareTo(rule.TimeTo.toTimeSpan()) < 0))
+                    else if (((now.TimeOfDay.CompareTo(rule.TimeFrom.ToTimeSpan()) > 0) &&
+                             (now.TimeOfDay.CompareTo(rule.TimeTo.ToTimeSpan()) < 0))
                         ||
-                        ((now.TimeOfDay.CompareTo(rule.TimeFrom.toTimeSpan()) > 0) &&
+                        ((now.TimeOfDay.CompareTo(rule.TimeFrom.ToTimeSpan()) > 0) &&
                          (rule.TimeTo.hour == 0) && (rule.TimeTo.minute == 0)))
                     {
                         result = true;

@@ -1,5 +1,5 @@
 using System;
-using GmailNotifierPro.GNconfig.Data;
+using static GmailNotifierPro.GNconfig;
 
 internal sealed class ProxyHelper {
     #region Methods

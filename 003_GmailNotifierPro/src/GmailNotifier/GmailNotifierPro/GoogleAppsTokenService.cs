@@ -17,7 +17,7 @@ internal sealed class GoogleAppsTokenService
         string token = null;
 
         string userName = HttpUtility.UrlEncode(GNconfig.Data.GoogleAppsBusinessUsername);
-        string password = HttpUtility.UrlEncode(PasswordProtector.Unprotect(GNconfig.Data.GoogleAppsBusinessPassword));
+        string password = HttpUtility.UrlEncode(PasswordProtector.Decrypt(GNconfig.Data.GoogleAppsBusinessPassword));
         string postData = string.Format(StringDecoder.Decode(-870396055), userName, password, StringDecoder.Decode(-870387818));
 
         string response = requestHelper.PerformPost(StringDecoder.Decode(-870395943), postData, ProxyHelper.CreateProxy(), null, null, true, false, null);

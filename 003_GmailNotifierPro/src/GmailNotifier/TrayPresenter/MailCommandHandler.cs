@@ -357,7 +357,7 @@ internal sealed class MailCommandHandler
 
                 if (tempAccount != null)
                 {
-                    FeedUpdater app = MainApplicationContext.GetInstance().GetPopupNotifier().GetInstance(tempAccount) as FeedUpdater;
+                    FeedUpdater app = MainApplicationContext.GetInstance().GetPopupNotifier().GetChecker(tempAccount) as FeedUpdater;
 
                     GmailItem singleReaderInfo;
                     foreach (IFeatureProvider obj in a)
@@ -382,7 +382,7 @@ internal sealed class MailCommandHandler
 
                 if (tempAccount != null)
                 {
-                    FeedlySyncProvider app = MainApplicationContext.GetInstance().GetPopupNotifier().GetInstance(tempAccount) as FeedlySyncProvider;
+                    FeedlySyncProvider app = MainApplicationContext.GetInstance().GetPopupNotifier().GetChecker(tempAccount) as FeedlySyncProvider;
 
                     AtomEntry singleReaderInfo;
                     foreach (IFeatureProvider obj in a)
@@ -390,7 +390,7 @@ internal sealed class MailCommandHandler
                         singleReaderInfo = obj as AtomEntry;
 
                         // Server Actions
-                        if (app.EnqueueAction(tempAccount, BulkMarkAction.MarkRead, singleReaderInfo))
+                        if (app.EnqueueAction(tempAccount, MarkOperation.MarkRead, singleReaderInfo))
                         {
                             // Some providers remove the item from the list                                    
                             singleReaderInfo.State = ItemState.PendingRemove;
@@ -428,7 +428,7 @@ internal sealed class MailCommandHandler
 
                 if (tempAccount != null)
                 {
-                    FacebookAccountChecker app = MainApplicationContext.GetInstance().GetPopupNotifier().GetInstance(tempAccount) as FacebookAccountChecker;
+                    FacebookAccountChecker app = MainApplicationContext.GetInstance().GetPopupNotifier().GetChecker(tempAccount) as FacebookAccountChecker;
 
                     FacebookItemInfo singleReaderInfo;
                     foreach (IFeatureProvider obj in a)
@@ -436,7 +436,7 @@ internal sealed class MailCommandHandler
                         singleReaderInfo = obj as FacebookItemInfo;
 
                         // Filter
-                        if (singleReaderInfo.IsNotFriendRequest() && app.QueueNotification(tempAccount, MarkReadOnly.MarkRead, singleReaderInfo))
+                        if (singleReaderInfo.IsNotFriendRequest() && app.QueueNotification(tempAccount, MarkOperation.MarkRead, singleReaderInfo))
                         {
                             // Some providers remove the item from the list                                    
                             singleReaderInfo.State = ItemState.PendingRemove;
@@ -484,7 +484,7 @@ internal sealed class MailCommandHandler
 
             if (tempAccount != null)
             {
-                FeedUpdater app = MainApplicationContext.GetInstance().GetPopupNotifier().GetInstance(tempAccount) as FeedUpdater;
+                FeedUpdater app = MainApplicationContext.GetInstance().GetPopupNotifier().GetChecker(tempAccount) as FeedUpdater;
 
                 GmailItem singleReaderInfo;
                 foreach (IFeatureProvider obj in a)
@@ -578,7 +578,7 @@ internal sealed class MailCommandHandler
 
                 if (tempAccount != null)
                 {
-                    FeedUpdater app = MainApplicationContext.GetInstance().GetPopupNotifier().GetInstance(tempAccount) as FeedUpdater;
+                    FeedUpdater app = MainApplicationContext.GetInstance().GetPopupNotifier().GetChecker(tempAccount) as FeedUpdater;
 
                     // One call is enough
                     app.EnqueueAction(tempAccount, MarkOperation.MarkReadAll, null);
@@ -598,10 +598,10 @@ internal sealed class MailCommandHandler
 
                 if (tempAccount != null)
                 {
-                    FeedlySyncProvider app = MainApplicationContext.GetInstance().GetPopupNotifier().GetInstance(tempAccount) as FeedlySyncProvider;
+                    FeedlySyncProvider app = MainApplicationContext.GetInstance().GetPopupNotifier().GetChecker(tempAccount) as FeedlySyncProvider;
 
                     // One call is enough
-                    app.EnqueueAction(tempAccount, BulkMarkAction.MarkReadAll, null);
+                    app.EnqueueAction(tempAccount, MarkOperation.MarkReadAll, null);
 
                     foreach (AtomEntry readerData in tempAccount.FeedlyData.BackList())
                     {
@@ -633,11 +633,11 @@ internal sealed class MailCommandHandler
             {
                 FacebookAccount tempAccount = tvInfo as FacebookAccount;
 
-                FacebookAccountChecker app = MainApplicationContext.GetInstance().GetPopupNotifier().GetInstance(tempAccount) as FacebookAccountChecker;
+                FacebookAccountChecker app = MainApplicationContext.GetInstance().GetPopupNotifier().GetChecker(tempAccount) as FacebookAccountChecker;
 
                 foreach (FacebookItemInfo item in tempAccount.FacebookData.BackList())
                 {
-                    if (item.IsNotFriendRequest() && app.QueueNotification(tempAccount, MarkReadOnly.MarkRead, item))
+                    if (item.IsNotFriendRequest() && app.QueueNotification(tempAccount, MarkOperation.MarkRead, item))
                     {
                         item.State = ItemState.PendingRemove;
                     }
@@ -693,21 +693,21 @@ internal sealed class MailCommandHandler
     {
         this.RaiseCommand(Features.Reply, a.GetFirstProvider() as MailInfo);
 
-        AttachmentHelper.Compose(a.GetFirstProvider() as MailInfo, MailPriority.Reply);
+        AttachmentHelper.Compose(a.GetFirstProvider() as MailInfo, ComposeMode.Reply);
     }
 
     public void ReplyAll(FeatureProviderGroup a)
     {
         this.RaiseCommand(Features.ReplyAll, a.GetFirstProvider() as MailInfo);
 
-        AttachmentHelper.Compose(a.GetFirstProvider() as MailInfo, MailPriority.ReplyAll);
+        AttachmentHelper.Compose(a.GetFirstProvider() as MailInfo, ComposeMode.ReplyAll);
     }
 
     public void Forward(FeatureProviderGroup a)
     {
         this.RaiseCommand(Features.Forward, a.GetFirstProvider() as MailInfo);
 
-        AttachmentHelper.Compose(a.GetFirstProvider() as MailInfo, MailPriority.Forward);
+        AttachmentHelper.Compose(a.GetFirstProvider() as MailInfo, ComposeMode.Forward);
     }
 
     public void IgnoreDocument(FeatureProviderGroup a)
@@ -876,7 +876,7 @@ internal sealed class MailCommandHandler
                 }
                 else if (step.StepType == CommandActionStepType.GnpCommand)
                 {
-                    if (step.GnpCommand == GnpActions.ForceSync)
+                    if (step.GnpCommand == GnpCommandType.CloseMainWindow)
                     {
                         AppController.CloseMainWindow();
                     }

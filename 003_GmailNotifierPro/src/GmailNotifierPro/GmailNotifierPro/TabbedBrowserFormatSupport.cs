@@ -149,7 +149,7 @@ internal sealed class ReplyComposeForm : HtmlEditorPanel
 
 		if (GNconfig.Data.ComposeFormatHtml)
 		{
-			string body = HtmlMailHelper.GetBodyInnerHtml(mail.hij());
+			string body = HtmlMailHelper.GetBodyInnerHtml(mail.GetHtml());
 			body = HtmlMailHelper.ResolveAttachmentLinks(body, mail.LinkedResourceList);
 			if (GNconfig.Data.ReplyHeaderStyle == ReplyHeaderStyle.Gmail)
 			{
@@ -162,10 +162,10 @@ internal sealed class ReplyComposeForm : HtmlEditorPanel
 			return StringDecoder.Decode(-870426987) + GetFontStyle(true) + StringDecoder.Decode(-870426839) + header + StringDecoder.Decode(-870426785) + body;
 		}
 
-		string plainText = mail.hil();
+		string plainText = mail.GetBodyText();
 		if (string.IsNullOrEmpty(plainText))
 		{
-			plainText = mail.him();
+			plainText = mail.GetBodyHtml();
 			if (!string.IsNullOrEmpty(plainText))
 			{
 				plainText = HtmlMailHelper.GetPlainText(plainText, true);

@@ -89,8 +89,8 @@ namespace GmailNotifierPro
         /// </summary>
         public override void PrepareLoad()
         {
-            AccessToken = PasswordProtector.DecryptUserString(EncryptedAccessToken);
-            RefreshToken = PasswordProtector.DecryptUserString(EncryptedRefreshToken);
+            AccessToken = PasswordProtector.Decrypt(EncryptedAccessToken);
+            RefreshToken = PasswordProtector.Decrypt(EncryptedRefreshToken);
 
             base.PrepareLoad();
         }
@@ -100,8 +100,8 @@ namespace GmailNotifierPro
         /// </summary>
         public override void PrepareSave()
         {
-            EncryptedAccessToken = PasswordProtector.EncryptUserString(AccessToken);
-            EncryptedRefreshToken = PasswordProtector.EncryptUserString(RefreshToken);
+            EncryptedAccessToken = PasswordProtector.Encrypt(AccessToken);
+            EncryptedRefreshToken = PasswordProtector.Encrypt(RefreshToken);
 
             base.PrepareSave();
         }
@@ -214,7 +214,7 @@ namespace GmailNotifierPro
         {
             List<KeyValuePair<string, string>> doc = new List<KeyValuePair<string, string>>();
             doc.Add(new KeyValuePair<string, string>(ResourceLocalizer.Translate(LStrings.Items, true), DocsData.UnreadCount().ToString()));
-            doc.Add(new KeyValuePair<string, string>(ResourceLocalizer.Translate(LStrings.LastUpdate, true), ProviderUpdateInfo.GetLastUpdateText().ToString()));
+            doc.Add(new KeyValuePair<string, string>(ResourceLocalizer.Translate(LStrings.LastUpdate, true), ProviderUpdateInfo.GetLastChecked().ToString()));
             return doc;
         }
 

@@ -68,7 +68,7 @@ static class AppController
     try
     {
       Account account = null;
-      if (ShortcutManager.GetActionTargetKind(action.Type) == ActionParamKind.Account && !string.IsNullOrEmpty(action.param1))
+      if (ShortcutManager.GetActionTargetKind(action.Type) == ActionParamKind.ent_Account && !string.IsNullOrEmpty(action.param1))
       {
         account = accountManager.GetAccount(Convert.ToInt32(action.param1));
       }
@@ -146,7 +146,7 @@ static class AppController
 
   public static void CheckNow()
   {
-    context.GetPopupNotifier().CheckNow();
+    context.GetPopupNotifier().RequestImmediateCheck();
   }
 
   public static void NotifyUnread()

@@ -211,11 +211,11 @@ internal sealed class ExchangeMailSync : AccountEditorBase
                 {
                     if (emailMessage.Body.BodyType == BodyType.HTML)
                     {
-                        mailInfo.SetHtmlBody(emailMessage.Body.Text);
+                        mailInfo.SetBodyHtml(emailMessage.Body.Text);
                     }
                     else
                     {
-                        mailInfo.SetTextBody(emailMessage.Body.Text);
+                        mailInfo.SetBodyText(emailMessage.Body.Text);
                     }
                 }
                 mailInfo.HasStar = this.IsFlagged(emailMessage.ExtendedProperties);

@@ -88,7 +88,7 @@ internal sealed class PasswordGuard
 		{
 			try
 			{
-				retVal = PasswordProtector.Decode(GNconfig.Data.ProtectPassword);
+				retVal = PasswordProtector.Decrypt(GNconfig.Data.ProtectPassword);
 			}
 			catch (Exception)
 			{
@@ -106,7 +106,7 @@ internal sealed class PasswordGuard
 		{
 			try
 			{
-				obfuscated = PasswordProtector.Encode(password);
+				obfuscated = PasswordProtector.Encrypt(password);
 			}
 			catch (Exception)
 			{
@@ -305,7 +305,7 @@ internal sealed class AdvancedOptionsForm : BaseUserControl
 			AccountContext context = new AccountContext();
 
 			string logFile = Logger.GetFullFilename();
-			context.SetSession(MailPriority.LogReport);
+			context.SetSession(ComposeMode.LogReport);
 
 			context.SetInfo(new MailInfo());
 			context.GetInfo().ToList = new List<ContactItem>();

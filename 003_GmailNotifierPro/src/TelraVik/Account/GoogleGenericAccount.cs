@@ -91,7 +91,7 @@ namespace GmailNotifierPro
 		public override void PrepareLoad()
 		{
             //decritto la password caricata
-			PlainPassword = CUtil.Decrypt(EncryptedPassword);
+			PlainPassword = PasswordProtector.Decrypt(EncryptedPassword);
 		}
 
 		/// <summary>
@@ -103,7 +103,7 @@ namespace GmailNotifierPro
             if (!User.Contains("@"))
                 User += "@gmail.com";
 			//cifra password
-			EncryptedPassword = CUtil.Encrypt(PlainPassword);
+			EncryptedPassword = PasswordProtector.Encrypt(PlainPassword);
 		}
 		#endregion
 	}

@@ -6,14 +6,14 @@ using GmailNotifierPro.Properties;
 /// <summary>
 /// An item describing an update, with the name of who modified it
 /// </summary>
-public sealed class UpdateItemInfo : ItemInfo
+public sealed partial class NotificationItem : ItemInfo
 {
     private string m_modifiedBy;
 
     /// <summary>
     /// A constructor
     /// </summary>
-    public UpdateItemInfo()
+    public NotificationItem()
     {
     }
 

@@ -129,12 +129,12 @@ sealed class GPlusAccountUpdater : AccountEditorBase
                 {
                     GPlusItemInfo gpitem = new GPlusItemInfo();
                     gpitem.SetSource(ItemKind.Activity);
-                    gpitem.AccountID = account.ID;
+                    gpitem.SetAccountId(account.ID);
                     gpitem.ItemID = item.Id;
                     gpitem.Issued = XmlHelper.GetXmlDate(item.Updated);
                     gpitem.Link = item.Url;
                     gpitem.Title = AppHelpers.TruncateText(TextHelper.StripHtml(item.Title), 50);
-                    gpitem.Text = item.Object.Content;
+                    gpitem.SetSummary(item.Object.Content);
                     gpitem.SetEntity(new GPlusEntity(item.Actor));
 
                     if (item.Object.Replies.TotalItems != null)
@@ -166,12 +166,12 @@ sealed class GPlusAccountUpdater : AccountEditorBase
                             {
                                 gpitem = new GPlusItemInfo();
                                 gpitem.SetSource(ItemKind.Comment);
-                                gpitem.AccountID = account.ID;
+                                gpitem.SetAccountId(account.ID);
                                 gpitem.ItemID = comment.Id;
                                 gpitem.Issued = XmlHelper.GetXmlDate(comment.Updated);
                                 gpitem.Link = item.Url;
                                 gpitem.Title = ResourceLocalizer.Translate(LStrings.Comment, false) + ": " + AppHelpers.TruncateText(TextHelper.StripHtml(comment.Object.Content), 50);
-                                gpitem.Text = comment.Object.Content;
+                                gpitem.SetSummary(comment.Object.Content);
                                 gpitem.SetEntity(new GPlusEntity(comment.Actor));
 
                                 data.items.Add(gpitem);
@@ -288,9 +288,9 @@ sealed class GPlusAccountUpdater : AccountEditorBase
                 if (!string.IsNullOrEmpty(text))
                 {
                     GPlusItemInfo item = new GPlusItemInfo();
-                    item.AccountID = account.ID;
+                    item.SetAccountId(account.ID);
                     item.Title = AppHelpers.TruncateText(TextHelper.StripHtml(text), 50);
-                    item.Text = text;
+                    item.SetSummary(text);
                     item.SetSource(ItemKind.Notification);
 
                     string link = TextHelper.ExtractBetween(TextHelper.ExtractNested(parts[i], "<a", 0), "href=\"");

@@ -16,7 +16,7 @@ sealed class SessionHolder<T> : IDisposable
     {
         SetAccount(account);
         SetSession(session);
-        MainApplicationContext.GetInstance().GetNotificationQueue().RegisterSession(account);
+        MainApplicationContext.GetInstance().GetNotificationQueue().AcquireConnection(account);
         SetKeepSession(false);
     }
 
@@ -62,7 +62,7 @@ sealed class SessionHolder<T> : IDisposable
         {
             if (disposing)
             {
-                MainApplicationContext.GetInstance().GetNotificationQueue().UnregisterSession(GetAccount(), GetKeepSession());
+                MainApplicationContext.GetInstance().GetNotificationQueue().ReleaseConnection(GetAccount(), GetKeepSession());
             }
         }
         disposed = true;

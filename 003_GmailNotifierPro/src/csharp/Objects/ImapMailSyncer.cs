@@ -39,7 +39,7 @@ internal sealed class ImapMailSyncer : AccountEditorBase
             {
                 try
                 {
-                    using (SessionHolder<Imap> session = _connectionManager.CreateSession<Imap>(acc, out res))
+                    using (SessionHolder<Imap> session = new SessionHolder<Imap>(acc, (Imap)_connectionManager.GetImapMailConnection(acc, out res)))
                     {
                         if (res.GetStatus() == AuthResult.RetryNow)
                         {
@@ -348,7 +348,7 @@ internal sealed class ImapMailSyncer : AccountEditorBase
         foreach (ImapMessageInfo mi in msgs)
         {
             MailInfo temp = new MailInfo();
-            temp.SetEmailAccId(acc.ID);
+            temp.SetAccountId(acc.ID);
             temp.UniqueId = mi.UniqueId;
             temp.MailID = mi.MessageId.Id;
             if (mi.From != null && mi.From.Count > 0)
@@ -380,7 +380,7 @@ internal sealed class ImapMailSyncer : AccountEditorBase
             ConnectionStatus res;
             lock (_synchronizeThis)
             {
-                using (SessionHolder<Imap> session = _connectionManager.CreateSession<Imap>(request.GetAccount(), out res))
+                using (SessionHolder<Imap> session = new SessionHolder<Imap>(request.GetAccount(), (Imap)_connectionManager.GetImapMailConnection(request.GetAccount(), out res)))
                 {
                     if (session.GetSession() == null)
                         return;
@@ -485,7 +485,7 @@ internal sealed class ImapMailSyncer : AccountEditorBase
             imap.SetMessageFlags(mySet, ImapFlagAction.Add, ImapMessageFlags.Deleted);
             imap.Purge();
         }
-        else if (op == MailAction.MarkRead)
+        else if (op == MailAction.Read)
         {
             imap.SetMessageFlags(mySet, ImapFlagAction.Add, ImapMessageFlags.Seen);
         }
@@ -582,7 +582,7 @@ internal sealed class ImapMailSyncer : AccountEditorBase
     {
         MailSignature ms = acc.GetDefaultMailSignature();
         if (ms != null && ms.HtmlBody != null)
-            msgData.SetBody(msgData.GetBody() + ms.HtmlBody);
+            msgData.SetBodyHtml(msgData.GetBodyHtml() + ms.HtmlBody);
         MailMessage m = AttachmentHelper.CreateMailMessage(msgData, false);
 
         string dFolder = acc.DraftsFolder;

@@ -261,7 +261,7 @@ partial class ExchangeAccountEditor {
         this.cboCustomLabel.Style = eDotNetBarStyle.StyleManagerControlled;
         this.cboCustomLabel.TabIndex = 11;
         this.cboCustomLabel.DropDown += new EventHandler((object a, EventArgs b) => {
-                                                               var folders = getMailFolders().ToStringList();
+                                                               var folders = getMailFolders().GetFolderNames();
                                                                cboCustomLabel.Items.Clear();
                                                                cboCustomLabel.Items.AddRange(folders.ToArray());
                                                              });

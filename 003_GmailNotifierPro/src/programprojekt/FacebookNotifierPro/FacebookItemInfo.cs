@@ -19,7 +19,7 @@ public sealed class FacebookItemInfo : ItemInfo
         info.SetCaption(base.Title);
         info.SetSummary(AppHelpers.FormatDateAndTime(base.Issued));
         info.SetSmallImage(GetSmallImage());
-        FeedState state = base.State;
+        ItemState state = base.State;
         if ((int)state == 0 && GNconfig.Data.UnreadBold)
         {
             info.SetEnabled(true);

@@ -608,7 +608,7 @@ sealed class MainApplicationContext : ApplicationContext
     public bool ShowMainWindow(bool minimized, bool skipPasswordCheck)
     {
         var result = false;
-        if (skipPasswordCheck || new PasswordGuard().RequestAccess(ConfigArea.enr))
+        if (skipPasswordCheck || new PasswordGuard().RequestAccess(ConfigArea.WINDOW))
         {
             if (MainForm == null)
             {

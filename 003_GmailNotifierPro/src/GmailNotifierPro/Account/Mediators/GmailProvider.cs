@@ -178,11 +178,11 @@ internal sealed class GmailProvider : AccountEditorBase
 		foreach (XmlNode entryNode in entries)
 		{
 			MailInfo mailInfo = new MailInfo();
-			mailInfo.hid(a.ID);
+			mailInfo.SetAccountId(a.ID);
 			XmlElement entry = ((XmlElement)entryNode);
 
 			mailInfo.Title = XmlHelper.GetXmlTagText(entry, StringDecoder.Decode(-870399901));
-			mailInfo.hif(XmlHelper.GetXmlTagText(entry, StringDecoder.Decode(-870394558)));
+			mailInfo.SetSummary(XmlHelper.GetXmlTagText(entry, StringDecoder.Decode(-870394558)));
 			mailInfo.Link = XmlHelper.GetXmlAttribute(entry, StringDecoder.Decode(-870399884), StringDecoder.Decode(-870398821));
 			if (!string.IsNullOrEmpty(mailInfo.Link))
 			{
@@ -229,7 +229,7 @@ internal sealed class GmailProvider : AccountEditorBase
 		{
 			if (account.GetProviderData().items != null && !account.IsNotified(mail)) //if already notified, there is nothing to do
 			{
-				MailInfo item = (account.GetProviderData().items.Find(delegate (ItemInfo i) { return i.Title != null && i.hie() != null && i.Issued.Equals(mail.Issued) && i.Title.Equals(mail.Title) && i.hie().Equals(mail.hie()); }) as MailInfo);
+				MailInfo item = (account.GetProviderData().items.Find(delegate (ItemInfo i) { return i.Title != null && i.GetSummary() != null && i.Issued.Equals(mail.Issued) && i.Title.Equals(mail.Title) && i.GetSummary().Equals(mail.GetSummary()); }) as MailInfo);
 				if (item != null && account.NotifiedMailList.Contains(item.ItemID)) //if found in the previous listing and was already notified, we should not notify again
 				{
 					account.SetNotified(mail);

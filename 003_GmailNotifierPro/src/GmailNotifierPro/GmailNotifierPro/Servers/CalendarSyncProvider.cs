@@ -113,6 +113,6 @@ internal sealed class CalendarSyncProvider : AccountEditorBase
 
     private static int CompareByStart(ItemInfo first, ItemInfo second)
     {
-        return (first as CalendarItem).dfs().CompareTo((second as CalendarItem).dfs());
+        return (first as CalendarItem).GetAppointmentStartTime().CompareTo((second as CalendarItem).GetAppointmentStartTime());
     }
 }

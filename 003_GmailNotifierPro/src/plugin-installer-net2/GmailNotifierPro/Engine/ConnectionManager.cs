@@ -289,7 +289,7 @@ internal sealed class ConnectionManager
         }
     }
 
-    private Rebex.Net.NetworkSession GetImapMailConnection(MailAccount account, out ConnectionStatus conInfo)
+    public Rebex.Net.NetworkSession GetImapMailConnection(MailAccount account, out ConnectionStatus conInfo)
     {
         conInfo = new ConnectionStatus();
 

@@ -1,19 +1,18 @@
-using FeedDotNet;
 using GmailNotifierPro;
 
 // Pending action on a Feedly account, handed over to the account's sync provider
 internal sealed class FeedlyAccountTask : IInitializable
 {
-    private BulkMarkAction _feedDesc;
+    private MarkOperation _feedDesc;
     private FeedlyAccount _fAccount;
     private string _token;
 
-    public BulkMarkAction GetProvider()
+    public MarkOperation GetProvider()
     {
         return _feedDesc;
     }
 
-    public void SetProvider(BulkMarkAction value)
+    public void SetProvider(MarkOperation value)
     {
         _feedDesc = value;
     }
@@ -40,7 +39,7 @@ internal sealed class FeedlyAccountTask : IInitializable
 
     public void Reset()
     {
-        FeedlySyncProvider syncProvider = MainApplicationContext.GetInstance().GetPopupNotifier().FindProvider(GetAccount()) as FeedlySyncProvider;
+        FeedlySyncProvider syncProvider = MainApplicationContext.GetInstance().GetPopupNotifier().GetChecker(GetAccount()) as FeedlySyncProvider;
         syncProvider.ApplyAction(this);
     }
 }

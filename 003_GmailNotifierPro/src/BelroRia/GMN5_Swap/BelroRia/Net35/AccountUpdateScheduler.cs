@@ -211,7 +211,7 @@ internal sealed class AccountUpdateScheduler
             if (canLoad)
             {
                 List<ContactItem> contacts = client.GetContacts();
-                appContext.GetAccountRegistry().SetContacts(account, contacts);
+                appContext.GetAccountRegistry().SaveContacts(account, contacts);
                 account.LastContactUpdate = DateTime.Now;
             }
             else
@@ -333,6 +333,17 @@ internal sealed class AccountUpdateScheduler
         }
     }
 
+    // Notify again: forgets what was already shown for the account and checks it, so its unread items pop up again.
+    public void ShowAccountNotifications(Account account, bool alwaysAllow)
+    {
+        IDataProvider provider = account as IDataProvider;
+        if (provider != null)
+        {
+            provider.ClearNotifiedList();
+        }
+        QueueCheck(account, alwaysAllow);
+    }
+
     private void CheckAccount(Account account)
     {
         account.UpdateAfterResume = false;
@@ -357,7 +368,7 @@ internal sealed class AccountUpdateScheduler
         account.UpdateTime = DateTime.Now;
         account.Updating = false;
 
-        if (account.ProviderUpdateInfo != null && account.ProviderUpdateInfo.IsSuccessful())
+        if (account.ProviderUpdateInfo != null && account.ProviderUpdateInfo.IsConnected())
         {
             account.IsSuccessfullyUpdatedAfterNotifyAgainReset = true;
         }

@@ -67,7 +67,7 @@ namespace GmailNotifierPro
                     }
                     if (reminderTime != -1)
                     {
-                        if (entry.GetStartTime().CompareTo(System.DateTime.Now.AddSeconds(reminderTime)) < 0)
+                        if (entry.GetAppointmentStartTime().CompareTo(System.DateTime.Now.AddSeconds(reminderTime)) < 0)
                         {
 	                        DateTime snoozeWake = GetSnooze(entry.ItemID);
 							if (snoozeWake.Equals(DateTime.MinValue) || snoozeWake.CompareTo(System.DateTime.Now) < 0)
@@ -103,7 +103,7 @@ namespace GmailNotifierPro
 		{
 			List<KeyValuePair<string, string>> retVal = new List<KeyValuePair<string, string>>();
 			retVal.Add(new KeyValuePair<string, string>(ResourceLocalizer.Translate(GmailNotifierPro.Properties.LStrings.ActiveReminders, true), GetActiveEntries().Count.ToString()));
-			retVal.Add(new KeyValuePair<string, string>(ResourceLocalizer.Translate(GmailNotifierPro.Properties.LStrings.LastUpdate, true), ProviderUpdateInfo.GetLastUpdateTime().ToString()));
+			retVal.Add(new KeyValuePair<string, string>(ResourceLocalizer.Translate(GmailNotifierPro.Properties.LStrings.LastUpdate, true), ProviderUpdateInfo.GetLastChecked().ToString()));
 			return retVal;
 		}
 

@@ -49,8 +49,8 @@ namespace GmailNotifierPro
 
         public override void PrepareLoad()
         {
-            AccessToken = PasswordProtector.DecryptData(EncryptedAccessToken);
-            RefreshToken = PasswordProtector.DecryptData(EncryptedRefreshToken);
+            AccessToken = PasswordProtector.Decrypt(EncryptedAccessToken);
+            RefreshToken = PasswordProtector.Decrypt(EncryptedRefreshToken);
             base.PrepareLoad();
         }
 
@@ -60,8 +60,8 @@ namespace GmailNotifierPro
             {
                 this.User += Resources.GetString("StringGmailAtCom", Res.Ids);
             }
-            EncryptedAccessToken = PasswordProtector.EncryptData(AccessToken);
-            EncryptedRefreshToken = PasswordProtector.EncryptData(RefreshToken);
+            EncryptedAccessToken = PasswordProtector.Encrypt(AccessToken);
+            EncryptedRefreshToken = PasswordProtector.Encrypt(RefreshToken);
             base.PrepareSave();
         }        
 
@@ -132,7 +132,7 @@ namespace GmailNotifierPro
 		{
 			List<KeyValuePair<string, string>> retVal = new List<KeyValuePair<string, string>>();
 			retVal.Add(new KeyValuePair<string, string>(ResourceLocalizer.Translate(GmailNotifierPro.Properties.LStrings.Items, true), GPlusData.UnreadCount().ToString()));
-			retVal.Add(new KeyValuePair<string, string>(ResourceLocalizer.Translate(GmailNotifierPro.Properties.LStrings.LastUpdate, true), ProviderUpdateInfo.GetLastUpdateTime().ToString()));
+			retVal.Add(new KeyValuePair<string, string>(ResourceLocalizer.Translate(GmailNotifierPro.Properties.LStrings.LastUpdate, true), ProviderUpdateInfo.GetLastChecked().ToString()));
 			return retVal;
 		}
 

@@ -21,7 +21,7 @@ internal sealed class BrowserLauncher {
 	}
 
 	public static bool OpenUrl(string url) {
-		if (GNconfig.Data.WebBrowser == global::GmailNotifierPro.WebBrowser.SystemDefault) {
+		if (GNconfig.Data.WebBrowser == global::GmailNotifierPro.WebBrowser.Default) {
 			return StartProcess(url, null);
 		}
 

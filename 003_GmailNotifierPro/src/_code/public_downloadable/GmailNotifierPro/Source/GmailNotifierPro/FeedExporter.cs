@@ -48,14 +48,14 @@ internal sealed class FeedExporter {
 
 				string message;
 				if (GNconfig.Data.FeedIncludeFullContent) {
-					message = oneItem.hij();
+					message = oneItem.GetHtml();
 				}
 				else {
-					message = oneItem.hii();
+					message = oneItem.GetPlainText();
 					message = AppHelpers.TruncateText(message, 500);
 				}
 
-				var item = new SyndicationItem(oneItem.Title, message, uri, oneItem.hic() + StringDecoder.Decode(-870388657) + oneItem.ItemID,
+				var item = new SyndicationItem(oneItem.Title, message, uri, oneItem.GetAccountID() + StringDecoder.Decode(-870388657) + oneItem.ItemID,
 					(System.DateTimeOffset)oneItem.Issued);
 
 				var acc = oneItem.GetAccount();

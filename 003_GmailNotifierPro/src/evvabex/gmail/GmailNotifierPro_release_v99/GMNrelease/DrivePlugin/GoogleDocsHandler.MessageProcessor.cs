@@ -56,7 +56,7 @@ internal sealed class DriveDocsFetcher
         foreach (Google.Apis.Drive.v2.Data.File item in feed.Items)
         {
             NotificationItem i = new NotificationItem();
-            i.AccountID = va1.ID;
+            i.SetAccountId(va1.ID);
             i.ItemID = item.Id;
             i.Title = item.Title;
             i.Link = item.AlternateLink;

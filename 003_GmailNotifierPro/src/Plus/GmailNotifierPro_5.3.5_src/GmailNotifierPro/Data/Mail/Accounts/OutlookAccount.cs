@@ -97,10 +97,10 @@ namespace GmailNotifierPro
             else
                 descFormat = ResourceStrings.GetText03();
 
-            if (!Enabled && MailData.GetUnreadCount() == 0)
+            if (!Enabled && MailData.UnreadCount() == 0)
                 return this.Description;
             else
-                return string.Format(descFormat, this.Description, MailData.GetUnreadCount().ToString());
+                return string.Format(descFormat, this.Description, MailData.UnreadCount().ToString());
         }
 
         public override string GetLaunchURL()
