@@ -20,7 +20,7 @@ internal sealed class AccountEditor
     {
         AccountEditor inA2 = new AccountEditor(MainApplicationContext.GetInstance().GetActiveForm());
         MainApplicationContext.GetInstance().GetAlertManager().BeginEdit();
-        MainApplicationContext.GetInstance().GetHotkeyManager().FlushFolderCache();
+        MainApplicationContext.GetInstance().GetHotkeyManager().BeginEdit();
         if (inA2.ModifyAccount(inA1) != -1)
         {
             MainApplicationContext.GetInstance().GetAlertManager().CommitEdits();
@@ -419,13 +419,13 @@ internal sealed class AccountEditor
 
     private void ExportFromDlgFbSettingToFBAccount(ref FacebookAccount inA1, FacebookAccountForm inD1)
     {
-        inD1.GetEditedSettings().CopyTokenSettingsTo(inA1);
+        inD1.GetEditedSettings().ApplyTo(inA1);
         inA1.EventTypes = inD1.GetSelectedEventTypes();
     }
 
     private void ExportFromDlgSkyDriveSettingToSkyDriveAccount(ref SkyDriveAccount inA1, SkyDriveAccountDialog inD1)
     {
-        inD1.GetSettings().CopyTokenSettingsTo(inA1);
+        inD1.GetSettings().ApplyTo(inA1);
     }
 
     private void ExportFromDlgCalSettings_MS_copyToMicrosoftCalendarAccount(ref MicrosoftCalendarAccount inA1, MicrosoftCalendarAccountSettingsForm inD1)

@@ -163,11 +163,11 @@ internal sealed class MailConverter
 		mail.Title = message.Subject;
 		mail.SetBodyText(message.BodyText);
 		mail.SetBodyHtml(message.BodyHtml);
-		if (message.Priority == MailPriority.Low)
+		if (message.Priority == Rebex.Mail.MailPriority.Low)
 		{
 			mail.Priority = -1;
 		}
-		else if (message.Priority == MailPriority.High)
+		else if (message.Priority == Rebex.Mail.MailPriority.High)
 		{
 			mail.Priority = 1;
 		}

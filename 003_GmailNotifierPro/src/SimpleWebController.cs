@@ -18,7 +18,7 @@ internal sealed class BrowserLoginHelper
         {
             loginurl = GetLoginURLAndPassword(url, account);
         }
-        else if (GNconfig.Data.GmailBrowserLogin == GmailBrowserLogin.Login)
+        else if (GNconfig.Data.GmailBrowserLogin == GmailBrowserLogin.AutomaticLogin)
         {
             GoogleSession httplogin = new GoogleSession();
             ConnectionStatus httploginexception;

@@ -225,7 +225,7 @@ internal sealed class MailPipeListener
         context.GetTrayIcon().BeginInvoke(new MethodInvoker(delegate()
         {
             AccountContext notification = new AccountContext();
-            notification.SetSession(ComposeMode.MailTo);
+            notification.SetSession(MailPriority.MailTo);
             notification.SetInfo(mailInfo);
             AttachmentHelper.AddNotification(notification);
         }));

@@ -33,7 +33,7 @@ internal sealed class CalendarService2
         String key = ca.User ?? String.Empty;
         if (!_GDocs.ContainsKey(key))
         {
-            _GDocs.Add(key, new GmailAuthenticator(@"wcalendar"));
+            _GDocs.Add(key, new GmailAuthenticator(@"https://www.googleapis.com/auth/calendar"));
         }
         return _GDocs[key];
     }
@@ -266,7 +266,7 @@ internal sealed class CalendarService2
                 {
                     foreach (var item in (items as JArray))
                     {
-                        outs.Add(new KeyValuePair<String, String>((String)item.SelectToken(@"id"), (String)item.SelectToken(@"iCalUID")));
+                        outs.Add(new KeyValuePair<String, String>((String)item.SelectToken(@"summary"), (String)item.SelectToken(@"id")));
                     }
                 }
             }

@@ -6,6 +6,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using MailKit;
 using MailKit.Net.Imap;
+using MailKit.Search;
 using MimeKit;
 using Rebex.Mail;
 
@@ -160,7 +161,21 @@ namespace Rebex.Net
         public ImapMessageCollection GetMessageList(ImapMessageSet set, ImapListFields fields)
         {
             IList<IMessageSummary> summaries = current.Fetch(set.Ids,
-                MessageSummaryItems.UniqueId | MessageSummaryItems.Envelope | MessageSummaryItems.Flags | MessageSummaryItems.InternalDate | MessageSummaryItems.Size);
+                MessageSummaryItems.UniqueId | MessageSummaryItems.Envelope | MessageSummaryItems.Flags | MessageSummaryItems.InternalDate | MessageSummaryItems.Size | MessageSummaryItems.GMailMessageId);
+            return new ImapMessageCollection(summaries.Select(s => new ImapMessageInfo(s)).ToList());
+        }
+
+        // The messages of the current folder that meet all the parameters, with their UIDs and flags only.
+        public ImapMessageCollection Search(params ImapSearchParameter[] parameters)
+        {
+            SearchQuery query = SearchQuery.All;
+            foreach (ImapSearchParameter parameter in parameters)
+            {
+                query = query.And(parameter.Query);
+            }
+            IList<UniqueId> uids = current.Search(query);
+            IList<IMessageSummary> summaries = uids.Count == 0 ? new List<IMessageSummary>()
+                : current.Fetch(uids, MessageSummaryItems.UniqueId | MessageSummaryItems.Flags | MessageSummaryItems.GMailMessageId);
             return new ImapMessageCollection(summaries.Select(s => new ImapMessageInfo(s)).ToList());
         }
 
@@ -365,6 +380,43 @@ namespace Rebex.Net
         public string Subject
         {
             get { return summary.Envelope.Subject; }
+        }
+
+        public ImapMessageFlags Flags
+        {
+            get { return (ImapMessageFlags)((int)(summary.Flags ?? MessageFlags.None) & (int)(ImapMessageFlags.Seen | ImapMessageFlags.Flagged | ImapMessageFlags.Deleted)); }
+        }
+
+        // Gmail's X-GM-MSGID; null when the server has no Gmail extensions.
+        public string GMailMessageId
+        {
+            get { return summary.GMailMessageId.HasValue ? summary.GMailMessageId.Value.ToString() : null; }
+        }
+    }
+
+    public class ImapSearchParameter
+    {
+        private ImapSearchParameter(SearchQuery query)
+        {
+            Query = query;
+        }
+
+        internal SearchQuery Query { get; private set; }
+
+        public static ImapSearchParameter HasFlagsNoneOf(ImapMessageFlags flags)
+        {
+            return new ImapSearchParameter(SearchQuery.NotFlags((MessageFlags)flags));
+        }
+
+        public static ImapSearchParameter HasFlagsAllOf(ImapMessageFlags flags)
+        {
+            return new ImapSearchParameter(SearchQuery.HasFlags((MessageFlags)flags));
+        }
+
+        // Arrived on or after the given day (IMAP SINCE).
+        public static ImapSearchParameter Arrived(DateTime since)
+        {
+            return new ImapSearchParameter(SearchQuery.DeliveredAfter(since.Date));
         }
     }
 

@@ -30,7 +30,24 @@ namespace Rebex.Mail
 
         internal MailMessage(MimeMessage message)
         {
+            Init(message);
+        }
+
+        public MailMessage()
+            : this(new MimeMessage())
+        {
+        }
+
+        public void Load(Stream input)
+        {
+            Init(MimeMessage.Load(input));
+        }
+
+        private void Init(MimeMessage message)
+        {
             Message = message;
+            attachments.Clear();
+            resources.Clear();
             foreach (MimeEntity entity in message.BodyParts)
             {
                 MimePart part = entity as MimePart;

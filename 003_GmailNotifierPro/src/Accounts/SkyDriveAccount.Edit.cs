@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using GmailNotifierPro;
-using GmailNotifierPro.Images;
 using GmailNotifierPro.PluginInterface;
 using GmailNotifierPro.Properties;
 using GmailNotifierPro.Translations;
@@ -86,11 +85,11 @@ internal sealed class SkyDriveAccountDialog : BaseUserControl {
 
 		//Checks
 		if (this.tbxDescription.Text.Trim().Length == 0) {
-			MessageDialogs.ShowInformationDialog(ResourceLocalizer.Translate(LStrings.ErrorNotAllFields, false), null);
+			MessageDialogs.ShowInformation(ResourceLocalizer.Translate(LStrings.ErrorNotAllFields, false), null);
 			valid = false;
 		}
 		else if (!this.accountManager.IsDescriptionUnique(this.tbxDescription.Text, accountID)) {
-			MessageDialogs.ShowInformationDialog(ResourceLocalizer.Translate(LStrings.ErrorDescExists, false), null);
+			MessageDialogs.ShowInformation(ResourceLocalizer.Translate(LStrings.ErrorDescExists, false), null);
 			valid = false;
 		}
 		return valid;

@@ -7,7 +7,7 @@ using SHDocVw;
 using BelroRia;
 using GmailNotifierPro;
 
-sealed class HtmlEditor : WebBrowser
+sealed class HtmlEditor : System.Windows.Forms.WebBrowser
 {
     private HTMLDocument myhtmlDoc;
 

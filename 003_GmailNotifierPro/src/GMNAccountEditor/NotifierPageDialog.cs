@@ -56,7 +56,7 @@ class NotifierPageDialog : EdgeSnapForm {
 		this.ApplyStyles();
 	}
 	protected override void OnClosing(CancelEventArgs e) {
-		this.notifierForm.AddStyleChangedHandler(new EventHandler(this.Notify));
+		this.notifierForm.RemoveStyleChangedHandler(new EventHandler(this.Notify));
 		base.OnClosing(e);
 	}
 	private void Notify(object sender, EventArgs e) {
@@ -239,7 +239,7 @@ class NotifierPageDialog : EdgeSnapForm {
 	/// Set this form and its panels accept button enabled status
 	/// </summary>
 	/// <param name="enabled">Enable?</param>
-	public void SetOkEnabled(Boolean enabled) {
+	public void SetOkButtonEnabled(Boolean enabled) {
 		this.b_apply.Enabled = enabled;
 	}
 	private void itemPanel_ItemClick(object sender, EventArgs e) {

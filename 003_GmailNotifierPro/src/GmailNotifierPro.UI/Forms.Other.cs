@@ -53,6 +53,9 @@ internal sealed class LoginBrowserForm : EdgeSnapForm, IStatusProvider
         private set { this.cancelTriggered = value; }
     }
 
+    bool IStatusProvider.IsBusy() { return IsBusy; }
+    bool IStatusProvider.IsLoginComplete() { return CancelTriggered; }
+
     void InitializeText()
     {
         Text = ResourceStrings.GetText21();
@@ -470,7 +473,7 @@ internal sealed class CustomCommandForm : BaseUserControl
         retval.ActionStepList = new List<CommandActionStep>();
         foreach (Node n in this.advTree.Nodes)
         {
-            retval.ActionStepList.Add(((ActionEditorBase)n.HostedControl).GetStep());
+            retval.ActionStepList.Add(((ActionEditorBase)n.HostedControl).BuildActionStep());
         }
         return retval;
     }

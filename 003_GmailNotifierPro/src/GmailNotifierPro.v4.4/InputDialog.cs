@@ -43,9 +43,9 @@ internal sealed class InputDialog : BaseUserControl
     {
         InputResult result = default(InputResult);
         InputDialog dialog = new InputDialog(title, firstCaption, firstValue, secondCaption, secondValue, requireFirst, requireSecond);
-        result.Result = NotifierPageDialog.ShowPageDialog(owner, dialog, false, true, true);
-        result.FirstValue = dialog.GetFirstValue();
-        result.SecondValue = dialog.GetSecondValue();
+        result.DialogResult = NotifierPageDialog.ShowPageDialog(owner, dialog, false, true, true);
+        result.ConfirmedURL = dialog.GetFirstValue();
+        result.ConfirmedText = dialog.GetSecondValue();
         return result;
     }
 
@@ -64,7 +64,7 @@ internal sealed class InputDialog : BaseUserControl
             {
                 flag = false;
             }
-            GetAttachedContext().SetOkEnabled(flag);
+            GetAttachedContext().SetOkButtonEnabled(flag);
         }
     }
 
@@ -137,8 +137,8 @@ internal sealed class InputDialog : BaseUserControl
 
     public struct InputResult
     {
-        public DialogResult Result;
-        public string FirstValue;
-        public string SecondValue;
+        public DialogResult DialogResult;
+        public string ConfirmedURL;
+        public string ConfirmedText;
     }
 }

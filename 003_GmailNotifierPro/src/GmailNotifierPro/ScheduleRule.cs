@@ -5,7 +5,6 @@ namespace GmailNotifierPro
 {
     public enum ScheduleType
     {
-        None,
         AlwaysEnable,
         DefineEnable,
         DefineDisable

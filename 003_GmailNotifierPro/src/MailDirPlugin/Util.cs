@@ -220,9 +220,9 @@ internal sealed class SmtpSettingsForm : BaseUserControl
       }
 
       if(sr == AuthResult.Ok)
-        MessageDialogs.InfoOK(ResourceLocalizer.Translate(LStrings.AccountSettingsOK, false), null);
+        MessageDialogs.ShowInformation(ResourceLocalizer.Translate(LStrings.AccountSettingsOK, false), null);
       else
-        MessageDialogs.InfoNOK(ResourceLocalizer.Translate(LStrings.AccountSettingsNOK, false) + ConnectionStatus2.GetStatusText(sr), null);
+        MessageDialogs.ShowError(ResourceLocalizer.Translate(LStrings.AccountSettingsNOK, false) + ConnectionStatus2.GetStatusText(sr), null);
     };
     // 
     // testPanel

@@ -2,7 +2,7 @@ using GmailNotifierPro;
 
 internal sealed class AccountContext
 {
-	private ComposeMode _Session;
+	private MailPriority _Session;
 	private MailAccount _Account;
 	private MailInfo _Info;
 	private string _StatusMessage;
@@ -11,11 +11,11 @@ internal sealed class AccountContext
 	{
 	}
 
-	public ComposeMode GetSession()
+	public MailPriority GetSession()
 	{
 		return _Session;
 	}
-	public void SetSession(ComposeMode value)
+	public void SetSession(MailPriority value)
 	{
 		_Session = value;
 	}

@@ -36,6 +36,18 @@ namespace GmailNotifierPro.Properties {
             }
         }
         
+        internal static string MailClientRegistrationFailedMsg {
+            get {
+                return ResourceManager.GetString("MailClientRegistrationFailedMsg", resourceCulture);
+            }
+        }
+        
+        internal static string MailClientUnregistrationFailedMsg {
+            get {
+                return ResourceManager.GetString("MailClientUnregistrationFailedMsg", resourceCulture);
+            }
+        }
+        
         internal static string About {
             get {
                 return ResourceManager.GetString("About", resourceCulture);

@@ -38,7 +38,7 @@ sealed class PluginFeatureHost : IPluginFeatureProvider {
 	}
 
 	public void LoadPlugins() {
-		List<NamedValue<PluginBase>> installedPlugins = PathHelper.LoadPlugins<PluginBase>("GmailNotifierPro.PluginInterface.PluginBase");
+		List<NamedValue<PluginBase>> installedPlugins = PathHelper.LoadPlugins<PluginBase>("*.dll");
 		foreach (NamedValue<PluginBase> pi in installedPlugins) {
 			Logger.LogMessage("Loading plugin from provider: " + pi.GetName());
 			GetPlugins().Add(pi.GetValue());

@@ -134,12 +134,12 @@ internal sealed class ScheduleRuleDialog : BaseUserControl
 		bool result;
 		if (this.GetSelectedDays() == Days.None)
 		{
-			MessageDialogs.ccv(ResourceLocalizer.Translate(GmailNotifierPro.Properties.LStrings.ErrorNoDaySelected, false), null);
+			MessageDialogs.ShowError(ResourceLocalizer.Translate(GmailNotifierPro.Properties.LStrings.ErrorNoDaySelected, false), null);
 			result = false;
 		}
 		else if (this.GetStartTime().CompareTo(this.GetEndTime()) >= 0 && (this.GetEndTime().Hours != 0 || this.GetEndTime().Minutes != 0))
 		{
-			MessageDialogs.ccv(ResourceLocalizer.Translate(GmailNotifierPro.Properties.LStrings.ErrorToAndFrom, false), null);
+			MessageDialogs.ShowError(ResourceLocalizer.Translate(GmailNotifierPro.Properties.LStrings.ErrorToAndFrom, false), null);
 			result = false;
 		}
 		else

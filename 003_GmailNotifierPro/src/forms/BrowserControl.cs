@@ -4,7 +4,7 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using GmailNotifierPro;
 
-public class BrowserControl : WebBrowser
+public class BrowserControl : System.Windows.Forms.WebBrowser
 {
     private bool showProgress = true;
 

@@ -170,7 +170,7 @@ public sealed partial class MessageViewForm : RibbonFormBase
 
     private void btnPrint_Click(object sender, EventArgs e)
     {
-        MainApplicationContext.GetInstance().GetProfileSettings().Print(new FeatureProviderGroup((IFeatureProvider)itemInfo));
+        MainApplicationContext.GetInstance().GetProfileSettings().PrintItem(new FeatureProviderGroup((IFeatureProvider)itemInfo));
     }
 
     private void replyButton_Click(object sender, EventArgs e)
@@ -180,7 +180,7 @@ public sealed partial class MessageViewForm : RibbonFormBase
 
     private void forwardButton_Click(object sender, EventArgs e)
     {
-        MainApplicationContext.GetInstance().GetProfileSettings().ForwardAsInline(new FeatureProviderGroup((IFeatureProvider)itemInfo));
+        MainApplicationContext.GetInstance().GetProfileSettings().Forward(new FeatureProviderGroup((IFeatureProvider)itemInfo));
     }
     #endregion
 }

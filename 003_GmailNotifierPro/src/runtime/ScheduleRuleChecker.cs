@@ -9,7 +9,7 @@ internal sealed class ScheduleChecker
     public static bool IsNotificationAllowed()
     {
         // anyhow, report
-        if (GNconfig.Data.Schedule.ScheduleType == ScheduleType.None || GNconfig.Data.Schedule.OnlyNotifications)
+        if (GNconfig.Data.Schedule.ScheduleType == ScheduleType.AlwaysEnable || GNconfig.Data.Schedule.OnlyNotifications)
             return true;
 
         // check
@@ -27,7 +27,7 @@ internal sealed class ScheduleChecker
 
     public static bool IsMailCheckAllowed()
     {
-        if (GNconfig.Data.Schedule.ScheduleType == ScheduleType.None)
+        if (GNconfig.Data.Schedule.ScheduleType == ScheduleType.AlwaysEnable)
             return true;
 
         if (GNconfig.Data.Schedule.ScheduleType == ScheduleType.DefineDisable)

@@ -24,7 +24,7 @@ public sealed class CommandStepEditor : ActionEditorBase
         _commandCombo.SelectValue(j.GnpCommand);
     }
 
-    public override CommandActionStep GetStep()
+    public override CommandActionStep BuildActionStep()
     {
         CommandActionStep j = new CommandActionStep(CommandActionStepType.GnpCommand);
         j.GnpCommand = _commandCombo.GetSelectedValue();

@@ -81,11 +81,11 @@ internal sealed class IncomingServerPanel2 : BaseUserControl
 
         if (call_result == AuthResult.OK)
         {
-            MessageDialogs.ccw(ResourceLocalizer.Translate(LStrings.AccountSettingsOK, false), null);
+            MessageDialogs.ShowInformation(ResourceLocalizer.Translate(LStrings.AccountSettingsOK, false), null);
         }
         else
         {
-            MessageDialogs.ccv(ResourceLocalizer.Translate(LStrings.AccountSettingsNOK, false) + ConnectionStatus2.GetStatusText(call_result), null);
+            MessageDialogs.ShowError(ResourceLocalizer.Translate(LStrings.AccountSettingsNOK, false) + ConnectionStatus2.GetStatusText(call_result), null);
         }
     }
 
@@ -95,7 +95,7 @@ internal sealed class IncomingServerPanel2 : BaseUserControl
         bool valid = true;
         if (settings.Server.Trim().Length == 0 || settings.Port == 0 || settings.Username.Trim().Length == 0 || settings.PlainPassword.Trim().Length == 0)
         {
-            MessageDialogs.ccv(ResourceLocalizer.Translate(LStrings.ErrorNotAllFields, false), null);
+            MessageDialogs.ShowError(ResourceLocalizer.Translate(LStrings.ErrorNotAllFields, false), null);
             valid = false;
         }
 

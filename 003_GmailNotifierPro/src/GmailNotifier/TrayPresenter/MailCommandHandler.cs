@@ -269,7 +269,7 @@ internal sealed class MailCommandHandler
     #region Gmail Commands
     public void ConfirmAndDelete(FeatureProviderGroup a)
     {
-        if (!GNconfig.Data.DeleteDialog || MessageDialogs.Show(ResourceLocalizer.Translate(LStrings.DeleteConfirmation, false), true, MainApplicationContext.GetInstance().GetActiveForm()) == DialogResult.Yes)
+        if (!GNconfig.Data.DeleteDialog || MessageDialogs.ShowQuestion(ResourceLocalizer.Translate(LStrings.DeleteConfirmation, false), true, MainApplicationContext.GetInstance().GetActiveForm()) == DialogResult.Yes)
         {
             this.ExecuteMailAction(a, MailAction.Delete);
         }            
@@ -468,7 +468,7 @@ internal sealed class MailCommandHandler
 
     public void ConfirmAndMarkSpam(FeatureProviderGroup a)
     {
-        if (!GNconfig.Data.DeleteDialog || MessageDialogs.Show(ResourceLocalizer.Translate(LStrings.SpamConfirmation, false), true, MainApplicationContext.GetInstance().GetActiveForm()) == DialogResult.Yes)
+        if (!GNconfig.Data.DeleteDialog || MessageDialogs.ShowQuestion(ResourceLocalizer.Translate(LStrings.SpamConfirmation, false), true, MainApplicationContext.GetInstance().GetActiveForm()) == DialogResult.Yes)
         {
             this.ExecuteMailAction(a, MailAction.MoveToSpam);
         }            
@@ -666,7 +666,7 @@ internal sealed class MailCommandHandler
 
     public void ConfirmAndMoveToSpam(FeatureProviderGroup a)
     {
-        if (!GNconfig.Data.DeleteDialog || MessageDialogs.Show(ResourceLocalizer.Translate(LStrings.SpamConfirmation, false), true, MainApplicationContext.GetInstance().GetActiveForm()) == DialogResult.Yes)
+        if (!GNconfig.Data.DeleteDialog || MessageDialogs.ShowQuestion(ResourceLocalizer.Translate(LStrings.SpamConfirmation, false), true, MainApplicationContext.GetInstance().GetActiveForm()) == DialogResult.Yes)
         {
             this.ExecuteAccountAction(a, MailAction.MoveToSpam, null);
         }            
@@ -679,7 +679,7 @@ internal sealed class MailCommandHandler
 
     public void ConfirmAndDeleteAccountItems(FeatureProviderGroup a)
     {
-        if (!GNconfig.Data.DeleteDialog || MessageDialogs.Show(ResourceLocalizer.Translate(LStrings.DeleteConfirmation, false), true, MainApplicationContext.GetInstance().GetActiveForm()) == DialogResult.Yes)
+        if (!GNconfig.Data.DeleteDialog || MessageDialogs.ShowQuestion(ResourceLocalizer.Translate(LStrings.DeleteConfirmation, false), true, MainApplicationContext.GetInstance().GetActiveForm()) == DialogResult.Yes)
         {
             IFeatureProvider tvInfo = a.GetFirstProvider();
             if (tvInfo is AdvMailAccount || tvInfo is PopAccount)
@@ -693,21 +693,21 @@ internal sealed class MailCommandHandler
     {
         this.RaiseCommand(Features.Reply, a.GetFirstProvider() as MailInfo);
 
-        AttachmentHelper.Compose(a.GetFirstProvider() as MailInfo, ComposeMode.Reply);
+        AttachmentHelper.Compose(a.GetFirstProvider() as MailInfo, MailPriority.Reply);
     }
 
     public void ReplyAll(FeatureProviderGroup a)
     {
         this.RaiseCommand(Features.ReplyAll, a.GetFirstProvider() as MailInfo);
 
-        AttachmentHelper.Compose(a.GetFirstProvider() as MailInfo, ComposeMode.ReplyAll);
+        AttachmentHelper.Compose(a.GetFirstProvider() as MailInfo, MailPriority.ReplyAll);
     }
 
     public void Forward(FeatureProviderGroup a)
     {
         this.RaiseCommand(Features.Forward, a.GetFirstProvider() as MailInfo);
 
-        AttachmentHelper.Compose(a.GetFirstProvider() as MailInfo, ComposeMode.Forward);
+        AttachmentHelper.Compose(a.GetFirstProvider() as MailInfo, MailPriority.Forward);
     }
 
     public void IgnoreDocument(FeatureProviderGroup a)

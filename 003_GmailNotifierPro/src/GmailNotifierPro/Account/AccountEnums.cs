@@ -86,7 +86,7 @@ namespace GmailNotifierPro
     }
 
     // How a composer window starts (called MailPriority by its callers once; not the message priority).
-    public enum ComposeMode
+    public enum MailPriority
     {
         MailTo, Reply, ReplyAll, Forward, LogReport
     }

@@ -71,9 +71,11 @@ namespace GmailNotifierPro
         void Reset();
     }
 
-    // A login view; its implementations report busy/cancelled state each in their own way.
+    // A login view: IsBusy() is true when the user cancelled it, IsLoginComplete() once it is done (signed in or cancelled).
     public interface IStatusProvider
     {
+        bool IsBusy();
+        bool IsLoginComplete();
     }
 
     public interface IValueLookup

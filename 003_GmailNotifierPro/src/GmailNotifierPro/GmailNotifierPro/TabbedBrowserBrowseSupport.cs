@@ -44,7 +44,7 @@ internal sealed class CalendarPickerForm : BaseUserControl
 		catch (Exception ex)
 		{
 			BelroRia.Logger.LogException(ex, true, null);
-			MessageDialogs.ccv(ResourceLocalizer.Translate(LStrings.ErrorBrowseCalendar, false), null);
+			MessageDialogs.ShowError(ResourceLocalizer.Translate(LStrings.ErrorBrowseCalendar, false), null);
 		}
 	}
 

@@ -138,7 +138,7 @@ public sealed class HotKeyFilter : IMessageFilter
 
 		uint builtModifiers = (uint)((alt ? 1 : 0) | (control ? 2 : 0) | (shift ? 4 : 0) | (win ? 8 : 0));
 
-		if (RegisterHotKey(c.Handle, hotKeyId, builtModifiers, hotKey) == 0)
+		if (CallUser32(() => RegisterHotKey(c.Handle, hotKeyId, builtModifiers, hotKey)) == 0)
 		{
 			if (Marshal.GetLastWin32Error() == 1409L)//1409 == ERROR_HOTKEY_ALREADY_REGISTERED
 				return false;
@@ -159,7 +159,7 @@ public sealed class HotKeyFilter : IMessageFilter
 			throw new NotSupportedException(StringDecoder.Decode(-870439976));
 
 		if (registeredControl.IsDisposed == false &&
-			UnregisterHotKey(registeredControl.Handle, hotKeyId) == 0)
+			CallUser32(() => UnregisterHotKey(registeredControl.Handle, hotKeyId)) == 0)
 			throw new Win32Exception();
 
 		registered = false;
@@ -196,6 +196,19 @@ public sealed class HotKeyFilter : IMessageFilter
 					return OnHotKeyPressed();
 			}
 			return false;
+		}
+	}
+
+	// Without user32 (Mono on Linux) the key counts as registered, so WM_HOTKEY messages still reach PreFilterMessage.
+	private static int CallUser32(Func<int> call)
+	{
+		try
+		{
+			return call();
+		}
+		catch (Exception e) when (e is DllNotFoundException || e is EntryPointNotFoundException)
+		{
+			return 1;
 		}
 	}
 

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using BelroRia;
 using DevComponents.DotNetBar;
@@ -16,8 +17,8 @@ internal sealed class NotifierForm : Form
     private IContainer components;
     private NotifyIcon notifyIcon;
     private ContextMenuStrip trayMenu;
-    private Timer refreshTimer;
-    private Timer clickTimer;
+    private System.Windows.Forms.Timer refreshTimer;
+    private System.Windows.Forms.Timer clickTimer;
     private ToolStripMenuItem openWindowItem;
     private ToolStripMenuItem checkNowItem;
     private ToolStripMenuItem notifyUnreadItem;
@@ -92,7 +93,7 @@ internal sealed class NotifierForm : Form
 
     private void OnConfigChanged(object sender, EventArgs e)
     {
-        if (IsDisposed)
+        if (IsDisposed || !IsHandleCreated)
         {
             return;
         }
@@ -146,7 +147,8 @@ internal sealed class NotifierForm : Form
             return;
         }
         shownState = key;
-        TrayIconSettings settings = GNconfig.Data.AppearanceSettings.TrayIconSettingsList[(int)state];
+        TrayIconSettings[] list = GNconfig.Data.AppearanceSettings.TrayIconSettingsList;
+        TrayIconSettings settings = list != null && list.Length > (int)state && list[(int)state] != null ? list[(int)state] : new TrayIconSettings();
         Image image;
         if (error)
         {
@@ -333,8 +335,8 @@ internal sealed class NotifierForm : Form
         components = new Container();
         notifyIcon = new NotifyIcon(components);
         trayMenu = new ContextMenuStrip(components);
-        refreshTimer = new Timer(components);
-        clickTimer = new Timer(components);
+        refreshTimer = new System.Windows.Forms.Timer(components);
+        clickTimer = new System.Windows.Forms.Timer(components);
         openWindowItem = AddMenuItem(delegate { MainApplicationContext.GetInstance().ShowMainWindow(false, false); });
         openWindowItem.Font = new Font(trayMenu.Font, FontStyle.Bold);
         checkNowItem = AddMenuItem(delegate { AppController.CheckNow(); });
@@ -348,7 +350,12 @@ internal sealed class NotifierForm : Form
         remindersItem = AddMenuItem(delegate { ReminderForm.Instance.ShowAndActivate(); });
         trayMenu.Items.Add(new ToolStripSeparator());
         optionsItem = AddMenuItem(delegate { OptionsForm.ShowOptions(MainApplicationContext.GetInstance().MainForm, null); });
-        updatesItem = AddMenuItem(delegate { UpdateChecker.CheckForUpdates(false); });
+        updatesItem = AddMenuItem(delegate
+        {
+            Thread check = new Thread(() => UpdateChecker.CheckForUpdates(false)) { IsBackground = true };
+            check.SetApartmentState(ApartmentState.STA);
+            check.Start();
+        });
         helpItem = AddMenuItem(delegate { BrowserLauncher.OpenHelpUrl(); });
         aboutItem = AddMenuItem(delegate { using (AboutForm about = new AboutForm()) { about.ShowDialog(); } });
         trayMenu.Items.Add(new ToolStripSeparator());
@@ -358,7 +365,17 @@ internal sealed class NotifierForm : Form
         notifyIcon.MouseClick += OnIconMouseClick;
         notifyIcon.MouseDoubleClick += OnIconMouseDoubleClick;
         refreshTimer.Interval = 1000;
-        refreshTimer.Tick += delegate { RefreshIcon(); };
+        refreshTimer.Tick += delegate
+        {
+            try
+            {
+                RefreshIcon();
+            }
+            catch (Exception ex)
+            {
+                Logger.LogException(ex, false, null);
+            }
+        };
         clickTimer.Interval = SystemInformation.DoubleClickTime;
         clickTimer.Tick += OnClickTimerTick;
         Name = "NotifierForm";

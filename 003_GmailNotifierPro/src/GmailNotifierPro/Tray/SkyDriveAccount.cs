@@ -10,7 +10,7 @@ namespace GmailNotifierPro
     /// Represents a SkyDrive account.
     /// </summary>
     [Serializable]
-    public class SkyDriveAccount : Account, IOAuthTokens, IIgnoreList, IDataProvider
+    public class SkyDriveAccount : Account, IOAuthTokens, IExpiringOAuthTokens, IIgnoreList, IDataProvider
     {
         #region Initialization
 
@@ -54,6 +54,8 @@ namespace GmailNotifierPro
         /// Gets or sets encrypted OAuth refresh token.
         /// </summary>
         public string EncryptedRefreshToken { get; set; }
+        public DateTime? AccessTokenExpirationUtc { get; set; }
+        public DateTime? AccessTokenIssueDateUtc { get; set; }
         #region Public Properties (XmlIgnored)
 
         /// <summary>

@@ -62,8 +62,9 @@ internal sealed class ResourceLocalizer
             }
             else
             {
-                resourceFile = lp.GetLanguageResource(location, Application.StartupPath);
+                resourceFile = lp.GetLanguageResource(location, AppDomain.CurrentDomain.BaseDirectory);
             }
+            if (resourceFile == null) return;
             using (MemoryStream ms = new MemoryStream(resourceFile))
             {
                 XmlSerializer s = new XmlSerializer(typeof(ResourceProject));
@@ -826,7 +827,6 @@ internal sealed class ResourceLocalizer
                 if ((translation = resourceFile.GetTranslation(StringDecoder.Decode(-870386481))) != null) popupSettingsPanel.popupLocationLabel.Text = translation;
                 if ((translation = resourceFile.GetTranslation(StringDecoder.Decode(-870386453))) != null) popupSettingsPanel.playSoundOnceCheckBox.Text = translation;
                 if ((translation = resourceFile.GetTranslation(StringDecoder.Decode(-870386425))) != null) popupSettingsPanel.scrollLockCheckBox.Text = translation;
-                if ((translation = resourceFile.GetTranslation(StringDecoder.Decode(-870386372))) != null) popupSettingsPanel.autoHideCheckBox.Text = translation;
                 if ((translation = resourceFile.GetTranslation(StringDecoder.Decode(-870386344))) != null) popupSettingsPanel.pauseOnReplyCheckBox.Text = translation;
                 if ((translation = resourceFile.GetTranslation(StringDecoder.Decode(-870386309))) != null) popupSettingsPanel.popupMenuSideLabel.Text = translation;
                 if ((translation = resourceFile.GetTranslation(StringDecoder.Decode(-870386281))) != null) popupSettingsPanel.openInLabel.Text = translation;
@@ -898,7 +898,6 @@ internal sealed class ResourceLocalizer
                 if ((translation = resourceFile.GetTranslation(StringDecoder.Decode(-870397773))) != null) themeOptionsForm.angleLabel.Text = translation;
                 if ((translation = resourceFile.GetTranslation(StringDecoder.Decode(-870397779))) != null) themeOptionsForm.borderLabel.Text = translation;
                 if ((translation = resourceFile.GetTranslation(StringDecoder.Decode(-870397754))) != null) themeOptionsForm.shapeLabel.Text = translation;
-                if ((translation = resourceFile.GetTranslation(StringDecoder.Decode(-870397727))) != null) themeOptionsForm.styleLabel.Text = translation;
                 if ((translation = resourceFile.GetTranslation(StringDecoder.Decode(-870397693))) != null) themeOptionsForm.previewButton.Text = translation;
                 if ((translation = resourceFile.GetTranslation(StringDecoder.Decode(-870390456))) != null) themeOptionsForm.Text = translation;
             }
@@ -982,7 +981,6 @@ internal sealed class ResourceLocalizer
             if ((resourceFile = _resourceProject.GetResourceFileByTypeName(StringDecoder.Decode(-870396321))) != null)
             {
                 if ((translation = resourceFile.GetTranslation(StringDecoder.Decode(-870396299))) != null) editFeedAccountForm.secondaryHeaderLabel.Text = translation;
-                if ((translation = resourceFile.GetTranslation(StringDecoder.Decode(-870396272))) != null) editFeedAccountForm.atomCheck.Text = translation;
                 if ((translation = resourceFile.GetTranslation(StringDecoder.Decode(-870396278))) != null) editFeedAccountForm.rssCheck.Text = translation;
                 if ((translation = resourceFile.GetTranslation(StringDecoder.Decode(-870396229))) != null) editFeedAccountForm.newsSectionLabel.Text = translation;
                 if ((translation = resourceFile.GetTranslation(StringDecoder.Decode(-870396208))) != null) editFeedAccountForm.languageLabel.Text = translation;

@@ -49,7 +49,7 @@ sealed class AppHelpers
   {
     string path = Application.ExecutablePath;
 
-    int lastIndexOfSlash = path.LastIndexOf("\\");
+    int lastIndexOfSlash = path.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
     if (lastIndexOfSlash != -1)
     {
       path = path.Substring(0, lastIndexOfSlash + 1);

@@ -197,12 +197,12 @@ internal sealed class EditFeedAccountForm : BaseUserControl
 
 		if (_Description.Text.Trim().Length == 0 || (_URL.Text.Trim().Length == 0 && rssCheck.Checked))
 		{
-			MessageDialogs.OKError(ResourceLocalizer.Translate(LStrings.ErrorNotAllFields, false), null);
+			MessageDialogs.ShowError(ResourceLocalizer.Translate(LStrings.ErrorNotAllFields, false), null);
 			result = false;
 		}
 		else if (!_AccountManager.IsDescriptionUnique(_Description.Text, exceptAccountID))
 		{
-			MessageDialogs.OKError(ResourceLocalizer.Translate(LStrings.ErrorDescExists, false), null);
+			MessageDialogs.ShowError(ResourceLocalizer.Translate(LStrings.ErrorDescExists, false), null);
 			result = false;
 		}
 		
@@ -242,11 +242,11 @@ internal sealed class EditFeedAccountForm : BaseUserControl
 
 		if (result == AuthResult.OK)
 		{
-			MessageDialogs.OKInfo(ResourceLocalizer.Translate(LStrings.AccountSettingsOK, false), null);
+			MessageDialogs.ShowInformation(ResourceLocalizer.Translate(LStrings.AccountSettingsOK, false), null);
 		}
 		else
 		{
-			MessageDialogs.OKError(ResourceLocalizer.Translate(LStrings.AccountSettingsNOK, false) + ConnectionStatus2.GetStatusText(result), null);
+			MessageDialogs.ShowError(ResourceLocalizer.Translate(LStrings.AccountSettingsNOK, false) + ConnectionStatus2.GetStatusText(result), null);
 		}
 	}
 	protected override void Dispose(bool disposing)

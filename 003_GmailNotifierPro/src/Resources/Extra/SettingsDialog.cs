@@ -305,7 +305,7 @@ internal sealed class AdvancedOptionsForm : BaseUserControl
 			AccountContext context = new AccountContext();
 
 			string logFile = Logger.GetFullFilename();
-			context.SetSession(ComposeMode.LogReport);
+			context.SetSession(MailPriority.LogReport);
 
 			context.SetInfo(new MailInfo());
 			context.GetInfo().ToList = new List<ContactItem>();

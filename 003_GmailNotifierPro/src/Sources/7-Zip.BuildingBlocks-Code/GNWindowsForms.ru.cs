@@ -235,7 +235,7 @@ internal sealed class GeneralOptionsPanel : BaseUserControl
 		{
 			GmailNotifierPro.GNconfig.Data.LanguageCode = this.languageBinder.GetSelectedValue();
 
-			MessageDialogs.ShowInfo(ResourceLocalizer.Translate(GmailNotifierPro.Properties.LStrings.LanguageChange, false), null);
+			MessageDialogs.ShowInformation(ResourceLocalizer.Translate(GmailNotifierPro.Properties.LStrings.LanguageChange, false), null);
 		}
 	}
 

@@ -129,7 +129,7 @@ internal sealed class PathHelper
 
         try
         {
-            string[] filePaths = Directory.GetFiles(Application.StartupPath, pluginType, SearchOption.TopDirectoryOnly);
+            string[] filePaths = Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, pluginType, SearchOption.TopDirectoryOnly);
 
             foreach (string fp in filePaths)
             {
@@ -142,7 +142,7 @@ internal sealed class PathHelper
 
                         foreach (Type t in types)
                         {
-                            if (typeof(T).IsAssignableFrom(t))
+                            if (typeof(T).IsAssignableFrom(t) && !t.IsAbstract)
                             {
                                 var pw = new NamedValue<T>();
                                 pw.SetValue((T)Activator.CreateInstance(t));

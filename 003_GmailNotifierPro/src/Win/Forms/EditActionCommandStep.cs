@@ -43,7 +43,7 @@ public sealed class CommandActionEditor2 : ActionEditorBase
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
-	public override CommandActionStep BuildStep()
+	public override CommandActionStep BuildActionStep()
 	{
 		CommandActionStep commandActionStep = new CommandActionStep(CommandActionStepType.MessageCommand);
 		commandActionStep.MessageCommand = this.commandBinder.GetSelectedValue();
@@ -81,7 +81,7 @@ public sealed class CommandActionEditor2 : ActionEditorBase
 
 	private void RemoveButton_Click(object sender, System.EventArgs e)
 	{
-		base.RemoveStep();
+		base.PostDeleteStep();
 	}
 
 	protected override void Dispose(bool disposing)

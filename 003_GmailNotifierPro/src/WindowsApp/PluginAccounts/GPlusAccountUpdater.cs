@@ -212,7 +212,7 @@ sealed class GPlusAccountUpdater : AccountEditorBase
                 HttpRequestHelper rs = new HttpRequestHelper();
                 string data = rs.PerformGet(url, ProxyHelper.CreateProxy(), Cookies, "Mozilla/5.0", null, null, false, false);
                 if (!string.IsNullOrEmpty(data))
-                    reason.Set(AuthResult.InvalidId, null);
+                    reason.Set(AuthResult.Success, null);
             }
         }
         catch (Exception ex)

@@ -62,6 +62,9 @@ sealed class GoogleAuthForm : EdgeSnapForm, IStatusProvider
         get { return authorized; }
     }
 
+    bool IStatusProvider.IsBusy() { return IsBusy; }
+    bool IStatusProvider.IsLoginComplete() { return Authorized; }
+
     void Init()
     {
         ResourceLocalizer.ApplyControlTranslations(this);

@@ -92,7 +92,7 @@ sealed partial class ExchangeAccountEditor : BaseUserControl
                 (settings.Username.Trim().Length == 0) ||
                 (settings.PlainPassword.Trim().Length == 0))
         {
-            MessageDialogs.ShowErrorDialog(ResourceLocalizer.Translate(LStrings.ErrorNotAllFields, false), null);
+            MessageDialogs.ShowError(ResourceLocalizer.Translate(LStrings.ErrorNotAllFields, false), null);
             validData = false;
         }
 
@@ -150,11 +150,11 @@ sealed partial class ExchangeAccountEditor : BaseUserControl
 
         if (res == AuthResult.OK)
         {
-            MessageDialogs.ShowInfoDialog(ResourceLocalizer.Translate(LStrings.AccountSettingsOK, false), null);
+            MessageDialogs.ShowInformation(ResourceLocalizer.Translate(LStrings.AccountSettingsOK, false), null);
             return;
         }
 
-        MessageDialogs.ShowErrorDialog(ResourceLocalizer.Translate(LStrings.AccountSettingsNOK, false) + ConnectionStatus2.GetStatusText(res), null);
+        MessageDialogs.ShowError(ResourceLocalizer.Translate(LStrings.AccountSettingsNOK, false) + ConnectionStatus2.GetStatusText(res), null);
     }
 
     void OnCustomEws_CheckedChanged(object sender, EventArgs e)

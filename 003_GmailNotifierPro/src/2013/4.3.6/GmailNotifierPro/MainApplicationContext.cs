@@ -287,14 +287,14 @@ sealed class MainApplicationContext : ApplicationContext
         }
         catch (System.Runtime.InteropServices.ExternalException ex)
         {
-            ds.ccv(StringDecoder.Decode(-870389244), null);
-            ds.ccx(ex);
+            MessageDialogs.ShowError(StringDecoder.Decode(-870389244), null);
+            MessageDialogs.ccx(ex);
             Logger.WriteEventLog(ex.ToString());
             return false;
         }
         catch (Exception ex2)
         {
-            ds.ccx(ex2);
+            MessageDialogs.ccx(ex2);
             Logger.WriteEventLog(ex2.ToString());
             return false;
         }
@@ -316,7 +316,7 @@ sealed class MainApplicationContext : ApplicationContext
         Logger.LogMessage(StringDecoder.Decode(-870389077) + AppHelpers.GetVersionString());
         if (!Logger.Init(DataFolderManager.GetLogFolder(), StringDecoder.Decode(-870389042), StringDecoder.Decode(-870389019)))
         {
-            ds.ccv(ResourceLocalizer.Translate(global::GmailNotifierPro.Properties.LStrings.ErrorInitLog, false), null);
+            MessageDialogs.ShowError(ResourceLocalizer.Translate(global::GmailNotifierPro.Properties.LStrings.ErrorInitLog, false), null);
             return false;
         }
         AppDomain.CurrentDomain.UnhandledException += OnUnhandledException;
@@ -335,7 +335,7 @@ sealed class MainApplicationContext : ApplicationContext
         var num = AppHelpers.GetInstalledDotNetVersions();
         if (!EnumExtensions.ContainsFlagValue(num, ProtocolVersions.Version35) && !AppHelpers.IsVistaOrLater())
         {
-            ds.ccv(ResourceStrings.GetText19(), null);
+            MessageDialogs.ShowError(ResourceStrings.GetText19(), null);
             BrowserLauncher.OpenUrl(StringDecoder.Decode(-870388964));
             Logger.LogError(StringDecoder.Decode(-870388898) + num);
             Logger.LogError(StringDecoder.Decode(-870388870) + Environment.OSVersion.VersionString);

@@ -24,9 +24,9 @@ internal sealed class CalendarSyncProvider : AccountEditorBase
             {
                 CalendarService2 service = new CalendarService2();
                 AuthResult result = service.TestConnection(calAccount);
-                if (result == AuthResult.Unauthorized)
+                if (result == AuthResult.Success)
                 {
-                    outcome = AuthResult.Unauthorized;
+                    outcome = AuthResult.Success;
                 }
                 else if (result != AuthResult.NeedRenew)
                 {

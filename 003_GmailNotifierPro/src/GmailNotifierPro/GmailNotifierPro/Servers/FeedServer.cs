@@ -173,6 +173,7 @@ internal sealed class FeedServer
                 }
             }
             socket.Shutdown(SocketShutdown.Both);
+            socket.Close();
         }
         catch (Exception exception)
         {

@@ -38,8 +38,6 @@ internal sealed class AccountsSettingsPanel : BaseUserControl
         themeProvider = MainApplicationContext.GetInstance().GetHotkeyManager();
 
         accountManager.BeginEdit();
-
-        accountEditor = new AccountEditor(GetAttachedContext());
     }
 
     private void LocalizeFormControls()
@@ -130,6 +128,7 @@ internal sealed class AccountsSettingsPanel : BaseUserControl
 
     public override void LoadSettings()
     {
+        accountEditor = new AccountEditor(GetAttachedContext());
         alphabetic_chkbox.Checked = GNconfig.Data.SortAccountsAlphabetically;
 
         UpdateButtons();

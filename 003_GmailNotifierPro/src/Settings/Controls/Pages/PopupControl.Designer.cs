@@ -131,8 +131,8 @@ internal sealed class PopupSettingsPanel : BaseUserControl
         scrollLockCheckBox.Checked = GmailNotifierPro.GNconfig.Data.BlinkScrollLock;
         pauseOnReplyCheckBox.Checked = GmailNotifierPro.GNconfig.Data.PreferencesPopup.PauseOnReply;
         disableWhenFullscreenCheckBox.Checked = GmailNotifierPro.GNconfig.Data.PreferencesPopup.DisableWhenFullscreen;
-        ((Control) notifyAgainSlider).Text = MessageDialogs.cdf(notifyAgainSlider.Value);
-        ((Control) displayTimeSlider).Text = MessageDialogs.cdf(displayTimeSlider.Value);
+        ((Control) notifyAgainSlider).Text = MessageDialogs.FormatInterval(notifyAgainSlider.Value);
+        ((Control) displayTimeSlider).Text = MessageDialogs.FormatInterval(displayTimeSlider.Value);
         ((Control) transparencySlider).Text = transparencySlider.Value + StringDecoder.Decode(-870423512);
         showAccountsCheckBox.Checked = !GmailNotifierPro.GNconfig.Data.FlyoutSettings.HideAccounts;
         itemsInput.Value = GmailNotifierPro.GNconfig.Data.FlyoutSettings.Items;
@@ -199,7 +199,7 @@ internal sealed class PopupSettingsPanel : BaseUserControl
     {
         if (!scrollLockCheckBox.Checked)
         {
-            MessageDialogs.ccw(ResourceLocalizer.Translate(GmailNotifierPro.Properties.LStrings.ToolTipScrollLockInfoText, false), null);
+            MessageDialogs.ShowInformation(ResourceLocalizer.Translate(GmailNotifierPro.Properties.LStrings.ToolTipScrollLockInfoText, false), null);
         }
     }
     private void OnKeepOpenCheckedChanged(object sender, System.EventArgs args)
@@ -324,7 +324,7 @@ internal sealed class PopupSettingsPanel : BaseUserControl
         notifyAgainSlider.Value = 7200;
         notifyAgainSlider.ValueChanged += delegate(object sender, System.EventArgs args)
         {
-            ((Control) notifyAgainSlider).Text = MessageDialogs.cdf(notifyAgainSlider.Value);
+            ((Control) notifyAgainSlider).Text = MessageDialogs.FormatInterval(notifyAgainSlider.Value);
         };
         notifyAgainLabel.BackColor = System.Drawing.Color.Transparent;
         notifyAgainLabel.BackgroundStyle.Class = StringDecoder.Decode(-870409709);
@@ -362,7 +362,7 @@ internal sealed class PopupSettingsPanel : BaseUserControl
         displayTimeSlider.Value = 8;
         displayTimeSlider.ValueChanged += delegate(object sender, System.EventArgs args)
         {
-            ((Control) displayTimeSlider).Text = MessageDialogs.cdf(displayTimeSlider.Value);
+            ((Control) displayTimeSlider).Text = MessageDialogs.FormatInterval(displayTimeSlider.Value);
         };
         displayTimeUnitLabel.BackColor = System.Drawing.Color.Transparent;
         displayTimeUnitLabel.BackgroundStyle.Class = StringDecoder.Decode(-870409709);

@@ -284,7 +284,7 @@ internal class HtmlEditorPanel : UserControl
         {
             if (!string.IsNullOrEmpty(dlg.ConfirmedURL))
             {
-                string text = dlg.ConfirmedTExt;
+                string text = dlg.ConfirmedText;
                 if (string.IsNullOrEmpty(text))
                     text = dlg.ConfirmedURL;
 
@@ -503,7 +503,7 @@ internal class HtmlEditorPanel : UserControl
                 if (!string.IsNullOrEmpty(dlg.ConfirmedURL))
                 {
                     linkElement.SetAttribute("href", dlg.ConfirmedURL);
-                    linkElement.InnerText = dlg.ConfirmedTExt;
+                    linkElement.InnerText = dlg.ConfirmedText;
                 }
             }
         }

@@ -362,7 +362,7 @@ internal sealed class AccountUpdateScheduler
         }
         else
         {
-            Logger.LogInfo2(StringDecoder.Decode(-870413416) + account.ToString());
+            Logger.LogInfoI(StringDecoder.Decode(-870413416) + account.ToString());
         }
 
         account.UpdateTime = DateTime.Now;

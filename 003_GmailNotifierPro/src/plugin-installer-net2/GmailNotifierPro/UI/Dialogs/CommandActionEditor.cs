@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using GmailNotifierPro;
-using GmailNotifierPro.Images;
 using GmailNotifierPro.Properties;
 using GmailNotifierPro.Translations;
 
@@ -73,7 +72,7 @@ public sealed class CommandActionEditor : ActionEditorBase
 
 	private void buttonRemove_Click(object sender, EventArgs e)
 	{
-		NotifyValidate();
+		PostDeleteStep();
 	}
 
 	private void buttonBrowse_Click(object sender, EventArgs e)

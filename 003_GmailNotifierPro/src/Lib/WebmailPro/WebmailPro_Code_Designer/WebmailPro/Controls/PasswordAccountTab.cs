@@ -99,7 +99,7 @@ internal sealed class AccountSettingsPanel2 : UserControl
     if (confirmUserName)
     {
       if (status == AuthResult.Ok)
-        MessageDialogs.Inform(ResourceLocalizer.Translate(LStrings.AccountSettingsOK, false), null);
+        MessageDialogs.ShowInformation(ResourceLocalizer.Translate(LStrings.AccountSettingsOK, false), null);
       else
         TroubleshootingForm.ShowTroubleshooting(this.ParentForm, status);
     }

@@ -54,7 +54,7 @@ internal sealed class BrowserLauncher {
 		}
 
 		if (!retVal) {
-			MessageDialogs.ccv(ResourceLocalizer.Translate(LStrings.ErrorBrowserLaunch), null);
+			MessageDialogs.ShowError(ResourceLocalizer.Translate(LStrings.ErrorBrowserLaunch, false), null);
 		}
 
 		return retVal;

@@ -69,13 +69,13 @@ internal sealed class SenderIdentitiesForm : BaseUserControl {
 	}
 
 	private void InitText() {
-		Text = ResourceLocalizer.Translate(LStrings.SenderIdentities);
-		HeaderLabel.Text = ResourceLocalizer.Translate(LStrings.SenderIdentities);
+		Text = ResourceLocalizer.Translate(LStrings.SenderIdentities, false);
+		HeaderLabel.Text = ResourceLocalizer.Translate(LStrings.SenderIdentities, false);
 
-		AddButton.Text = ResourceLocalizer.Translate(LStrings.Add) + StringDecoder.Decode(-870389218);
-		EditButton.Text = ResourceLocalizer.Translate(LStrings.Edit) + StringDecoder.Decode(-870389218);
-		RemoveButton.Text = ResourceLocalizer.Translate(LStrings.Remove);
-		SetDefaultButton.Text = ResourceLocalizer.Translate(LStrings.SetDefaultBtn);
+		AddButton.Text = ResourceLocalizer.Translate(LStrings.Add, false) + StringDecoder.Decode(-870389218);
+		EditButton.Text = ResourceLocalizer.Translate(LStrings.Edit, false) + StringDecoder.Decode(-870389218);
+		RemoveButton.Text = ResourceLocalizer.Translate(LStrings.Remove, false);
+		SetDefaultButton.Text = ResourceLocalizer.Translate(LStrings.SetDefaultBtn, false);
 	}
 
 	public override bool IsPresentable() {
@@ -93,7 +93,7 @@ internal sealed class SenderIdentitiesForm : BaseUserControl {
 		}
 
 		if (!retVal) {
-			MessageDialogs.ccv(ResourceLocalizer.Translate(LStrings.ErrorDuplicateMailAddress), null);
+			MessageDialogs.ShowError(ResourceLocalizer.Translate(LStrings.ErrorDuplicateMailAddress, false), null);
 		}
 
 		return retVal;

@@ -116,7 +116,7 @@ internal sealed class OnNotificationEditor : BaseUserControl
     {
         if ( tbDescription.Text.Trim().Length == 0 )
         {
-            MessageDialogs.ShowMessage( ResourceLocalizer.Translate( LStrings.ErrorNotAllFields, false ), null );
+            MessageDialogs.ShowError( ResourceLocalizer.Translate( LStrings.ErrorNotAllFields, false ), null );
             return false;
         }
         return true;

@@ -6,7 +6,7 @@ using System.Xml.Serialization;
 namespace GmailNotifierPro
 {
     [Serializable]
-    public class MicrosoftCalendarAccount : GenericCalendarAccount, IOAuthTokens
+    public class MicrosoftCalendarAccount : GenericCalendarAccount, IOAuthTokens, IExpiringOAuthTokens
     {
         public MicrosoftCalendarAccount()
         {

@@ -1,0 +1,7 @@
+namespace GmailNotifierPro
+{
+    public static class Constants
+    {
+        public const string SpaceSeparator = " ";
+    }
+}
