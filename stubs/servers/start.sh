@@ -9,7 +9,7 @@ USERS="test@example.com test@gmail.com test@yahoo.com test@outlook.com"   # pass
 HOSTS="imap.gmail.com imap.mail.yahoo.com imap-mail.outlook.com pop3.live.com smtp.gmail.com smtp.mail.yahoo.com
  smtp-mail.outlook.com smtp.live.com mail.google.com www.google.com accounts.google.com plus.google.com
  www.googleapis.com graph.facebook.com www.facebook.com cloud.feedly.com api.twitter.com apis.live.net login.live.com
- strings-server.example gmailnotifier.pro"
+ news.google.com strings-server.example gmailnotifier.pro"
 PORTS="143 993 110 995 25 587 465 80 443"
 
 # Packages (apt-get update only when the lists lack them)

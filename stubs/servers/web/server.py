@@ -5,7 +5,7 @@
 import http.server, mimetypes, os, re, ssl, sys, threading
 
 DATA = sys.argv[1]
-MODULES = ['gmail', 'strings']
+MODULES = ['gmail', 'strings', 'google', 'social']
 ROUTES = []   # (method, host regex, path regex, handler(req, match)) -> (status, body bytes, content type[, headers])
 for name in MODULES:
     ROUTES += __import__(name).ROUTES

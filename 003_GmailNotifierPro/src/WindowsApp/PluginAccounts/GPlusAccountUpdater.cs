@@ -283,7 +283,7 @@ sealed class GPlusAccountUpdater : AccountEditorBase
 
             for (int i = 3; i < parts.Length; i++)
             {
-                string text = TextHelper.ExtractTagName(TextHelper.ExtractNested(parts[i], "<span", 1));
+                string text = TextHelper.ExtractTagName(TextHelper.ExtractNested(parts[i], "span", 1));
 
                 if (!string.IsNullOrEmpty(text))
                 {
