@@ -133,9 +133,13 @@ internal static class MessageDialogs
         return result;
     }
 
-    // The second image under the first, gap pixels apart, centred horizontally (an item picture with its arrow).
+    // The second image under the first, gap pixels apart, centred horizontally (an item picture with its arrow); none without a picture.
     public static Bitmap cdb(Image top, Image bottom, int gap)
     {
+        if (top == null || bottom == null)
+        {
+            return null;
+        }
         Bitmap result = new Bitmap(Math.Max(top.Width, bottom.Width), top.Height + gap + bottom.Height);
         using (Graphics g = Graphics.FromImage(result))
         {

@@ -125,11 +125,9 @@ dovecot -c "$D/dovecot.conf" < /dev/null > /dev/null 2>> "$D/dovecot.log" || { t
 
 # Python servers (Debian's python3), each restarted if it runs
 start_py() {
-    local name=$1 script=$2 pid
-    pid=$(cat "$RUN/$name.pid" 2>/dev/null || true)
-    if [ -n "$pid" ] && grep -qs "$script" "/proc/$pid/cmdline"; then
-        kill "$pid"; while kill -0 "$pid" 2>/dev/null; do sleep 0.1; done
-    fi
+    local name=$1 script=$2
+    # stop the one running, whichever checkout it was started from
+    pkill -f "stubs/servers/${script#$HERE/}" && while pgrep -f "stubs/servers/${script#$HERE/}" > /dev/null; do sleep 0.1; done
     setsid nohup "$PY" "$script" "$D" > "$D/$name.log" 2>&1 < /dev/null &
     echo $! > "$RUN/$name.pid"
 }

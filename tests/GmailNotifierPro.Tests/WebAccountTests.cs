@@ -95,7 +95,7 @@ public class WebAccountTests
         Assert.Empty(Check(account));
     }
 
-    [Fact(Skip = "FetchItems fails with a NullReferenceException after /me; not yet found")]
+    [Fact]
     public void J09FacebookListsNotificationsAndMarksOneRead()
     {
         string token = Token("graph.facebook.com");
@@ -103,7 +103,7 @@ public class WebAccountTests
         Put("graph.facebook.com/state.json", "{'pictures': [{'id': '200', 'url': 'https://graph.facebook.com/pic.png'}, {'id': '201', 'url': 'https://graph.facebook.com/pic.png'}],"
             + "'me': {'id': '100', 'name': 'Me',"
             + "'stream': {'data': [{'id': 'p1', 'from': {'id': '200', 'name': 'Ann'}, 'message': 'Hello wall', 'created_time': '2024-01-01T10:00:00+0000'}]},"
-            + "'notifications': {'data': [{'id': 'n1', 'from': {'id': '201', 'name': 'Bob'}, 'title': 'Bob liked', 'unread': 1, 'updated_time': '2024-01-02T10:00:00+0000'}]}}}");
+            + "'notifications': {'data': [{'id': 'n1', 'from': {'id': '201', 'name': 'Bob'}, 'title': 'Bob liked', 'message': 'Nice photo', 'unread': 1, 'updated_time': '2024-01-02T10:00:00+0000'}]}}}");
         FacebookAccount account = new FacebookAccount { AccountType = AccountType.Facebook, AccessToken = token, AccessTokenExpires = DateTime.Now.AddDays(1), EventTypes = FacebookEventType.Stream };
         List<ItemInfo> items = Check(account);
         Assert.Equal(new[] { "n1", "p1" }, items.Select(i => i.ItemID).ToArray());
