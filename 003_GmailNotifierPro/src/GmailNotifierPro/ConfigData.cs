@@ -28,7 +28,7 @@ namespace GmailNotifierPro
             CopyPasswordTime = 30;
             AutoUpdatesInterval = 86400;
 
-            LanguageCode = "en";
+            LanguageCode = "en-US";
             CustomWebBrowser = string.Empty;
             WebBrowserParameter = string.Empty;
             AdditionalFeatures = string.Empty;
