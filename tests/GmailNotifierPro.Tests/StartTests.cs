@@ -85,4 +85,92 @@ public class StartTests
         Assert.Equal("en-US", GNconfig.Data.LanguageCode);
         Assert.Equal(AppHelpers.GetVersionString(), GNconfig.Data.Version);
     }
+
+    // Runs the message loop until the condition holds (at most five seconds).
+    private static void PumpUntil(Func<bool> done)
+    {
+        DateTime end = DateTime.Now.AddSeconds(5);
+        while (!done() && DateTime.Now < end)
+        {
+            Application.DoEvents();
+            Thread.Sleep(20);
+        }
+    }
+
+    // The program's windows and managers as RunStartup joins them, without the checkers' threads.
+    private static MainApplicationContext StartWindows(params Account[] accounts)
+    {
+        NewDataFolder();
+        DataFolderManager.Initialize();
+        GNconfig.Data = new ConfigData();
+        GNconfig.Data.AccountList.AddRange(accounts);
+        MainApplicationContext context = new MainApplicationContext(null);
+        context.SetAlertManager(new AccountManager());
+        context.SetHotkeyManager(new ThemeProvider());
+        context.SetAccountManager(new AccountManager2());
+        context.SetSessionState(new ActionQueue());
+        context.SetTrayIcon(NotifierForm.CreateAndShow());
+        context.SetCommandManager(new NotificationManager());
+        return context;
+    }
+
+    private static FeedItem NewFeedItem(string title)
+    {
+        FeedItem item = new FeedItem { ItemID = Guid.NewGuid().ToString("N"), Title = title, Issued = DateTime.Now, Link = "http://localhost/" + title, State = ItemState.Unread };
+        item.SetSummary("Body of " + title);
+        return item;
+    }
+
+    private static List<string> Texts(ListView list)
+    {
+        return list.Items.Cast<ListViewItem>().Select(row => row.Text + "|" + string.Join("|", row.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(c => c.Text))).ToList();
+    }
+
+    [Fact]
+    public void NewItemsFromACheckAreListedCountedPoppedUpAndInTheFlyout()
+    {
+        FeedAccount account = new FeedAccount { ID = 1, Description = "News", Enabled = true };
+        MainApplicationContext context = StartWindows(account);
+        Assert.True(context.ShowMainWindow(false, true));
+        NotifyIcon tray = Field<NotifyIcon>(context.GetTrayIcon(), "notifyIcon");
+        Assert.EndsWith("News: 0", tray.Text);
+
+        string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+        AccountItems items = new AccountItems(account);
+        items.items.Add(NewFeedItem("First " + tag));
+        items.items.Add(NewFeedItem("Second " + tag));
+        ConnectionStatus2 status = new ConnectionStatus2();
+        status.UpdateState(AuthResult.Success);
+        // the scheduler's checkers hand their result over on the checking thread
+        Thread checker = new Thread(() => context.GetAlertManager().ApplyProviderUpdate(account.ID, status, items));
+        checker.Start();
+        checker.Join();
+
+        ListView mainList = Field<ListView>(context.MainForm, "itemList");
+        PumpUntil(() => Application.OpenForms.OfType<NotificationPopup>().Any(f => f.Visible) && mainList.Items.Count == 2 && tray.Text.EndsWith("News: 2"));
+        NotificationPopup popup = Application.OpenForms.OfType<NotificationPopup>().First();
+        Assert.True(popup.Visible);
+        Assert.Equal(new[] { "First " + tag, "Second " + tag }, popup.GetItems().Select(i => i.Title).OrderBy(t => t).ToArray());
+        Assert.Equal(2, mainList.Items.Count);
+        Assert.Contains(Texts(mainList), t => t.Contains("Second " + tag));
+        Assert.EndsWith("News: 2", tray.Text);
+
+        // the same items again are not new: no second popup of them
+        popup.Close();
+        checker = new Thread(() => context.GetAlertManager().ApplyProviderUpdate(account.ID, status, items));
+        checker.Start();
+        checker.Join();
+        DateTime until = DateTime.Now.AddMilliseconds(300);
+        PumpUntil(() => DateTime.Now > until);
+        Assert.False(Application.OpenForms.OfType<NotificationPopup>().Any(f => f.Visible));
+
+        AppController.ShowFlyout();
+        FlyoutForm flyout = FlyoutForm.GetInstance();
+        ListView flyoutList = Field<ListView>(flyout, "itemList");
+        Assert.Equal(2, flyoutList.Items.Count);
+        Assert.Contains(Texts(flyoutList), t => t.Contains("First " + tag));
+        flyout.Close();
+        context.MainForm.Dispose();
+        context.GetTrayIcon().Dispose();
+    }
 }
