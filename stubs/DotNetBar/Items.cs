@@ -560,6 +560,7 @@ namespace DevComponents.DotNetBar
 
         public ItemPanel()
         {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             Items = new SubItemsCollection(null);
             Items.ItemClicked = OnItemClicked;
             strip = new ItemStrip(Items, ToolStripLayoutStyle.HorizontalStackWithOverflow) { BackColor = SystemColors.Window };

@@ -102,6 +102,7 @@ public class StartTests
     {
         NewDataFolder();
         DataFolderManager.Initialize();
+        IconCache2.LoadIcons();
         GNconfig.Data = new ConfigData();
         GNconfig.Data.AccountList.AddRange(accounts);
         MainApplicationContext context = new MainApplicationContext(null);
@@ -171,6 +172,80 @@ public class StartTests
         Assert.Contains(Texts(flyoutList), t => t.Contains("First " + tag));
         flyout.Close();
         context.MainForm.Dispose();
+        context.GetTrayIcon().Dispose();
+    }
+
+    private static void Call(object owner, string method)
+    {
+        owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, new object[] { null, EventArgs.Empty });
+    }
+
+    [Fact]
+    public void AccountsPageAddsClonesReordersSetsDefaultRemovesAndSaves()
+    {
+        GenericImapAccount mail = new GenericImapAccount { ID = 1, Description = "Mail A", AccountType = AccountType.GenericImap, Order = 0 };
+        FeedAccount feed = new FeedAccount { ID = 2, Description = "Feed B", AccountType = AccountType.Feed, Order = 1 };
+        MainApplicationContext context = StartWindows(mail, feed);
+        context.SetMailStore(new LocalDatabase());
+        context.SetAccountRegistry(new ContactStore());
+        context.SetPopupNotifier(new AccountUpdateScheduler());
+
+        // the Options window opens its themes page (ThemeProvider.BeginEdit) beside the accounts page
+        context.GetHotkeyManager().BeginEdit();
+        AccountsSettingsPanel page = new AccountsSettingsPanel();
+        page.LoadSettings();
+        page.RefreshPresentation();
+        DevComponents.AdvTree.AdvTree list = Field<DevComponents.AdvTree.AdvTree>(page, "mail_account_list");
+        Func<string[]> shown = () => list.Nodes.Cast<DevComponents.AdvTree.Node>().Select(n => ((Account)n.Tag).Description).ToArray();
+        Assert.Equal(new[] { "Mail A", "Feed B" }, shown());
+
+        // Add: the type picker, then the feed account's editor
+        bool restricted = true;
+        System.Windows.Forms.Timer driver = new System.Windows.Forms.Timer { Interval = 100 };
+        driver.Tick += delegate
+        {
+            AccountTypePickerForm picker = Application.OpenForms.OfType<AccountTypePickerForm>().FirstOrDefault(f => f.Visible);
+            NotifierPageDialog dialog = Application.OpenForms.OfType<NotifierPageDialog>().FirstOrDefault(f => f.Visible);
+            if (picker != null)
+            {
+                restricted = picker.IsRestricted();
+                Call(picker, "feedSubscriptionButton_Click");
+            }
+            else if (dialog != null)
+            {
+                EditFeedAccountForm editor = Field<List<BaseUserControl>>(dialog, "Pages").OfType<EditFeedAccountForm>().First();
+                Field<Control>(editor, "_Description").Text = "Feed C";
+                Field<Control>(editor, "_URL").Text = "http://localhost/feed";
+                Field<Button>(dialog, "b_apply").PerformClick();
+            }
+        };
+        driver.Start();
+        page.addButton.PerformClick();
+        driver.Dispose();
+        Assert.False(restricted);
+        Assert.Equal(new[] { "Mail A", "Feed B", "Feed C" }, shown());
+
+        // Remove Feed B, clone the mail account, move the copy up and make it the default
+        list.SelectedNode = list.Nodes[1];
+        page.removeButton.PerformClick();
+        list.SelectedNode = list.Nodes[0];
+        page.cloneButton.PerformClick();
+        Assert.Equal(new[] { "Mail A", "Feed C", "Mail A - 1" }, shown());
+        list.SelectedNode = list.Nodes[2];
+        Field<Button>(page, "moveUpButton").PerformClick();
+        page.setDefaultButton.PerformClick();
+        Assert.Equal(new[] { "Mail A", "Mail A - 1", "Feed C" }, shown());
+        Assert.Equal(2, GNconfig.Data.AccountList.Count);
+
+        page.PrepareDisplay();
+        GNconfig.InitConfig();
+        List<Account> saved = GNconfig.Data.AccountList.OrderBy(a => a.Order).ToList();
+        Assert.Equal(new[] { "Mail A", "Mail A - 1", "Feed C" }, saved.Select(a => a.Description).ToArray());
+        Assert.IsType<GenericImapAccount>(saved[1]);
+        Assert.Equal("http://localhost/feed", ((FeedAccount)saved[2]).URL);
+        Assert.Equal(3, saved.Select(a => a.ID).Distinct().Count());
+        Assert.Equal(saved[1].ID, GNconfig.Data.DefaultAccount);
+        page.Dispose();
         context.GetTrayIcon().Dispose();
     }
 }
