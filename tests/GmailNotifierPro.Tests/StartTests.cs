@@ -186,7 +186,15 @@ public class StartTests
         GenericImapAccount mail = new GenericImapAccount { ID = 1, Description = "Mail A", AccountType = AccountType.GenericImap, Order = 0 };
         FeedAccount feed = new FeedAccount { ID = 2, Description = "Feed B", AccountType = AccountType.Feed, Order = 1 };
         MainApplicationContext context = StartWindows(mail, feed);
-        context.SetMailStore(new LocalDatabase());
+        // one local database per process (it registers itself with the ServiceLocator)
+        try
+        {
+            context.SetMailStore(new LocalDatabase());
+        }
+        catch (ArgumentException)
+        {
+            context.SetMailStore(ServiceLocator.Resolve<LocalDatabase>());
+        }
         context.SetAccountRegistry(new ContactStore());
         context.SetPopupNotifier(new AccountUpdateScheduler());
 
@@ -246,6 +254,80 @@ public class StartTests
         Assert.Equal(3, saved.Select(a => a.ID).Distinct().Count());
         Assert.Equal(saved[1].ID, GNconfig.Data.DefaultAccount);
         page.Dispose();
+        context.GetTrayIcon().Dispose();
+    }
+
+    [Fact]
+    public void ConfigAndMailDataRoundTripAccountsOfSeveralTypes()
+    {
+        NewDataFolder();
+        DataFolderManager.Initialize();
+        GNconfig.Data = new ConfigData { UpdateInterval = 600, DefaultAccount = 2 };
+        GenericImapAccount imap = new GenericImapAccount { ID = 1, Description = "Imap" };
+        imap.IncomingServerSettings.Server = "127.0.0.1";
+        FeedAccount feed = new FeedAccount { ID = 2, Description = "Feed", URL = "http://localhost/rss" };
+        FeedItem item = NewFeedItem("Kept item");
+        item.SetAccountId(2);
+        feed.FeedData.items.Add(item);
+        GNconfig.Data.AccountList.AddRange(new Account[] { imap, feed, new GAccount { ID = 3, Description = "Gmail" } });
+        Assert.True(GNconfig.Save());
+        GNmailData.Save();
+
+        GNconfig.Data = null;
+        GNconfig.InitConfig();
+        GNmailData.InitMailData();
+        Assert.Equal(600, GNconfig.Data.UpdateInterval);
+        Assert.Equal(2, GNconfig.Data.DefaultAccount);
+        Assert.Equal(new[] { typeof(GenericImapAccount), typeof(FeedAccount), typeof(GAccount) }, GNconfig.Data.AccountList.Select(a => a.GetType()).ToArray());
+        Assert.Equal("127.0.0.1", ((GenericImapAccount)GNconfig.Data.AccountList[0]).IncomingServerSettings.Server);
+        FeedAccount loaded = (FeedAccount)GNconfig.Data.AccountList[1];
+        Assert.Equal("http://localhost/rss", loaded.URL);
+        Assert.Equal("Kept item", loaded.FeedData.items.Single().Title);
+        Assert.Equal(1, loaded.GetUnreadCount());
+    }
+
+    [Fact]
+    public void UpdateNeededFeaturesUnreadCountsAndTheLimitedAccountRule()
+    {
+        GNconfig.Data = new ConfigData { UpdateInterval = 300 };
+        FeedAccount feed = new FeedAccount { ID = 1, Enabled = true };
+        Assert.True(feed.IsUpdateNeeded());
+        feed.UpdateTime = DateTime.Now.AddSeconds(-100);
+        Assert.False(feed.IsUpdateNeeded());
+        feed.UseCustomUpdateInterval = true;
+        feed.UpdateInterval = 60;
+        Assert.True(feed.IsUpdateNeeded());
+        feed.Updating = true;
+        Assert.False(feed.IsUpdateNeeded());
+        feed.Updating = false;
+        feed.UseCustomUpdateInterval = false;
+        feed.UpdateAfterResume = true;
+        Assert.True(feed.IsUpdateNeeded());
+
+        FeedItem read = NewFeedItem("read");
+        read.State = ItemState.Read;
+        feed.FeedData.items.AddRange(new ItemInfo[] { NewFeedItem("unread"), read });
+        Assert.Equal(1, feed.GetUnreadCount());
+        feed.FeedData.SetAtomUnreadCount(5);
+        Assert.Equal(5, feed.FeedData.UnreadCount());
+        Assert.True((feed.GetEnabledFeatures() & Features.MarkReadAll) != 0);
+        Assert.True((feed.GetEnabledFeatures() & Features.NewMail) == 0);
+        feed.DisableNotifications = true;
+        Assert.True((feed.GetEnabledFeatures() & Features.NotifyAgain) == 0);
+        Assert.True((feed.GetVisibleFeatures() & Features.NotifyAgain) != 0);
+
+        GenericImapAccount mail = new GenericImapAccount { ID = 2, Enabled = true };
+        Assert.True((mail.GetEnabledFeatures() & Features.NewMail) != 0);
+        Assert.True((mail.GetEnabledFeatures() & (Features.MarkReadAll | Features.DeleteAll)) == 0);
+        mail.MailData.items.Add(new MailInfo { ItemID = "m1", State = ItemState.Unread });
+        Assert.True((mail.GetEnabledFeatures() & (Features.MarkReadAll | Features.DeleteAll)) == (Features.MarkReadAll | Features.DeleteAll));
+
+        // unregistered with two limited accounts: the type picker is restricted
+        MainApplicationContext context = StartWindows(new TwitterAccount { ID = 3 });
+        Func<bool> limited = () => (bool)typeof(AccountEditor).GetMethod("IsLimited", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(new AccountEditor(null), null);
+        Assert.False(limited());
+        GNconfig.Data.AccountList.Add(new FacebookAccount { ID = 4 });
+        Assert.True(limited());
         context.GetTrayIcon().Dispose();
     }
 }
