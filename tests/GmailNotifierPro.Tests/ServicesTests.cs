@@ -3,8 +3,10 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Serialization;
@@ -55,29 +57,141 @@ public class ServicesTests
         Assert.Throws<SocketException>(() => new TcpClient("127.0.0.1", port));
     }
 
-    [Fact]
-    public void UpdateComparesVersionsChecksSha1AndReplacesStagedFiles()
+    // Runs action on this thread while a WinForms timer hands each open form (dialogs included) to answer.
+    private static void WithDialogs(Action<Form> answer, Action action)
     {
-        ReleaseManager manager = new ReleaseManager();
-        Version current = AppHelpers.GetVersion();
-        Assert.Equal(VersionState.Older, manager.CompareVersion(current, (current.Major + 1) + ".0.0"));
-        Assert.NotEqual(VersionState.Older, manager.CompareVersion(current, AppHelpers.GetVersionString()));
+        using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
+        {
+            timer.Tick += delegate
+            {
+                foreach (Form form in new List<Form>(Application.OpenForms.Cast<Form>()))
+                {
+                    answer(form);
+                }
+            };
+            timer.Start();
+            action();
+        }
+    }
 
-        string root = Path.Combine(Path.GetTempPath(), "gnp-update-" + Guid.NewGuid().ToString("N"));
-        string staged = Path.Combine(root, "staged");
-        string target = Path.Combine(root, "app") + Path.DirectorySeparatorChar;
-        Directory.CreateDirectory(staged);
+    private static void CloseMessageBox(Form form, List<string> shown)
+    {
+        if (form.GetType().Name == "MessageBoxForm" && form.Visible)
+        {
+            shown.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form));
+            form.Close();
+        }
+    }
+
+    [Fact]
+    public void UpdateCheckShowsTheReleaseAndTheDownloadStagesChangedFilesForTheUpdater()
+    {
+        string web = "/var/lib/gmnservers/web/gmailnotifier.pro/update/";
+        string id = Guid.NewGuid().ToString("N");
+        string data = Path.Combine(Path.GetTempPath(), "gnp-update-" + id) + Path.DirectorySeparatorChar;
+        string target = data + "app" + Path.DirectorySeparatorChar;
+        Directory.CreateDirectory(web + id);
         Directory.CreateDirectory(target);
-        File.WriteAllText(Path.Combine(staged, "GmailNotifierPro.exe"), "abc");
-        File.WriteAllText(target + "GmailNotifierPro.exe", "old");
-        Assert.Equal("a9993e364706816aba3e25717850c26c9cd0d89d", ChecksumProvider.GetSHA1FromFile(Path.Combine(staged, "GmailNotifierPro.exe")));
+        File.WriteAllText(web + id + "/Extra.txt", "new " + id);
+        string self = Path.GetFileName(Application.ExecutablePath);
+        ReleaseInfo release = new ReleaseInfo { Version = (AppHelpers.GetVersion().Major + 1) + ".0.0", RequiresVersion = "5.0.0", Info = "Release " + id };
+        release.FileList.Add(new FileItem { URL = "https://gmailnotifier.pro/update/" + id + "/" + self, Hash = ChecksumProvider.GetSHA1FromFile(Application.ExecutablePath) });
+        release.FileList.Add(new FileItem { URL = "https://gmailnotifier.pro/update/" + id + "/Extra.txt", Hash = "0" });
+        new ReleaseManager().SaveReleaseInfo(release, web + "gmnupdate.exe");
+        DataFolderManager.SetLocalDataPath(data);
+        DataFolderManager.SetApplicationDataPath(data);
+        GNconfig.Data = new ConfigData();
+        new MainApplicationContext(null);
+        string offered = null;
+        List<string> messages = new List<string>();
+        try
+        {
+            WithDialogs(form =>
+            {
+                if (form is UpgradeDialog && form.Visible)
+                {
+                    offered = form.Controls.Find("versionLabel", true)[0].Text + "|" + form.Controls.Find("infoBox", true)[0].Text + "|" + form.Controls.Find("upgradeButton", true)[0].Enabled;
+                    form.Close();
+                }
+                CloseMessageBox(form, messages);
+            }, () => UpdateChecker.CheckForUpdates(false));
 
-        manager.ReplaceFileInDirectory("GmailNotifierPro.exe", staged, target);
+            Assert.Contains(release.Version, offered);
+            Assert.EndsWith("Release " + id + "|True", offered);
+            Assert.Empty(messages);
 
-        Assert.Equal("abc", File.ReadAllText(target + "GmailNotifierPro.exe"));
-        Assert.False(File.Exists(Path.Combine(staged, "GmailNotifierPro.exe")));
-        Assert.Equal(Path.GetDirectoryName(Application.ExecutablePath) + Path.DirectorySeparatorChar, AppHelpers.GetExecutableDirectory());
-        Directory.Delete(root, true);
+            using (ReleaseUpdateForm update = new ReleaseUpdateForm())
+            {
+                update.SetReleaseInfo(new ReleaseManager().GetReleaseInfoFromFile(data + "gmnupdate.exe"));
+                Assert.NotEqual(IntPtr.Zero, update.Handle);
+                WithDialogs(form => CloseMessageBox(form, messages), () => typeof(ReleaseUpdateForm).GetMethod("DownloadRelease", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(update, null));
+                Assert.Equal("Downloading Extra.txt", update.StatusLabel.Text);
+                // Mono cannot start the stand-in gmnupdate.exe (the release XML): the failure is reported
+                Assert.Equal(new[] { ResourceLocalizer.Translate(LStrings.ErrorUpdateFailed, false) }, messages);
+                Assert.True(update.CloseButton.Enabled);
+            }
+
+            Assert.Equal("new " + id, File.ReadAllText(data + "Extra.txt"));
+            Assert.False(File.Exists(data + self));
+            new ReleaseManager().ReplaceFileInDirectory("Extra.txt", data, target);
+            Assert.Equal("new " + id, File.ReadAllText(target + "Extra.txt"));
+        }
+        finally
+        {
+            File.Delete(web + "gmnupdate.exe");
+            Directory.Delete(web + id, true);
+            Directory.Delete(data, true);
+        }
+    }
+
+    [Fact]
+    public void UpdateCheckRules()
+    {
+        string web = "/var/lib/gmnservers/web/gmailnotifier.pro/update/gmnupdate.exe";
+        string data = Path.Combine(Path.GetTempPath(), "gnp-update-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+        Directory.CreateDirectory(data);
+        DataFolderManager.SetLocalDataPath(data);
+        DataFolderManager.SetApplicationDataPath(data);
+        GNconfig.Data = new ConfigData();
+        new MainApplicationContext(null);
+        List<string> messages = new List<string>();
+        bool offered = false;
+        Action<Form> answer = form =>
+        {
+            if (form is UpgradeDialog)
+            {
+                offered = true;
+                form.Close();
+            }
+            CloseMessageBox(form, messages);
+        };
+        try
+        {
+            new ReleaseManager().SaveReleaseInfo(new ReleaseInfo { Version = AppHelpers.GetVersionString() }, web);
+            WithDialogs(answer, () => UpdateChecker.CheckForUpdates(true));
+            WithDialogs(answer, () => UpdateChecker.CheckForUpdates(false));
+            Assert.Equal(new[] { ResourceLocalizer.Translate(LStrings.NoUpdatesAvailable, false) }, messages);
+
+            File.WriteAllText(web, "not a release");
+            messages.Clear();
+            WithDialogs(answer, () => UpdateChecker.CheckForUpdates(false));
+            Assert.Equal(new[] { ResourceLocalizer.Translate(LStrings.ErrorUpdateInfo, false) }, messages);
+            Assert.False(offered);
+
+            using (UpgradeDialog dialog = new UpgradeDialog())
+            {
+                ReleaseInfo needsNewer = new ReleaseInfo { Version = "99.0.0", RequiresVersion = "98.0.0", Info = "notes" };
+                needsNewer.FileList.Add(new FileItem { URL = "https://gmailnotifier.pro/update/GmailNotifierPro.exe" });
+                dialog.Populate(false, needsNewer);
+                Assert.False(dialog.Controls.Find("upgradeButton", true)[0].Enabled);
+                Assert.StartsWith(ResourceLocalizer.Translate(LStrings.UpgradeNoAutomatic, false), dialog.Controls.Find("infoBox", true)[0].Text);
+            }
+        }
+        finally
+        {
+            File.Delete(web);
+            Directory.Delete(data, true);
+        }
     }
 
     [Fact]
