@@ -195,21 +195,33 @@ public class ServicesTests
     }
 
     [Fact]
-    public void PluginHostFindsTheExamplePluginAndServesIt()
+    public void PluginsGetAccountUpdatesAndSendMailThroughTheProgram()
     {
+        string id = Guid.NewGuid().ToString("N");
         GNconfig.Data = new ConfigData { AdditionalFeatures = "feature1" };
-        PluginFeatureHost host = new PluginFeatureHost();
-
-        host.LoadPlugins();
-
-        PluginBase plugin = host.GetPlugins().Find(p => p.GetType().FullName == "ExamplePlugin.MailLogPlugin");
-        Assert.NotNull(plugin);
-        Assert.Same(host, plugin.PluginFeatureProvider);
-        Assert.Equal("feature1", plugin.PluginFeatureProvider.GetAdditionalFeatures());
+        GAccount account = new GAccount { ID = 3, Description = "Plug-in account", User = "test@gmail.com", PlainPassword = "test", DisableNotifications = true };
+        GNconfig.Data.AccountList.Add(account);
+        MainApplicationContext context = new MainApplicationContext(null);
+        context.SetAlertManager(new AccountManager());
+        context.SetSyncEngine(new PluginFeatureHost());
+        context.GetSyncEngine().LoadPlugins();
+        context.GetSyncEngine().StartPlugins();
+        PluginBase plugin = context.GetSyncEngine().GetPlugins().Find(p => p.GetType().FullName == "ExamplePlugin.MailLogPlugin");
         string log = Path.Combine(Path.GetDirectoryName(plugin.GetType().Assembly.Location), "ExamplePlugin.log");
         File.Delete(log);
-        plugin.OnAccountUpdate(new List<Mail> { new Mail { AccountID = 3, Subject = "Plug-in hello" } });
-        Assert.Contains("Plug-in hello", File.ReadAllText(log));
+        ConnectionStatus2 status = new ConnectionStatus2();
+        status.UpdateState(AuthResult.Success);
+        AccountItems items = new AccountItems(account);
+        items.items.Add(new MailInfo { ItemID = id, Title = "Plug-in hello " + id, Issued = DateTime.Now });
+
+        context.GetAlertManager().ApplyProviderUpdate(account.ID, status, items);
+
+        Assert.Contains("\t3\tPlug-in hello " + id, File.ReadAllText(log));
+        Assert.Equal("feature1", plugin.PluginFeatureProvider.GetAdditionalFeatures());
+        Mail mail = new Mail { AccountID = 3, Subject = "From plug-in " + id, Body = "<p>plug-in body</p>" };
+        mail.ToList.Add("test@example.com");
+        Assert.True(plugin.PluginFeatureProvider.SendMail(mail));
+        Assert.Contains(Directory.GetFiles("/var/lib/gmnservers/smtp/", "*.eml"), f => File.ReadAllText(f).Contains("From plug-in " + id));
     }
 
     [Fact]
