@@ -225,31 +225,46 @@ public class ServicesTests
     }
 
     [Fact]
-    public void TestLanguageFileLoadsAndRightToLeftReversesWords()
+    public void LanguageChosenInTheOptionsLoadsAtStartAndTranslatesWindows()
     {
         string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Testing.GMN.language");
         ResourceFile table = new ResourceFile { IsStringTable = true };
-        table.ResourceStringList.Add(new ResourceString { PropertyName = "NoUpdatesAvailable", Translation = "Keine neuen Versionen" });
+        table.ResourceStringList.Add(new ResourceString { PropertyName = "UpdatedVersionAvailable", Translation = "Eine neue Version" });
         ResourceProject project = new ResourceProject { Language = "Testing" };
         project.ResourceFileList.Add(table);
         using (FileStream stream = File.Create(file))
         {
             new XmlSerializer(typeof(ResourceProject)).Serialize(stream, project);
         }
-        GNconfig.Data = new ConfigData { LanguageCode = "Testing.dotlng" };
-        new MainApplicationContext(null);
+        GNconfig.Data = new ConfigData();
+        new MainApplicationContext(null).SetAlertManager(new AccountManager());
+        List<string> messages = new List<string>();
         try
         {
-            ResourceLocalizer.LoadLanguage(GNconfig.Data.LanguageCode);
+            using (GeneralOptionsPanel panel = new GeneralOptionsPanel())
+            {
+                panel.LoadSettings();
+                ComboBox combo = (ComboBox)panel.Controls.Find("LanguageCombo", true)[0];
+                combo.SelectedItem = combo.Items.Cast<DevComponents.Editors.ComboItem>().First(i => ((ComboItem<string>)i.Tag).Value == "Testing.dotlng");
+                WithDialogs(form => CloseMessageBox(form, messages), panel.PrepareDisplay);
+            }
+            Assert.Equal("Testing.dotlng", GNconfig.Data.LanguageCode);
+            Assert.Equal(new[] { LStrings.LanguageChange }, messages);
 
-            Assert.Equal("Keine neuen Versionen", ResourceLocalizer.Translate(LStrings.NoUpdatesAvailable, false));
+            ResourceLocalizer.LoadLanguage(GNconfig.Data.LanguageCode);
+            using (UpgradeDialog window = new UpgradeDialog())
+            {
+                Assert.Equal("Eine neue Version", window.Controls.Find("titleLabel", true)[0].Text);
+            }
+
             Assert.False(LanguageProvider.IsRightToLeft(GNconfig.Data.LanguageCode));
+            Assert.Equal("Eine neue Version", ResourceLocalizer.Translate(LStrings.UpdatedVersionAvailable, true));
             GNconfig.Data.LanguageCode = "ar";
-            Assert.True(LanguageProvider.IsRightToLeft("ar"));
-            Assert.Equal("Versionen neuen Keine", ResourceLocalizer.Translate(LStrings.NoUpdatesAvailable, true));
+            Assert.Equal("Version neue Eine", ResourceLocalizer.Translate(LStrings.UpdatedVersionAvailable, true));
         }
         finally
         {
+            GNconfig.Data.LanguageCode = "en";
             ResourceLocalizer.LoadLanguage("en");
             File.Delete(file);
         }
