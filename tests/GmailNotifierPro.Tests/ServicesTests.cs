@@ -271,6 +271,56 @@ public class ServicesTests
     }
 
     [Fact]
+    public void AboutOpensFromTheTrayMenuAndTroubleshootingFromAFailedAccountTest()
+    {
+        GNconfig.Data = new ConfigData();
+        MainApplicationContext context = new MainApplicationContext(null);
+        context.SetAlertManager(new AccountManager());
+        context.SetHotkeyManager(new ThemeProvider());
+        context.SetPopupNotifier(new AccountUpdateScheduler());
+        context.SetTrayIcon(NotifierForm.CreateAndShow());
+        List<string> shown = new List<string>();
+        Action<Form> answer = form =>
+        {
+            if (form is AboutForm && form.Visible)
+            {
+                Control main = form.Controls.Find("pe_main", true)[0];
+                Control panel = form.Controls.Find("aboutPanel", true)[0];
+                Control close = form.Controls.Find("but_close", true)[0];
+                shown.Add("about " + (main.Bounds == form.ClientRectangle && main.ClientRectangle.Contains(panel.Bounds)
+                    && main.ClientRectangle.Contains(close.Bounds) && !panel.Bounds.IntersectsWith(close.Bounds) && panel.Height > 100));
+                form.Close();
+            }
+            if (form is TroubleshootingForm && form.Visible)
+            {
+                shown.Add(((TroubleshootingForm)form).messageLabel.Text);
+                form.Close();
+            }
+            CloseMessageBox(form, shown);
+        };
+        try
+        {
+            ToolStripMenuItem about = (ToolStripMenuItem)typeof(NotifierForm).GetField("aboutItem", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(context.GetTrayIcon());
+            WithDialogs(answer, about.PerformClick);
+            Assert.Equal(new[] { "about True" }, shown);
+
+            GAccount account = new GAccount { ID = 5, Description = "Wrong password", User = "test@gmail.com", PlainPassword = "wrong" };
+            using (AccountSettingsPanel2 tab = new AccountSettingsPanel2())
+            {
+                tab.LoadAccount(account, () => account, null);
+                shown.Clear();
+                WithDialogs(answer, () => tab.TestAccount(true));
+            }
+            Assert.Single(shown);
+            Assert.StartsWith(ResourceLocalizer.Translate(LStrings.AccountSettingsNOK, false), shown[0]);
+        }
+        finally
+        {
+            context.GetTrayIcon().Dispose();
+        }
+    }
+
+    [Fact]
     public void UnsignedBrandingDllIsRefused()
     {
         string copy = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Unsigned.Branding.dll");
