@@ -1,5 +1,6 @@
 extern alias SelvaLio;
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
@@ -76,6 +77,102 @@ public class SelvaLioTests
         finally
         {
             Environment.CurrentDirectory = previous;
+            Directory.Delete(dir, true);
+        }
+    }
+
+    private const string Server = "/var/lib/gmnservers/web/strings-server.example/CYVIDORStrings/";
+
+    // Answers SelvaLio's message boxes with the named button (OK when it has none such), keeping their texts.
+    private static void Answer(Form form, string button, List<string> shown)
+    {
+        if (form.GetType().Name == "MessageBoxForm" && form.Visible)
+        {
+            shown.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form));
+            List<Button> buttons = new List<Button>();
+            foreach (Control control in form.Controls)
+            {
+                if (control is Button)
+                {
+                    buttons.Add((Button)control);
+                }
+            }
+            (buttons.Find(b => b.Text.Replace("&", string.Empty) == button) ?? buttons[0]).PerformClick();
+        }
+    }
+
+    // A fresh working folder and a local Sel<id>.GMN.language beside the program; answers the language file's path.
+    private static string Setup(string dir, string id, string translation)
+    {
+        Directory.CreateDirectory(dir);
+        Environment.CurrentDirectory = dir;
+        string languageFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sel" + id + ".GMN.language");
+        XmlHelper.SerializeToFile(typeof(ResourceProject), Project("Greeting", "Hello", translation), languageFile);
+        return languageFile;
+    }
+
+    [Fact]
+    public void S02_FetchesTheEnglishFileAndANewerLanguageFileAtStart()
+    {
+        string id = Guid.NewGuid().ToString("N");
+        string dir = Path.Combine(Path.GetTempPath(), "selvalio-" + id);
+        string previous = Environment.CurrentDirectory;
+        string languageFile = Setup(dir, id, "Bonjour");
+        Directory.CreateDirectory(Server + "English");
+        ResourceProject english = Project("Greeting", "Hello", null);
+        english.Version = "1.1";
+        XmlHelper.SerializeToFile(typeof(ResourceProject), english, Server + "English/English.resource.xml");
+        ResourceProject newer = Project("Greeting", "Hello", "Salut");
+        newer.Version = "1.1";
+        XmlHelper.SerializeToFile(typeof(ResourceProject), newer, Server + "Sel" + id + ".GMN.xml");
+        List<string> shown = new List<string>();
+        try
+        {
+            using (SelvaLio::MainForm form = new SelvaLio::MainForm())
+            {
+                ServicesTests.WithDialogs(f => Answer(f, "OK", shown), form.Show);
+
+                Assert.Single(shown);
+                Assert.StartsWith("An English resource file is required", shown[0]);
+                Assert.Equal("Salut", Field<DataGridView>(form, "dataGridView1").Rows[0].Cells[3].Value);
+            }
+            Assert.Equal("1.1", ((ResourceProject)XmlHelper.DeserializeFromFile(typeof(ResourceProject), Path.Combine(dir, "English.resource.xml"))).Version);
+            Assert.Equal("Salut", ((ResourceProject)XmlHelper.DeserializeFromFile(typeof(ResourceProject), languageFile)).ResourceFileList[0].ResourceStringList[0].Translation);
+        }
+        finally
+        {
+            Environment.CurrentDirectory = previous;
+            File.Delete(languageFile);
+            File.Delete(Server + "Sel" + id + ".GMN.xml");
+            Directory.Delete(dir, true);
+        }
+    }
+
+    [Fact]
+    public void S03_SubmitChangesUploadsTheLanguageFileToTheStringsServer()
+    {
+        string id = Guid.NewGuid().ToString("N");
+        string dir = Path.Combine(Path.GetTempPath(), "selvalio-" + id);
+        string previous = Environment.CurrentDirectory;
+        string languageFile = Setup(dir, id, "Hallo " + id);
+        XmlHelper.SerializeToFile(typeof(ResourceProject), Project("Greeting", "Hello", null), Path.Combine(dir, "English.resource.xml"));
+        List<string> shown = new List<string>();
+        try
+        {
+            using (SelvaLio::MainForm form = new SelvaLio::MainForm())
+            {
+                ServicesTests.WithDialogs(f => Answer(f, "No", shown), form.Show);
+                ServicesTests.WithDialogs(f => Answer(f, "Yes", shown), () => Call(form, "SubmitChangesMenu_Click", null, EventArgs.Empty));
+            }
+
+            Assert.Equal("Upload successful", shown[shown.Count - 1]);
+            Assert.Contains("Hallo " + id, File.ReadAllText(Server + "Sel" + id + ".GMN.language"));
+        }
+        finally
+        {
+            Environment.CurrentDirectory = previous;
+            File.Delete(languageFile);
+            File.Delete(Server + "Sel" + id + ".GMN.language");
             Directory.Delete(dir, true);
         }
     }

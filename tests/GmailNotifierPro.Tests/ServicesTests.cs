@@ -58,7 +58,7 @@ public class ServicesTests
     }
 
     // Runs action on this thread while a WinForms timer hands each open form (dialogs included) to answer.
-    private static void WithDialogs(Action<Form> answer, Action action)
+    internal static void WithDialogs(Action<Form> answer, Action action)
     {
         using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
         {
