@@ -3,8 +3,10 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Serialization;
@@ -55,77 +57,266 @@ public class ServicesTests
         Assert.Throws<SocketException>(() => new TcpClient("127.0.0.1", port));
     }
 
-    [Fact]
-    public void UpdateComparesVersionsChecksSha1AndReplacesStagedFiles()
+    // Runs action on this thread while a WinForms timer hands each open form (dialogs included) to answer.
+    internal static void WithDialogs(Action<Form> answer, Action action)
     {
-        ReleaseManager manager = new ReleaseManager();
-        Version current = AppHelpers.GetVersion();
-        Assert.Equal(VersionState.Older, manager.CompareVersion(current, (current.Major + 1) + ".0.0"));
-        Assert.NotEqual(VersionState.Older, manager.CompareVersion(current, AppHelpers.GetVersionString()));
+        using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
+        {
+            timer.Tick += delegate
+            {
+                foreach (Form form in new List<Form>(Application.OpenForms.Cast<Form>()))
+                {
+                    answer(form);
+                }
+            };
+            timer.Start();
+            action();
+        }
+    }
 
-        string root = Path.Combine(Path.GetTempPath(), "gnp-update-" + Guid.NewGuid().ToString("N"));
-        string staged = Path.Combine(root, "staged");
-        string target = Path.Combine(root, "app") + Path.DirectorySeparatorChar;
-        Directory.CreateDirectory(staged);
-        Directory.CreateDirectory(target);
-        File.WriteAllText(Path.Combine(staged, "GmailNotifierPro.exe"), "abc");
-        File.WriteAllText(target + "GmailNotifierPro.exe", "old");
-        Assert.Equal("a9993e364706816aba3e25717850c26c9cd0d89d", ChecksumProvider.GetSHA1FromFile(Path.Combine(staged, "GmailNotifierPro.exe")));
-
-        manager.ReplaceFileInDirectory("GmailNotifierPro.exe", staged, target);
-
-        Assert.Equal("abc", File.ReadAllText(target + "GmailNotifierPro.exe"));
-        Assert.False(File.Exists(Path.Combine(staged, "GmailNotifierPro.exe")));
-        Assert.Equal(Path.GetDirectoryName(Application.ExecutablePath) + Path.DirectorySeparatorChar, AppHelpers.GetExecutableDirectory());
-        Directory.Delete(root, true);
+    private static void CloseMessageBox(Form form, List<string> shown)
+    {
+        if (form.GetType().Name == "MessageBoxForm" && form.Visible)
+        {
+            shown.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form));
+            form.Close();
+        }
     }
 
     [Fact]
-    public void PluginHostFindsTheExamplePluginAndServesIt()
+    public void UpdateCheckShowsTheReleaseAndTheDownloadStagesChangedFilesForTheUpdater()
     {
+        string web = "/var/lib/gmnservers/web/gmailnotifier.pro/update/";
+        string id = Guid.NewGuid().ToString("N");
+        string data = Path.Combine(Path.GetTempPath(), "gnp-update-" + id) + Path.DirectorySeparatorChar;
+        string target = data + "app" + Path.DirectorySeparatorChar;
+        Directory.CreateDirectory(web + id);
+        Directory.CreateDirectory(target);
+        File.WriteAllText(web + id + "/Extra.txt", "new " + id);
+        string self = Path.GetFileName(Application.ExecutablePath);
+        ReleaseInfo release = new ReleaseInfo { Version = (AppHelpers.GetVersion().Major + 1) + ".0.0", RequiresVersion = "5.0.0", Info = "Release " + id };
+        release.FileList.Add(new FileItem { URL = "https://gmailnotifier.pro/update/" + id + "/" + self, Hash = ChecksumProvider.GetSHA1FromFile(Application.ExecutablePath) });
+        release.FileList.Add(new FileItem { URL = "https://gmailnotifier.pro/update/" + id + "/Extra.txt", Hash = "0" });
+        new ReleaseManager().SaveReleaseInfo(release, web + "gmnupdate.exe");
+        DataFolderManager.SetLocalDataPath(data);
+        DataFolderManager.SetApplicationDataPath(data);
+        GNconfig.Data = new ConfigData();
+        new MainApplicationContext(null);
+        string offered = null;
+        List<string> messages = new List<string>();
+        try
+        {
+            WithDialogs(form =>
+            {
+                if (form is UpgradeDialog && form.Visible)
+                {
+                    offered = form.Controls.Find("versionLabel", true)[0].Text + "|" + form.Controls.Find("infoBox", true)[0].Text + "|" + form.Controls.Find("upgradeButton", true)[0].Enabled;
+                    form.Close();
+                }
+                CloseMessageBox(form, messages);
+            }, () => UpdateChecker.CheckForUpdates(false));
+
+            Assert.Contains(release.Version, offered);
+            Assert.EndsWith("Release " + id + "|True", offered);
+            Assert.Empty(messages);
+
+            using (ReleaseUpdateForm update = new ReleaseUpdateForm())
+            {
+                update.SetReleaseInfo(new ReleaseManager().GetReleaseInfoFromFile(data + "gmnupdate.exe"));
+                Assert.NotEqual(IntPtr.Zero, update.Handle);
+                WithDialogs(form => CloseMessageBox(form, messages), () => typeof(ReleaseUpdateForm).GetMethod("DownloadRelease", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(update, null));
+                Assert.Equal("Downloading Extra.txt", update.StatusLabel.Text);
+                // Mono cannot start the stand-in gmnupdate.exe (the release XML): the failure is reported
+                Assert.Equal(new[] { ResourceLocalizer.Translate(LStrings.ErrorUpdateFailed, false) }, messages);
+                Assert.True(update.CloseButton.Enabled);
+            }
+
+            Assert.Equal("new " + id, File.ReadAllText(data + "Extra.txt"));
+            Assert.False(File.Exists(data + self));
+            new ReleaseManager().ReplaceFileInDirectory("Extra.txt", data, target);
+            Assert.Equal("new " + id, File.ReadAllText(target + "Extra.txt"));
+        }
+        finally
+        {
+            File.Delete(web + "gmnupdate.exe");
+            Directory.Delete(web + id, true);
+            Directory.Delete(data, true);
+        }
+    }
+
+    [Fact]
+    public void UpdateCheckRules()
+    {
+        string web = "/var/lib/gmnservers/web/gmailnotifier.pro/update/gmnupdate.exe";
+        string data = Path.Combine(Path.GetTempPath(), "gnp-update-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+        Directory.CreateDirectory(data);
+        DataFolderManager.SetLocalDataPath(data);
+        DataFolderManager.SetApplicationDataPath(data);
+        GNconfig.Data = new ConfigData();
+        new MainApplicationContext(null);
+        List<string> messages = new List<string>();
+        bool offered = false;
+        Action<Form> answer = form =>
+        {
+            if (form is UpgradeDialog)
+            {
+                offered = true;
+                form.Close();
+            }
+            CloseMessageBox(form, messages);
+        };
+        try
+        {
+            new ReleaseManager().SaveReleaseInfo(new ReleaseInfo { Version = AppHelpers.GetVersionString() }, web);
+            WithDialogs(answer, () => UpdateChecker.CheckForUpdates(true));
+            WithDialogs(answer, () => UpdateChecker.CheckForUpdates(false));
+            Assert.Equal(new[] { ResourceLocalizer.Translate(LStrings.NoUpdatesAvailable, false) }, messages);
+
+            File.WriteAllText(web, "not a release");
+            messages.Clear();
+            WithDialogs(answer, () => UpdateChecker.CheckForUpdates(false));
+            Assert.Equal(new[] { ResourceLocalizer.Translate(LStrings.ErrorUpdateInfo, false) }, messages);
+            Assert.False(offered);
+
+            using (UpgradeDialog dialog = new UpgradeDialog())
+            {
+                ReleaseInfo needsNewer = new ReleaseInfo { Version = "99.0.0", RequiresVersion = "98.0.0", Info = "notes" };
+                needsNewer.FileList.Add(new FileItem { URL = "https://gmailnotifier.pro/update/GmailNotifierPro.exe" });
+                dialog.Populate(false, needsNewer);
+                Assert.False(dialog.Controls.Find("upgradeButton", true)[0].Enabled);
+                Assert.StartsWith(ResourceLocalizer.Translate(LStrings.UpgradeNoAutomatic, false), dialog.Controls.Find("infoBox", true)[0].Text);
+            }
+        }
+        finally
+        {
+            File.Delete(web);
+            Directory.Delete(data, true);
+        }
+    }
+
+    [Fact]
+    public void PluginsGetAccountUpdatesAndSendMailThroughTheProgram()
+    {
+        string id = Guid.NewGuid().ToString("N");
         GNconfig.Data = new ConfigData { AdditionalFeatures = "feature1" };
-        PluginFeatureHost host = new PluginFeatureHost();
-
-        host.LoadPlugins();
-
-        PluginBase plugin = host.GetPlugins().Find(p => p.GetType().FullName == "ExamplePlugin.MailLogPlugin");
-        Assert.NotNull(plugin);
-        Assert.Same(host, plugin.PluginFeatureProvider);
-        Assert.Equal("feature1", plugin.PluginFeatureProvider.GetAdditionalFeatures());
+        GAccount account = new GAccount { ID = 3, Description = "Plug-in account", User = "test@gmail.com", PlainPassword = "test", DisableNotifications = true };
+        GNconfig.Data.AccountList.Add(account);
+        MainApplicationContext context = new MainApplicationContext(null);
+        context.SetAlertManager(new AccountManager());
+        context.SetSyncEngine(new PluginFeatureHost());
+        context.GetSyncEngine().LoadPlugins();
+        context.GetSyncEngine().StartPlugins();
+        PluginBase plugin = context.GetSyncEngine().GetPlugins().Find(p => p.GetType().FullName == "ExamplePlugin.MailLogPlugin");
         string log = Path.Combine(Path.GetDirectoryName(plugin.GetType().Assembly.Location), "ExamplePlugin.log");
         File.Delete(log);
-        plugin.OnAccountUpdate(new List<Mail> { new Mail { AccountID = 3, Subject = "Plug-in hello" } });
-        Assert.Contains("Plug-in hello", File.ReadAllText(log));
+        ConnectionStatus2 status = new ConnectionStatus2();
+        status.UpdateState(AuthResult.Success);
+        AccountItems items = new AccountItems(account);
+        items.items.Add(new MailInfo { ItemID = id, Title = "Plug-in hello " + id, Issued = DateTime.Now });
+
+        context.GetAlertManager().ApplyProviderUpdate(account.ID, status, items);
+
+        Assert.Contains("\t3\tPlug-in hello " + id, File.ReadAllText(log));
+        Assert.Equal("feature1", plugin.PluginFeatureProvider.GetAdditionalFeatures());
+        Mail mail = new Mail { AccountID = 3, Subject = "From plug-in " + id, Body = "<p>plug-in body</p>" };
+        mail.ToList.Add("test@example.com");
+        Assert.True(plugin.PluginFeatureProvider.SendMail(mail));
+        Assert.Contains(Directory.GetFiles("/var/lib/gmnservers/smtp/", "*.eml"), f => File.ReadAllText(f).Contains("From plug-in " + id));
     }
 
     [Fact]
-    public void TestLanguageFileLoadsAndRightToLeftReversesWords()
+    public void LanguageChosenInTheOptionsLoadsAtStartAndTranslatesWindows()
     {
         string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Testing.GMN.language");
         ResourceFile table = new ResourceFile { IsStringTable = true };
-        table.ResourceStringList.Add(new ResourceString { PropertyName = "NoUpdatesAvailable", Translation = "Keine neuen Versionen" });
+        table.ResourceStringList.Add(new ResourceString { PropertyName = "UpdatedVersionAvailable", Translation = "Eine neue Version" });
         ResourceProject project = new ResourceProject { Language = "Testing" };
         project.ResourceFileList.Add(table);
         using (FileStream stream = File.Create(file))
         {
             new XmlSerializer(typeof(ResourceProject)).Serialize(stream, project);
         }
-        GNconfig.Data = new ConfigData { LanguageCode = "Testing.dotlng" };
-        new MainApplicationContext(null);
+        GNconfig.Data = new ConfigData();
+        new MainApplicationContext(null).SetAlertManager(new AccountManager());
+        List<string> messages = new List<string>();
         try
         {
-            ResourceLocalizer.LoadLanguage(GNconfig.Data.LanguageCode);
+            using (GeneralOptionsPanel panel = new GeneralOptionsPanel())
+            {
+                panel.LoadSettings();
+                ComboBox combo = (ComboBox)panel.Controls.Find("LanguageCombo", true)[0];
+                combo.SelectedItem = combo.Items.Cast<DevComponents.Editors.ComboItem>().First(i => ((ComboItem<string>)i.Tag).Value == "Testing.dotlng");
+                WithDialogs(form => CloseMessageBox(form, messages), panel.PrepareDisplay);
+            }
+            Assert.Equal("Testing.dotlng", GNconfig.Data.LanguageCode);
+            Assert.Equal(new[] { LStrings.LanguageChange }, messages);
 
-            Assert.Equal("Keine neuen Versionen", ResourceLocalizer.Translate(LStrings.NoUpdatesAvailable, false));
+            ResourceLocalizer.LoadLanguage(GNconfig.Data.LanguageCode);
+            using (UpgradeDialog window = new UpgradeDialog())
+            {
+                Assert.Equal("Eine neue Version", window.Controls.Find("titleLabel", true)[0].Text);
+            }
+
             Assert.False(LanguageProvider.IsRightToLeft(GNconfig.Data.LanguageCode));
+            Assert.Equal("Eine neue Version", ResourceLocalizer.Translate(LStrings.UpdatedVersionAvailable, true));
             GNconfig.Data.LanguageCode = "ar";
-            Assert.True(LanguageProvider.IsRightToLeft("ar"));
-            Assert.Equal("Versionen neuen Keine", ResourceLocalizer.Translate(LStrings.NoUpdatesAvailable, true));
+            Assert.Equal("Version neue Eine", ResourceLocalizer.Translate(LStrings.UpdatedVersionAvailable, true));
         }
         finally
         {
+            GNconfig.Data.LanguageCode = "en";
             ResourceLocalizer.LoadLanguage("en");
             File.Delete(file);
+        }
+    }
+
+    [Fact]
+    public void AboutOpensFromTheTrayMenuAndTroubleshootingFromAFailedAccountTest()
+    {
+        GNconfig.Data = new ConfigData();
+        MainApplicationContext context = new MainApplicationContext(null);
+        context.SetAlertManager(new AccountManager());
+        context.SetHotkeyManager(new ThemeProvider());
+        context.SetPopupNotifier(new AccountUpdateScheduler());
+        context.SetTrayIcon(NotifierForm.CreateAndShow());
+        List<string> shown = new List<string>();
+        Action<Form> answer = form =>
+        {
+            if (form is AboutForm && form.Visible)
+            {
+                Control main = form.Controls.Find("pe_main", true)[0];
+                Control panel = form.Controls.Find("aboutPanel", true)[0];
+                Control close = form.Controls.Find("but_close", true)[0];
+                shown.Add("about " + (main.Bounds == form.ClientRectangle && main.ClientRectangle.Contains(panel.Bounds)
+                    && main.ClientRectangle.Contains(close.Bounds) && !panel.Bounds.IntersectsWith(close.Bounds) && panel.Height > 100));
+                form.Close();
+            }
+            if (form is TroubleshootingForm && form.Visible)
+            {
+                shown.Add(((TroubleshootingForm)form).messageLabel.Text);
+                form.Close();
+            }
+            CloseMessageBox(form, shown);
+        };
+        try
+        {
+            ToolStripMenuItem about = (ToolStripMenuItem)typeof(NotifierForm).GetField("aboutItem", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(context.GetTrayIcon());
+            WithDialogs(answer, about.PerformClick);
+            Assert.Equal(new[] { "about True" }, shown);
+
+            GAccount account = new GAccount { ID = 5, Description = "Wrong password", User = "test@gmail.com", PlainPassword = "wrong" };
+            using (AccountSettingsPanel2 tab = new AccountSettingsPanel2())
+            {
+                tab.LoadAccount(account, () => account, null);
+                shown.Clear();
+                WithDialogs(answer, () => tab.TestAccount(true));
+            }
+            Assert.Single(shown);
+            Assert.StartsWith(ResourceLocalizer.Translate(LStrings.AccountSettingsNOK, false), shown[0]);
+        }
+        finally
+        {
+            context.GetTrayIcon().Dispose();
         }
     }
 
