@@ -1,8 +1,10 @@
-// J07-J16 feed, social, calendar and cloud accounts checked against the local web stand-in; J34 open in browser.
+// J07-J16 feed, social, calendar and cloud accounts checked against the local web stand-in; J34 open in browser;
+// then the token refresh, refused sign-in, feed read-list and sign-in redirect rules they rest on.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using GmailNotifierPro;
@@ -251,5 +253,168 @@ public class WebAccountTests
         Assert.Contains("http://localhost/feed.rss", urls);
         Assert.Contains(urls, u => u.StartsWith("https://www.google.com/accounts/TokenAuth?auth=GX="));
         Directory.Delete(dir, true);
+    }
+
+    private static AuthResult State(Account account)
+    {
+        return (AuthResult)typeof(ConnectionStatus2).GetMethod("GetState", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(account.ProviderUpdateInfo, null);
+    }
+
+    private static bool Issued(string host, string access)
+    {
+        return File.ReadAllText(Web + host + "/tokens.json").Contains("\"" + access + "\"");
+    }
+
+    [Fact]
+    public void ExpiredOrRefusedAccessTokensAreRefreshedAndKept()
+    {
+        // Google (GmailAuthenticator): an expired token is refreshed before the Drive call.
+        string google = Token("accounts.google.com");
+        Put("www.googleapis.com/drive/files.json", "[{'id': 'd1', 'title': 'Budget', 'modifiedDate': '2024-01-02T10:00:00Z'}]");
+        DocsAccount docs = new DocsAccount { AccessToken = "old", RefreshToken = "r-" + google, AccessTokenExpirationUtc = DateTime.UtcNow.AddHours(-1) };
+        Assert.Equal("Budget", Check(docs).Single().Title);
+        Assert.True(Issued("accounts.google.com", docs.AccessToken) && docs.AccessTokenExpirationUtc > DateTime.UtcNow);
+
+        // Microsoft (SkyDriveHttpClient): a token the server refuses (401) though not expired is refreshed once.
+        string live = Token("login.live.com");
+        Put("apis.live.net/state.json", "{'recent_docs': [{'id': 'file.1', 'name': 'Plan.docx', 'updated_time': '2024-01-01T10:00:00+0000'}]}");
+        SkyDriveAccount drive = new SkyDriveAccount { AccessToken = "revoked", RefreshToken = "r-" + live, AccessTokenExpirationUtc = DateTime.UtcNow.AddHours(1) };
+        Assert.Equal("Plan.docx", Check(drive).Single().Title);
+        Assert.True(Issued("login.live.com", drive.AccessToken));
+
+        // Feedly: a 401 refreshes the token at cloud.feedly.com.
+        string feedly = Token("cloud.feedly.com");
+        Put("cloud.feedly.com/state.json", "{'profile': {'id': 'u1'}, 'entries': [{'id': 'e1', 'title': 'First', 'published': 1700000000000}]}");
+        FeedlyAccount reader = new FeedlyAccount { AccessToken = "revoked", RefreshToken = "r-" + feedly, MaxItems = 20 };
+        Assert.Equal("First", Check(reader).Single().Title);
+        Assert.True(Issued("cloud.feedly.com", reader.AccessToken));
+    }
+
+    [Fact]
+    public void RefusedTokensAndWrongPasswordsShowAsAccountErrors()
+    {
+        Token("accounts.google.com");
+        DocsAccount docs = new DocsAccount { AccessToken = "old", RefreshToken = "r-bogus", AccessTokenExpirationUtc = DateTime.UtcNow.AddHours(-1) };
+        Assert.Empty(Check(docs));
+        Assert.True(docs.ProviderUpdateInfo.HasError());
+        Assert.Equal("old", docs.AccessToken);
+        // Calendar: a refused token resets the account's sign-in, which a check without the user can't redo.
+        string user = "cal-" + Guid.NewGuid().ToString("N") + "@gmail.com";
+        Put("www.googleapis.com/calendar/" + user + ".json", "{'items': []}");
+        CalAccount calendar = new CalAccount { User = user, AccessToken = "revoked", RefreshToken = "r-bogus", AccessTokenExpirationUtc = DateTime.UtcNow.AddHours(1) };
+        Check(calendar);
+        Assert.True(calendar.ProviderUpdateInfo.HasError());
+        Assert.Null(calendar.RefreshToken);
+
+        Token("cloud.feedly.com");
+        FeedlyAccount feedly = new FeedlyAccount { AccessToken = "revoked", RefreshToken = "r-bogus", MaxItems = 20 };
+        Check(feedly);
+        Assert.Equal(AuthResult.NotAuthorized, State(feedly));
+
+        GPlusAccount plus = new GPlusAccount { User = "test@gmail.com", PlainPassword = "wrong" };
+        Assert.Empty(Check(plus));
+        Assert.Equal(AuthResult.Forbidden, State(plus));
+
+        // Facebook: a token the Graph API refuses, or one past its expiry, lists nothing and opens no sign-in window.
+        Token("graph.facebook.com");
+        Put("graph.facebook.com/state.json", "{'me': {'id': '100', 'stream': {'data': [{'id': 'p1', 'from': {'id': '200'}, 'message': 'Hi', 'created_time': '2024-01-01T10:00:00+0000'}]}}}");
+        foreach (FacebookAccount facebook in new[]
+        {
+            new FacebookAccount { AccountType = AccountType.Facebook, AccessToken = "revoked", AccessTokenExpires = DateTime.Now.AddDays(1), EventTypes = FacebookEventType.Stream },
+            new FacebookAccount { AccountType = AccountType.Facebook, AccessToken = "old", AccessTokenExpires = DateTime.Now.AddMinutes(-1), EventTypes = FacebookEventType.Stream }
+        })
+        {
+            Assert.Empty(Check(facebook));
+            Assert.True(facebook.ProviderUpdateInfo.HasError());
+            Assert.Empty(Application.OpenForms.OfType<FacebookLoginForm>());
+        }
+    }
+
+    [Fact]
+    public void FeedReadItemsStayReadAndAVanishedFeedIsAConnectionError()
+    {
+        string id = Guid.NewGuid().ToString("N");
+        Put("localhost/feeds/" + id + ".rss", "<?xml version='1.0'?><rss version='2.0'><channel><title>T</title><link>http://localhost/</link><description>d</description>"
+            + "<item><title>A</title><guid>a-" + id + "</guid><pubDate>Mon, 01 Jan 2024 10:00:00 GMT</pubDate></item>"
+            + "<item><title>B</title><guid>b-" + id + "</guid><pubDate>Mon, 01 Jan 2024 09:00:00 GMT</pubDate></item></channel></rss>");
+        FeedAccount feed = new FeedAccount { URL = "http://localhost/feeds/" + id + ".rss" };
+        new MailCommandHandler().MarkRead(new FeatureProviderGroup(Check(feed)[0]));
+        List<ItemInfo> items = Check(feed);
+        Assert.Equal(new[] { ItemState.Read, ItemState.Unread }, items.Select(i => i.State).ToArray());
+        Assert.Equal(1, feed.GetUnreadCount());
+
+        File.Delete(Web + "localhost/feeds/" + id + ".rss");
+        Assert.Equal(2, Check(feed).Count);
+        Assert.Equal(AuthResult.ConnectionFailed, State(feed));
+        Assert.Equal(AuthResult.ConnectionFailed, MainApplicationContext.GetInstance().GetPopupNotifier().GetChecker(feed).TestConnection(feed));
+    }
+
+    // Hands the sign-in window that opens next the redirect its browser would report (Mono's WebBrowser loads nothing).
+    private static void RedirectNextWindow<T>(params string[] urls) where T : Form
+    {
+        System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+        timer.Tick += (sender, e) =>
+        {
+            T window = Application.OpenForms.OfType<T>().FirstOrDefault(f => !f.IsDisposed);
+            if (window != null)
+            {
+                timer.Dispose();
+                Redirect(window, urls);
+            }
+        };
+        timer.Start();
+    }
+
+    private static void Redirect(Form window, params string[] urls)
+    {
+        System.Windows.Forms.WebBrowser browser = window.Controls.OfType<Control>().SelectMany(c => new[] { c }.Concat(c.Controls.OfType<Control>())).OfType<System.Windows.Forms.WebBrowser>().Single();
+        foreach (string url in urls)
+        {
+            typeof(System.Windows.Forms.WebBrowser).GetMethod("OnNavigated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(browser, new object[] { new WebBrowserNavigatedEventArgs(new Uri(url)) });
+        }
+    }
+
+    [Fact]
+    public void SignInWindowsTakeTheCodeTokenOrErrorFromTheRedirect()
+    {
+        Start(new FeedAccount());
+        // Google: the consent page's code goes to the account and is exchanged for tokens; an error= redirect cancels.
+        string google = Token("accounts.google.com");
+        DocsAccount docs = new DocsAccount();
+        GmailAuthenticator authenticator = new GmailAuthenticator("https://www.googleapis.com/auth/drive");
+        RedirectNextWindow<AccountLoginForm>("https://accounts.google.com/o/oauth2/auth?code=x", "http://localhost/?error=access_denied");
+        Assert.Equal(ConnectionState.ConnectionFailure, authenticator.LoadAuthState(docs, true));
+        RedirectNextWindow<AccountLoginForm>("http://localhost/?code=c-" + google);
+        Assert.Equal(ConnectionState.Ready, authenticator.LoadAuthState(docs, true));
+        Assert.True(Issued("accounts.google.com", docs.AccessToken));
+        Assert.NotNull(docs.RefreshToken);
+
+        // Feedly: the Test button signs in through LoginBrowserForm and exchanges the code.
+        string feedly = Token("cloud.feedly.com");
+        Put("cloud.feedly.com/state.json", "{'profile': {'id': 'u1'}}");
+        FeedlyAccount account = new FeedlyAccount();
+        RedirectNextWindow<LoginBrowserForm>("http://localhost/?code=c-" + feedly + "&state=s");
+        Assert.Equal(AuthResult.Success, new FeedlySyncProvider().TestConnection(account));
+        Assert.True(Issued("cloud.feedly.com", account.AccessToken));
+        using (LoginBrowserForm denied = new LoginBrowserForm())
+        {
+            Redirect(denied, "http://localhost/?error=access_denied");
+            Assert.True(((IStatusProvider)denied).IsLoginComplete());
+            Assert.Null(denied.GetToken());
+        }
+
+        // Facebook: the token and its lifetime from the fragment go to the account; an error= redirect gives no token.
+        FacebookAccount facebook = new FacebookAccount { AccountType = AccountType.Facebook };
+        RedirectNextWindow<FacebookLoginForm>("https://www.facebook.com/dialog/oauth?client_id=1", "https://www.facebook.com/connect/login_success.html#access_token=fb1&expires_in=3600");
+        Assert.Equal(ConnectionState.Ready, new FacebookNotifier().RefreshAccessToken(facebook, true));
+        Assert.Equal("fb1", facebook.AccessToken);
+        Assert.InRange(facebook.AccessTokenExpires, DateTime.Now.AddMinutes(59), DateTime.Now.AddMinutes(61));
+        using (FacebookLoginForm denied = new FacebookLoginForm())
+        {
+            Redirect(denied, "https://www.facebook.com/connect/login_success.html?error=access_denied&error_reason=user_denied&error_description=Permissions+error");
+            Assert.True(denied.IsLoginComplete() && !denied.IsBusy());
+            Assert.Null(denied.GetAccessToken());
+            Assert.Equal("Permissions error", denied.GetErrorReason());
+        }
     }
 }
