@@ -315,13 +315,13 @@ public class WebAccountTests
         Assert.Empty(Check(plus));
         Assert.Equal(AuthResult.Forbidden, State(plus));
 
-        // Facebook: a token the Graph API refuses, or one past its expiry, lists nothing and opens no sign-in window.
-        Token("graph.facebook.com");
+        // Facebook: a token the Graph API refuses, or one past the expiry the sign-in gave it, lists nothing and opens no sign-in window.
+        string token = Token("graph.facebook.com");
         Put("graph.facebook.com/state.json", "{'me': {'id': '100', 'stream': {'data': [{'id': 'p1', 'from': {'id': '200'}, 'message': 'Hi', 'created_time': '2024-01-01T10:00:00+0000'}]}}}");
         foreach (FacebookAccount facebook in new[]
         {
             new FacebookAccount { AccountType = AccountType.Facebook, AccessToken = "revoked", AccessTokenExpires = DateTime.Now.AddDays(1), EventTypes = FacebookEventType.Stream },
-            new FacebookAccount { AccountType = AccountType.Facebook, AccessToken = "old", AccessTokenExpires = DateTime.Now.AddMinutes(-1), EventTypes = FacebookEventType.Stream }
+            new FacebookAccount { AccountType = AccountType.Facebook, AccessToken = token, AccessTokenExpires = DateTime.Now.AddMinutes(-1), EventTypes = FacebookEventType.Stream }
         })
         {
             Assert.Empty(Check(facebook));
