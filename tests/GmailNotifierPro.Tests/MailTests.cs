@@ -15,7 +15,7 @@ public class MailTests
 {
     private static AccountUpdateScheduler Start(params Account[] accounts)
     {
-        GNconfig.Data = new ConfigData();
+        GNconfig.Data = new ConfigData { ImapIdle = false, AccountCheckDelay = 0 };
         MainApplicationContext context = new MainApplicationContext(null);
         context.SetAlertManager(new AccountManager());
         context.SetNotificationQueue(new ConnectionManager());
@@ -86,6 +86,15 @@ public class MailTests
         }
     }
 
+    private static void WaitFor(Func<bool> condition)
+    {
+        for (int i = 0; i < 150 && !condition(); i++)
+        {
+            Thread.Sleep(100);
+        }
+        Assert.True(condition());
+    }
+
     private static MailInfo Listed(Account account, string subject)
     {
         return ((MailAccount)account).MailData.items.OfType<MailInfo>().FirstOrDefault(m => m.Title == subject);
@@ -111,5 +120,23 @@ public class MailTests
         Assert.Contains("Hello there", mail.GetBodyText());
         Assert.True(gmail.ProviderUpdateInfo.IsConnected());
         Assert.NotNull(Listed(gmail, gmailSubject));
+    }
+
+    [Fact]
+    public void ImapIdleRechecksWhenMailArrives()
+    {
+        GenericImapAccount account = ImapAccount();
+        AccountUpdateScheduler scheduler = Start(account);
+        GNconfig.Data.ImapIdle = true;
+        scheduler.Start();
+        WaitFor(() => account.ProviderUpdateInfo.IsConnected() && !account.Updating);
+        Thread.Sleep(300);
+
+        string subject = Put("test@example.com");
+
+        WaitFor(() => Listed(account, subject) != null);
+        account.Enabled = false;
+        GNconfig.Data.ImapIdle = false;
+        MainApplicationContext.SetRestarting(true);
     }
 }
