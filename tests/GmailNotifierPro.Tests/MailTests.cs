@@ -41,6 +41,17 @@ public class MailTests
         return account;
     }
 
+    private static string NewFolder(string user)
+    {
+        string name = "f-" + Guid.NewGuid().ToString("N");
+        using (ImapClient client = Mailbox(user))
+        {
+            client.GetFolder(client.PersonalNamespaces[0]).Create(name, true);
+            client.Disconnect(true);
+        }
+        return name;
+    }
+
     private static ImapClient Mailbox(string user, string host = "127.0.0.1")
     {
         ImapClient client = new ImapClient();
@@ -95,6 +106,13 @@ public class MailTests
         Assert.True(condition());
     }
 
+    private static void Command(Action<FeatureProviderGroup> action, params IFeatureProvider[] items)
+    {
+        FeatureProviderGroup group = new FeatureProviderGroup();
+        group.AddRange(items);
+        action(group);
+    }
+
     private static MailInfo Listed(Account account, string subject)
     {
         return ((MailAccount)account).MailData.items.OfType<MailInfo>().FirstOrDefault(m => m.Title == subject);
@@ -138,5 +156,79 @@ public class MailTests
         account.Enabled = false;
         GNconfig.Data.ImapIdle = false;
         MainApplicationContext.SetRestarting(true);
+    }
+
+    [Fact]
+    public void PopAccountsListAndDeleteMail()
+    {
+        string subject = Put("test@example.com");
+        string hotmailSubject = Put("test@outlook.com");
+        GenericPopAccount generic = new GenericPopAccount { AccountType = AccountType.GenericPop, User = "test@example.com" };
+        generic.IncomingServerSettings.Server = "127.0.0.1";
+        generic.IncomingServerSettings.ServerAuthType = ConnectionSecurity.None;
+        generic.IncomingServerSettings.Username = "test@example.com";
+        generic.IncomingServerSettings.PlainPassword = "test";
+        HotmailAccount hotmail = new HotmailAccount { User = "test@outlook.com", PlainPassword = "test" };
+        AccountUpdateScheduler scheduler = Start(generic, hotmail);
+
+        scheduler.GetChecker(generic).SaveToAccount(generic, true);
+        scheduler.GetChecker(hotmail).SaveToAccount(hotmail, true);
+
+        Assert.True(hotmail.ProviderUpdateInfo.IsConnected());
+        Assert.NotNull(Listed(hotmail, hotmailSubject));
+        MailInfo mail = Listed(generic, subject);
+        Assert.NotNull(mail);
+        Assert.Contains("Hello there", mail.GetBodyText());
+        GNconfig.Data.DeleteDialog = false;
+        Command(new MailCommandHandler().ConfirmAndDelete, mail);
+        WaitFor(() => Listed(generic, subject) == null);
+        // POP3 removes the marked mail when the session ends (the connection manager closes it 40 s after use).
+        typeof(ConnectionManager).GetMethod("CloseMailConnection", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+            .Invoke(MainApplicationContext.GetInstance().GetNotificationQueue(), new object[] { generic });
+        Assert.Null(FlagsOf("test@example.com", "INBOX", subject));
+    }
+
+    [Fact]
+    public void MailActionsChangeTheImapMailbox()
+    {
+        string folder = NewFolder("test@example.com");
+        string[] subjects = Enumerable.Range(0, 8).Select(i => Put("test@example.com", folder)).ToArray();
+        GenericImapAccount account = ImapAccount();
+        account.FolderList.Add(new GmailNotifierPro.MailFolder(folder, 1, true));
+        AccountUpdateScheduler scheduler = Start(account);
+        GNconfig.Data.DeleteDialog = false;
+        scheduler.GetChecker(account).SaveToAccount(account, true);
+        MailInfo[] mails = subjects.Select(s => Listed(account, s)).ToArray();
+        Assert.DoesNotContain(null, mails);
+        Assert.All(mails, m => Assert.Equal(folder, m.Folder));
+        MailCommandHandler handler = new MailCommandHandler();
+
+        Command(handler.MarkRead, mails[0], mails[1]);
+        Command(handler.AddStar, mails[2]);
+        Command(handler.ConfirmAndDelete, mails[3]);
+        Command(handler.ConfirmAndMarkSpam, mails[4]);
+        Command(handler.Archive, mails[5]);
+        Command(g => handler.ApplyFolderCommand(g, MailAction.Move, "Sent"), mails[6]);
+        Command(g => handler.ApplyFolderCommand(g, MailAction.Copy, "Sent"), mails[7]);
+
+        WaitFor(() => FlagsOf("test@example.com", folder, subjects[1]).GetValueOrDefault().HasFlag(MessageFlags.Seen));
+        Command(handler.MarkUnread, mails[1]);
+        WaitFor(() => FlagsOf("test@example.com", folder, subjects[1]) == MessageFlags.None);
+        Assert.True(FlagsOf("test@example.com", folder, subjects[0]).Value.HasFlag(MessageFlags.Seen));
+        WaitFor(() => FlagsOf("test@example.com", folder, subjects[2]).GetValueOrDefault().HasFlag(MessageFlags.Flagged));
+        WaitFor(() => FlagsOf("test@example.com", "Trash", subjects[3]) != null);
+        WaitFor(() => FlagsOf("test@example.com", "Junk", subjects[4]) != null);
+        WaitFor(() => FlagsOf("test@example.com", "Sent", subjects[6]) != null);
+        WaitFor(() => FlagsOf("test@example.com", "Sent", subjects[7]) != null);
+        foreach (int i in new[] { 3, 4, 5, 6 })
+        {
+            WaitFor(() => FlagsOf("test@example.com", folder, subjects[i]) == null);
+        }
+        Assert.NotNull(FlagsOf("test@example.com", folder, subjects[7]));
+        Assert.Null(FlagsOf("test@example.com", "Trash", subjects[5]));
+
+        Command(handler.MarkAllRead, account);
+        WaitFor(() => FlagsOf("test@example.com", folder, subjects[7]).GetValueOrDefault().HasFlag(MessageFlags.Seen)
+            && FlagsOf("test@example.com", folder, subjects[2]).GetValueOrDefault().HasFlag(MessageFlags.Seen));
     }
 }
