@@ -231,4 +231,44 @@ public class MailTests
         WaitFor(() => FlagsOf("test@example.com", folder, subjects[7]).GetValueOrDefault().HasFlag(MessageFlags.Seen)
             && FlagsOf("test@example.com", folder, subjects[2]).GetValueOrDefault().HasFlag(MessageFlags.Seen));
     }
+
+    [Fact]
+    public void ExchangeAccountListsMailAndMarksItRead()
+    {
+        string subject = Put("test@example.com", "INBOX", "Exchange body");
+        ExchangeAccount account = new ExchangeAccount { AccountType = AccountType.Exchange, User = "test@example.com" };
+        account.ExchangeServerSettings.ServerAddress = "localhost";
+        account.ExchangeServerSettings.Username = "test@example.com";
+        account.ExchangeServerSettings.PlainPassword = "test";
+        AccountUpdateScheduler scheduler = Start(account);
+        MainApplicationContext.GetInstance().SetSessionState(new ActionQueue());
+
+        scheduler.GetChecker(account).SaveToAccount(account, true);
+
+        Assert.True(account.ProviderUpdateInfo.IsConnected());
+        MailInfo mail = Listed(account, subject);
+        Assert.NotNull(mail);
+        Assert.Equal(ItemState.Unread, mail.State);
+        Assert.Contains("Exchange body", mail.GetBodyText());
+        Command(new MailCommandHandler().MarkRead, mail);
+        WaitFor(() => FlagsOf("test@example.com", "INBOX", subject).GetValueOrDefault().HasFlag(MessageFlags.Seen));
+        MainApplicationContext.SetRestarting(true);
+    }
+
+    [Fact]
+    public void GmailAtomAccountListsUnreadMail()
+    {
+        string subject = Put("test@gmail.com", "INBOX", "Atom summary text");
+        GAccount account = new GAccount { AccountType = AccountType.GmailAtom, User = "test@gmail.com", PlainPassword = "test" };
+        AccountUpdateScheduler scheduler = Start(account);
+
+        scheduler.GetChecker(account).SaveToAccount(account, true);
+
+        Assert.True(account.ProviderUpdateInfo.IsConnected());
+        MailInfo mail = Listed(account, subject);
+        Assert.NotNull(mail);
+        Assert.Equal("Atom summary text", mail.GetSummary());
+        Assert.Equal("sender@example.com", mail.Author.Email);
+        Assert.True(account.MailData.UnreadCount() >= 1);
+    }
 }
