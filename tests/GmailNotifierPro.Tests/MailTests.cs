@@ -52,6 +52,25 @@ public class MailTests
         return name;
     }
 
+    private static ExchangeAccount ExchangeAccount(string password = "test")
+    {
+        ExchangeAccount account = new ExchangeAccount { AccountType = AccountType.Exchange, User = "test@example.com" };
+        account.ExchangeServerSettings.ServerAddress = "localhost";
+        account.ExchangeServerSettings.Username = "test@example.com";
+        account.ExchangeServerSettings.PlainPassword = password;
+        return account;
+    }
+
+    private static GenericPopAccount PopAccount(string password = "test")
+    {
+        GenericPopAccount account = new GenericPopAccount { AccountType = AccountType.GenericPop, User = "test@example.com" };
+        account.IncomingServerSettings.Server = "127.0.0.1";
+        account.IncomingServerSettings.ServerAuthType = ConnectionSecurity.None;
+        account.IncomingServerSettings.Username = "test@example.com";
+        account.IncomingServerSettings.PlainPassword = password;
+        return account;
+    }
+
     private static ImapClient Mailbox(string user, string host = "127.0.0.1")
     {
         ImapClient client = new ImapClient();
@@ -163,11 +182,7 @@ public class MailTests
     {
         string subject = Put("test@example.com");
         string hotmailSubject = Put("test@outlook.com");
-        GenericPopAccount generic = new GenericPopAccount { AccountType = AccountType.GenericPop, User = "test@example.com" };
-        generic.IncomingServerSettings.Server = "127.0.0.1";
-        generic.IncomingServerSettings.ServerAuthType = ConnectionSecurity.None;
-        generic.IncomingServerSettings.Username = "test@example.com";
-        generic.IncomingServerSettings.PlainPassword = "test";
+        GenericPopAccount generic = PopAccount();
         HotmailAccount hotmail = new HotmailAccount { User = "test@outlook.com", PlainPassword = "test" };
         AccountUpdateScheduler scheduler = Start(generic, hotmail);
 
@@ -236,10 +251,7 @@ public class MailTests
     public void ExchangeAccountListsMailAndMarksItRead()
     {
         string subject = Put("test@example.com", "INBOX", "Exchange body");
-        ExchangeAccount account = new ExchangeAccount { AccountType = AccountType.Exchange, User = "test@example.com" };
-        account.ExchangeServerSettings.ServerAddress = "localhost";
-        account.ExchangeServerSettings.Username = "test@example.com";
-        account.ExchangeServerSettings.PlainPassword = "test";
+        ExchangeAccount account = ExchangeAccount();
         AccountUpdateScheduler scheduler = Start(account);
         MainApplicationContext.GetInstance().SetSessionState(new ActionQueue());
 
@@ -270,5 +282,62 @@ public class MailTests
         Assert.Equal("Atom summary text", mail.GetSummary());
         Assert.Equal("sender@example.com", mail.Author.Email);
         Assert.True(account.MailData.UnreadCount() >= 1);
+    }
+
+    [Fact]
+    public void TestButtonsAndFolderListsReachTheServers()
+    {
+        GenericImapAccount imap = ImapAccount();
+        ExchangeAccount exchange = ExchangeAccount();
+        GAccount atom = new GAccount { AccountType = AccountType.GmailAtom, User = "test@gmail.com", PlainPassword = "test" };
+        GAccount wrong = new GAccount { User = "test@gmail.com", PlainPassword = "wrong" };
+        AccountUpdateScheduler scheduler = Start(imap, exchange, atom, wrong);
+
+        Assert.Equal(AuthResult.Ok, scheduler.GetCheckResult(imap));
+        Assert.Equal(AuthResult.Ok, scheduler.GetCheckResult(PopAccount()));
+        Assert.Equal(AuthResult.Ok, scheduler.GetCheckResult(exchange));
+        Assert.Equal(AuthResult.Ok, scheduler.GetCheckResult(atom));
+        Assert.Subset(new HashSet<string>(scheduler.GetCheckDetails(imap).GetFolderNames()), new HashSet<string> { "INBOX", "Drafts", "Junk", "Trash" });
+        Assert.Contains("Trash", scheduler.GetCheckDetails(exchange).GetFolderNames());
+        Assert.Contains("inbox", scheduler.GetCheckDetails(atom).GetFolderNames());
+
+        string shown = null;
+        EventHandler close = delegate
+        {
+            TroubleshootingForm form = System.Windows.Forms.Application.OpenForms.OfType<TroubleshootingForm>().FirstOrDefault();
+            if (form != null)
+            {
+                shown = form.messageLabel.Text;
+                form.Close();
+            }
+        };
+        System.Windows.Forms.Application.Idle += close;
+        MainApplicationContext.GetInstance().SetHotkeyManager(new ThemeProvider());
+        AccountSettingsPanel2 panel = new AccountSettingsPanel2();
+        panel.LoadAccount(wrong, () => wrong, null);
+        panel.TestAccount(true);
+        System.Windows.Forms.Application.Idle -= close;
+        Assert.Contains(ConnectionStatus2.GetStatusText(AuthResult.PasswordError), shown);
+    }
+
+    [Fact]
+    public void WrongPasswordGivesTheAuthErrorAndKeepsTheListedMail()
+    {
+        GenericImapAccount imap = ImapAccount("wrong");
+        ExchangeAccount exchange = ExchangeAccount("wrong");
+        GAccount atom = new GAccount { AccountType = AccountType.GmailAtom, User = "test@gmail.com", PlainPassword = "wrong" };
+        AccountUpdateScheduler scheduler = Start(imap, exchange, atom);
+
+        Assert.Equal(AuthResult.PasswordError, scheduler.GetCheckResult(exchange));
+        foreach (MailAccount account in new MailAccount[] { imap, atom })
+        {
+            MailInfo old = new MailInfo { Title = "kept", UniqueId = "1" };
+            old.GenerateItemID();
+            account.MailData.items.Add(old);
+            scheduler.GetChecker(account).SaveToAccount(account, true);
+            Assert.True(account.ProviderUpdateInfo.HasError());
+            Assert.StartsWith(ConnectionStatus2.GetStatusText(AuthResult.PasswordError), account.ProviderUpdateInfo.GetDisplayText());
+            Assert.Same(old, account.MailData.items.Single());
+        }
     }
 }
