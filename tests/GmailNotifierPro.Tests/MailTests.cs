@@ -19,6 +19,8 @@ public class MailTests
         MainApplicationContext context = new MainApplicationContext(null);
         context.SetAlertManager(new AccountManager());
         context.SetNotificationQueue(new ConnectionManager());
+        DataFolderManager.SetApplicationDataPath(Path.Combine(Path.GetTempPath(), "gnp-mail-data"));
+        Directory.CreateDirectory(DataFolderManager.GetSettingsFolder());
         for (int i = 0; i < accounts.Length; i++)
         {
             accounts[i].ID = i + 1;
@@ -130,6 +132,53 @@ public class MailTests
         FeatureProviderGroup group = new FeatureProviderGroup();
         group.AddRange(items);
         action(group);
+    }
+
+    private static IEnumerable<System.Windows.Forms.Control> AllControls(System.Windows.Forms.Control parent)
+    {
+        foreach (System.Windows.Forms.Control child in parent.Controls)
+        {
+            yield return child;
+            foreach (System.Windows.Forms.Control grandChild in AllControls(child))
+            {
+                yield return grandChild;
+            }
+        }
+    }
+
+    // Answers the file and folder dialogs (Mono's own forms) as a user would: Save, or OK on the preset folder.
+    private static void AcceptDialogs(object sender, EventArgs e)
+    {
+        foreach (System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToList())
+        {
+            if (form.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm")
+            {
+                System.Windows.Forms.Button save = AllControls(form).OfType<System.Windows.Forms.Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Save");
+                if (save != null)
+                {
+                    save.PerformClick();
+                }
+                else
+                {
+                    form.DialogResult = System.Windows.Forms.DialogResult.OK;
+                }
+            }
+        }
+    }
+
+    private static object Field(object owner, string name)
+    {
+        return owner.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner);
+    }
+
+    private static void Click(object owner, string handler)
+    {
+        owner.GetType().GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(owner, new object[] { null, EventArgs.Empty });
+    }
+
+    private static T OpenForm<T>() where T : System.Windows.Forms.Form
+    {
+        return System.Windows.Forms.Application.OpenForms.OfType<T>().Last();
     }
 
     private static MailInfo Listed(Account account, string subject)
@@ -339,5 +388,49 @@ public class MailTests
             Assert.StartsWith(ConnectionStatus2.GetStatusText(AuthResult.PasswordError), account.ProviderUpdateInfo.GetDisplayText());
             Assert.Same(old, account.MailData.items.Single());
         }
+    }
+
+    [Fact]
+    public void ReadingWindowShowsTheMailAndSavesAttachmentsAndEml()
+    {
+        string folder = NewFolder("test@example.com");
+        string subject = Put("test@example.com", folder, "Reading body", true);
+        GenericImapAccount account = ImapAccount();
+        account.FolderList.Add(new GmailNotifierPro.MailFolder(folder, 1, true));
+        AccountUpdateScheduler scheduler = Start(account);
+        GNconfig.Data.StoreAttachments = true;
+        scheduler.GetChecker(account).SaveToAccount(account, true);
+        MailInfo mail = Listed(account, subject);
+        Assert.Equal("notes.txt", mail.MailAttachmentList.Single().Filename);
+        string target = Path.Combine(Path.GetTempPath(), "gnp-read-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(target);
+        System.Windows.Forms.Application.Idle += AcceptDialogs;
+        try
+        {
+            Command(new MailCommandHandler().ViewItem, mail);
+            MessageViewForm view = OpenForm<MessageViewForm>();
+            Assert.Equal(subject, view.Text);
+            Assert.Contains("Reading body", ((BrowserControl)Field(view, "wb")).Html);
+
+            Click(view, "btnViewAttachments_Click");
+            AttachmentsForm attachments = OpenForm<AttachmentsForm>();
+            ((System.Windows.Forms.FolderBrowserDialog)Field(attachments, "folderBrowserDialog1")).SelectedPath = target;
+            Click(attachments, "btnSaveAll_Click");
+            ((System.Windows.Forms.SaveFileDialog)Field(view, "saveFileDialog1")).FileName = Path.Combine(target, "mail.eml");
+            Click(view, "saveMimeBtn_Click");
+            attachments.Close();
+            view.Close();
+        }
+        finally
+        {
+            System.Windows.Forms.Application.Idle -= AcceptDialogs;
+        }
+
+        Assert.Equal("attached notes", File.ReadAllText(Path.Combine(target, "notes.txt")));
+        MimeMessage saved = MimeMessage.Load(Path.Combine(target, "mail.eml"));
+        Assert.Equal(subject, saved.Subject);
+        Assert.Contains("Reading body", saved.TextBody);
+        Assert.Equal("attached notes", new StreamReader(((MimePart)saved.Attachments.Single()).Content.Open()).ReadToEnd());
+        Directory.Delete(target, true);
     }
 }

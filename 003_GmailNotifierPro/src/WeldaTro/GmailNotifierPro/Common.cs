@@ -45,9 +45,9 @@ internal sealed class PathHelper
     /// <returns>the processed string object</returns>
     public static string EnsureTrailingSeparator(string path)
     {
-        if (path.EndsWith(@"\") == false)
+        if (path.EndsWith(Path.DirectorySeparatorChar.ToString()) == false)
         {
-            path += @"\";
+            path += Path.DirectorySeparatorChar;
         }
         return path;
     }
