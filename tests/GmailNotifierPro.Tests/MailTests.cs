@@ -151,7 +151,11 @@ public class MailTests
     {
         foreach (System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToList())
         {
-            if (form.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm")
+            if (form.GetType().FullName.Contains("MessageBox"))
+            {
+                form.Close();
+            }
+            else if (form.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm")
             {
                 System.Windows.Forms.Button save = AllControls(form).OfType<System.Windows.Forms.Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Save");
                 if (save != null)
@@ -168,7 +172,12 @@ public class MailTests
 
     private static object Field(object owner, string name)
     {
-        return owner.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner);
+        Type type = owner.GetType();
+        while (type.GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance) == null)
+        {
+            type = type.BaseType;
+        }
+        return type.GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner);
     }
 
     private static void Click(object owner, string handler)
@@ -179,6 +188,31 @@ public class MailTests
     private static T OpenForm<T>() where T : System.Windows.Forms.Form
     {
         return System.Windows.Forms.Application.OpenForms.OfType<T>().Last();
+    }
+
+    private static MimeMessage Sent(string subject)
+    {
+        string file = null;
+        WaitFor(() => (file = Directory.GetFiles("/var/lib/gmnservers/smtp", "*.eml")
+            .FirstOrDefault(f => File.ReadAllText(f).Contains("Subject: " + subject + "\n") || File.ReadAllText(f).Contains("Subject: " + subject + "\r"))) != null);
+        return MimeMessage.Load(file);
+    }
+
+    // Sends the composer's mail; gives the HTML handed to its editor (Mono's WebBrowser has no DOM to edit, so the body stays empty).
+    private static string Send(MailComposeForm form, string to, string subject)
+    {
+        string html = (string)Field(Field(Field(form, "editor"), "myHtmlBox"), "stringToBeHookedUp");
+        if (to != null)
+        {
+            ((System.Windows.Forms.TextBox)Field(form, "toText")).Text = to;
+        }
+        if (subject != null)
+        {
+            ((System.Windows.Forms.TextBox)Field(form, "subjectText")).Text = subject;
+        }
+        form.Controls.OfType<System.Windows.Forms.ToolStrip>().Single().Items[0].PerformClick();
+        Assert.True(form.IsDisposed);
+        return html;
     }
 
     private static MailInfo Listed(Account account, string subject)
@@ -432,5 +466,62 @@ public class MailTests
         Assert.Contains("Reading body", saved.TextBody);
         Assert.Equal("attached notes", new StreamReader(((MimePart)saved.Attachments.Single()).Content.Open()).ReadToEnd());
         Directory.Delete(target, true);
+    }
+
+    [Fact]
+    public void ReplyForwardAndNewMailArriveAtTheSmtpServer()
+    {
+        string folder = NewFolder("test@example.com");
+        string subject = Put("test@example.com", folder, "Original words", true);
+        GenericImapAccount account = ImapAccount();
+        account.FolderList.Add(new GmailNotifierPro.MailFolder(folder, 1, true));
+        account.MyName = "Test User";
+        account.AutoBcc = "audit@example.com";
+        SmtpSettings smtp = account.AdvMailAccountSettings.SmtpSettings;
+        smtp.UseCustom = true;
+        smtp.Hostname = "localhost";
+        smtp.Port = 587;
+        smtp.ServerAuthType = ConnectionSecurity.Explicit;
+        smtp.UseAuth = true;
+        smtp.Username = "test@example.com";
+        smtp.PlainPassword = "test";
+        account.AdvMailAccountSettings.MailSignatureList.Add(new MailSignature { IsDefault = true, HtmlBody = "Signed by Test" });
+        AccountUpdateScheduler scheduler = Start(account);
+        GNconfig.Data.StoreAttachments = true;
+        scheduler.GetChecker(account).SaveToAccount(account, true);
+        MailInfo mail = Listed(account, subject);
+        MailCommandHandler handler = new MailCommandHandler();
+        string replyHtml, forwardHtml, newHtml;
+        System.Windows.Forms.Application.Idle += AcceptDialogs;
+        try
+        {
+            Command(handler.Reply, mail);
+            replyHtml = Send(OpenForm<MailComposeForm>(), null, null);
+            Command(handler.Forward, mail);
+            forwardHtml = Send(OpenForm<MailComposeForm>(), "friend@example.com", null);
+            AttachmentHelper.ComposeNewMail(account);
+            newHtml = Send(OpenForm<MailComposeForm>(), "other@example.com, third@example.com", "New " + subject);
+        }
+        finally
+        {
+            System.Windows.Forms.Application.Idle -= AcceptDialogs;
+        }
+
+        MimeMessage reply = Sent("Re: " + subject);
+        Assert.Equal("sender@example.com", reply.To.Mailboxes.Single().Address);
+        Assert.Equal("\"Test User\" <test@example.com>", reply.From.ToString());
+        Assert.Contains("<blockquote", replyHtml);
+        Assert.Contains("Original words", replyHtml);
+        Assert.Contains("Signed by Test", replyHtml);
+        Assert.Equal(mail.MailID, reply.InReplyTo);
+        Assert.Contains("audit@example.com", reply.Headers["X-Envelope-To"]);
+        MimeMessage forward = Sent("Fwd: " + subject);
+        Assert.Equal("friend@example.com", forward.To.Mailboxes.Single().Address);
+        Assert.Equal("notes.txt", forward.Attachments.Single().ContentDisposition.FileName);
+        Assert.Contains("Original words", forwardHtml);
+        MimeMessage created = Sent("New " + subject);
+        Assert.Equal(new[] { "other@example.com", "third@example.com" }, created.To.Mailboxes.Select(m => m.Address));
+        Assert.Contains("Signed by Test", newHtml);
+        Assert.DoesNotContain("Original words", newHtml);
     }
 }
