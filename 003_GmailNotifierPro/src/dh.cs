@@ -26,6 +26,8 @@ internal sealed class MailPipeListener
     private void ListenForCommands()
     {
         String username = Environment.UserName;
+        // Unix pipes (Mono) have no message mode: there a message is what the sender writes before closing.
+        PipeTransmissionMode mode = Environment.OSVersion.Platform == PlatformID.Unix ? PipeTransmissionMode.Byte : PipeTransmissionMode.Message;
 
         try
         {
@@ -35,7 +37,7 @@ internal sealed class MailPipeListener
             }
 
             String pipeName = @"\\.\pipe\GmailNotifier" + username;
-            _NamedPipeServerStream2 = new NamedPipeServerStream(pipeName, PipeDirection.In, 1, PipeTransmissionMode.Message, PipeOptions.Asynchronous);
+            _NamedPipeServerStream2 = new NamedPipeServerStream(pipeName, PipeDirection.In, 1, mode, PipeOptions.Asynchronous);
             _IAsyncResult = _NamedPipeServerStream2.BeginWaitForConnection(new AsyncCallback(this.OnPipeConnected), _NamedPipeServerStream2);
             Logger.LogMessage(@"Listening for commands on the named pipe of " + username);
         }
@@ -46,7 +48,7 @@ internal sealed class MailPipeListener
         
         try
         {
-            _NamedPipeServerStream1 = new NamedPipeServerStream(@"\\.\pipe\GmailNotifier", PipeDirection.In, 1, PipeTransmissionMode.Message, PipeOptions.Asynchronous);
+            _NamedPipeServerStream1 = new NamedPipeServerStream(@"\\.\pipe\GmailNotifier", PipeDirection.In, 1, mode, PipeOptions.Asynchronous);
             _IAsyncResult = _NamedPipeServerStream1.BeginWaitForConnection(new AsyncCallback(this.OnPipeConnected), _NamedPipeServerStream1);
         }
         catch (Exception)
@@ -110,13 +112,14 @@ internal sealed class MailPipeListener
                 byte[] buffer = new byte[4096];
                 MemoryStream memoryStream = new MemoryStream();
                 Int32 totalBytesRead = 0;
+                Int32 bytesRead;
 
                 do
                 {
-                    Int32 bytesRead = pipeServer.Read(buffer, 0, buffer.Length);
+                    bytesRead = pipeServer.Read(buffer, 0, buffer.Length);
                     memoryStream.Write(buffer, 0, bytesRead);
                     totalBytesRead += bytesRead;
-                } while (!pipeServer.IsMessageComplete);
+                } while (pipeServer.ReadMode == PipeTransmissionMode.Message ? !pipeServer.IsMessageComplete : bytesRead > 0);
 
                 bytes = memoryStream.ToArray();
                 if (bytes.Length == 0)

@@ -122,6 +122,7 @@ public class MailTests
     {
         for (int i = 0; i < 150 && !condition(); i++)
         {
+            System.Windows.Forms.Application.DoEvents();
             Thread.Sleep(100);
         }
         Assert.True(condition());
@@ -523,5 +524,57 @@ public class MailTests
         Assert.Equal(new[] { "other@example.com", "third@example.com" }, created.To.Mailboxes.Select(m => m.Address));
         Assert.Contains("Signed by Test", newHtml);
         Assert.DoesNotContain("Original words", newHtml);
+    }
+
+    private static void Write(BinaryWriter writer, string text)
+    {
+        writer.Write(text.Length);
+        writer.Write(System.Text.Encoding.Unicode.GetBytes(text));
+    }
+
+    [Fact]
+    public void PipeMessageAndMailtoArgumentOpenTheComposer()
+    {
+        GenericImapAccount account = ImapAccount();
+        Start(account);
+        MainApplicationContext context = MainApplicationContext.GetInstance();
+        context.SetTrayIcon(NotifierForm.CreateAndShow());
+        new MailPipeListener();
+        string file = Path.Combine(Path.GetTempPath(), "gnp-report-" + Guid.NewGuid().ToString("N") + ".txt");
+        File.WriteAllText(file, "report");
+        MemoryStream message = new MemoryStream();
+        BinaryWriter writer = new BinaryWriter(message);
+        Write(writer, "Piped subject");
+        Write(writer, "Piped body");
+        writer.Write(2);
+        writer.Write((int)ContactItemType.To);
+        Write(writer, "to@example.com");
+        writer.Write((int)ContactItemType.Cc);
+        Write(writer, "cc@example.com");
+        writer.Write(1);
+        Write(writer, file);
+        Write(writer, "report.txt");
+
+        using (System.IO.Pipes.NamedPipeClientStream client = new System.IO.Pipes.NamedPipeClientStream(".", @"\\.\pipe\GmailNotifier" + Environment.UserName, System.IO.Pipes.PipeDirection.Out))
+        {
+            client.Connect(5000);
+            client.Write(message.ToArray(), 0, (int)message.Length);
+        }
+        WaitFor(() => System.Windows.Forms.Application.OpenForms.OfType<MailComposeForm>().Any());
+        MailComposeForm piped = OpenForm<MailComposeForm>();
+        Assert.Equal("to@example.com", ((System.Windows.Forms.TextBox)Field(piped, "toText")).Text);
+        Assert.Equal("cc@example.com", ((System.Windows.Forms.TextBox)Field(piped, "ccText")).Text);
+        Assert.Equal("Piped subject", ((System.Windows.Forms.TextBox)Field(piped, "subjectText")).Text);
+        Assert.Equal(file, ((AttachmentList)Field(piped, "attachmentList")).GetAttachments().Single().StorageFilename);
+        Assert.Contains("Piped body", (string)Field(Field(Field(piped, "editor"), "myHtmlBox"), "stringToBeHookedUp"));
+        piped.Close();
+
+        Assert.True(context.OpenFileArgument("\"mailto:one@example.com,two@example.com?subject=Hi%20there&bcc=b@example.com\""));
+        MailComposeForm mailto = OpenForm<MailComposeForm>();
+        Assert.Equal("one@example.com, two@example.com", ((System.Windows.Forms.TextBox)Field(mailto, "toText")).Text);
+        Assert.Equal("b@example.com", ((System.Windows.Forms.TextBox)Field(mailto, "bccText")).Text);
+        Assert.Equal("Hi there", ((System.Windows.Forms.TextBox)Field(mailto, "subjectText")).Text);
+        mailto.Close();
+        MainApplicationContext.SetRestarting(true);
     }
 }
