@@ -81,7 +81,7 @@ public class MailTests
         return client;
     }
 
-    private static string Put(string user, string mailbox = "INBOX", string body = "Hello there", bool attach = false)
+    private static string Put(string user, string mailbox = "INBOX", string body = "Hello there", bool attach = false, MessageFlags flags = MessageFlags.None)
     {
         string subject = "t-" + Guid.NewGuid().ToString("N");
         MimeMessage message = new MimeMessage();
@@ -97,7 +97,7 @@ public class MailTests
         message.Body = builder.ToMessageBody();
         using (ImapClient client = Mailbox(user))
         {
-            client.GetFolder(mailbox).Append(message);
+            client.GetFolder(mailbox).Append(message, flags);
             client.Disconnect(true);
         }
         return subject;
@@ -576,5 +576,49 @@ public class MailTests
         Assert.Equal("Hi there", ((System.Windows.Forms.TextBox)Field(mailto, "subjectText")).Text);
         mailto.Close();
         MainApplicationContext.SetRestarting(true);
+    }
+
+    [Fact]
+    public void ImapListsUnreadOrAllMailAndPopKeepsItsLocalReadList()
+    {
+        string folder = NewFolder("test@example.com");
+        string unread = Put("test@example.com", folder, flags: MessageFlags.Flagged);
+        string read = Put("test@example.com", folder, flags: MessageFlags.Seen);
+        string popSubject = Put("test@example.com");
+        GenericImapAccount imap = ImapAccount();
+        imap.FolderList.Add(new GmailNotifierPro.MailFolder(folder, 1, true));
+        imap.ListMailState = ListMailState.Unread;
+        GenericPopAccount pop = PopAccount();
+        AccountUpdateScheduler scheduler = Start(imap, pop);
+        GNconfig.Data.NoImapBody = true;
+
+        scheduler.GetChecker(imap).SaveToAccount(imap, true);
+        Assert.Equal(new[] { unread }, imap.MailData.items.Select(i => i.Title));
+        Assert.True(Listed(imap, unread).HasStar);
+        imap.ListMailState = ListMailState.All;
+        scheduler.GetChecker(imap).SaveToAccount(imap, true);
+        Assert.Equal(ItemState.Unread, Listed(imap, unread).State);
+        Assert.Equal(ItemState.Read, Listed(imap, read).State);
+        Assert.False(Listed(imap, read).HasStar);
+        Assert.Equal(1, imap.GetUnreadCount());
+
+        scheduler.GetChecker(pop).SaveToAccount(pop, true);
+        Command(new MailCommandHandler().MarkRead, Listed(pop, popSubject));
+        scheduler.GetChecker(pop).SaveToAccount(pop, true);
+        Assert.Equal(ItemState.Read, Listed(pop, popSubject).State);
+        Assert.Contains(Listed(pop, popSubject).ItemID, pop.ReadMailList);
+    }
+
+    [Fact]
+    public void SmtpTestReportsLoginAndConnectionFailures()
+    {
+        SmtpSettings settings = new SmtpSettings { UseCustom = true, Hostname = "localhost", Port = 587, ServerAuthType = ConnectionSecurity.Explicit, UseAuth = true };
+        MailSender2 sender = new MailSender2();
+
+        Assert.Equal(AuthResult.Ok, sender.TestConnection(settings, AccountType.GenericImap, "test@example.com", "test"));
+        Assert.Equal(AuthResult.AuthFailed, sender.TestConnection(settings, AccountType.GenericImap, "test@example.com", "wrong"));
+        Assert.Equal(AuthResult.Ok, sender.TestConnection(new SmtpSettings(), AccountType.GmailImap, "test@gmail.com", "test"));
+        settings.Port = 1;
+        Assert.Equal(AuthResult.ConnectionFailed, sender.TestConnection(settings, AccountType.GenericImap, "test@example.com", "test"));
     }
 }
