@@ -258,7 +258,9 @@ public class MailTests
         WaitFor(() => Listed(account, subject) != null);
         account.Enabled = false;
         GNconfig.Data.ImapIdle = false;
+        // Ends the check loop (it looks every 2 s) before other tests bring their accounts.
         MainApplicationContext.SetRestarting(true);
+        Thread.Sleep(2500);
     }
 
     [Fact]
