@@ -120,6 +120,7 @@ namespace DevComponents.DotNetBar.Controls
 
         public Slider()
         {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             Controls.Add(track);
             Controls.Add(label);
             track.ValueChanged += (s, e) => ValueChanged?.Invoke(this, EventArgs.Empty);
