@@ -199,10 +199,9 @@ public class MailTests
         return MimeMessage.Load(file);
     }
 
-    // Sends the composer's mail; gives the HTML handed to its editor (Mono's WebBrowser has no DOM to edit, so the body stays empty).
-    private static string Send(MailComposeForm form, string to, string subject)
+    // Sends the composer's mail.
+    private static void Send(MailComposeForm form, string to, string subject)
     {
-        string html = (string)Field(Field(Field(form, "editor"), "myHtmlBox"), "stringToBeHookedUp");
         if (to != null)
         {
             ((System.Windows.Forms.TextBox)Field(form, "toText")).Text = to;
@@ -213,7 +212,6 @@ public class MailTests
         }
         form.Controls.OfType<System.Windows.Forms.ToolStrip>().Single().Items[0].PerformClick();
         Assert.True(form.IsDisposed);
-        return html;
     }
 
     private static MailInfo Listed(Account account, string subject)
@@ -494,16 +492,15 @@ public class MailTests
         scheduler.GetChecker(account).SaveToAccount(account, true);
         MailInfo mail = Listed(account, subject);
         MailCommandHandler handler = new MailCommandHandler();
-        string replyHtml, forwardHtml, newHtml;
         System.Windows.Forms.Application.Idle += AcceptDialogs;
         try
         {
             Command(handler.Reply, mail);
-            replyHtml = Send(OpenForm<MailComposeForm>(), null, null);
+            Send(OpenForm<MailComposeForm>(), null, null);
             Command(handler.Forward, mail);
-            forwardHtml = Send(OpenForm<MailComposeForm>(), "friend@example.com", null);
+            Send(OpenForm<MailComposeForm>(), "friend@example.com", null);
             AttachmentHelper.ComposeNewMail(account);
-            newHtml = Send(OpenForm<MailComposeForm>(), "other@example.com, third@example.com", "New " + subject);
+            Send(OpenForm<MailComposeForm>(), "other@example.com, third@example.com", "New " + subject);
         }
         finally
         {
@@ -513,19 +510,19 @@ public class MailTests
         MimeMessage reply = Sent("Re: " + subject);
         Assert.Equal("sender@example.com", reply.To.Mailboxes.Single().Address);
         Assert.Equal("\"Test User\" <test@example.com>", reply.From.ToString());
-        Assert.Contains("<blockquote", replyHtml);
-        Assert.Contains("Original words", replyHtml);
-        Assert.Contains("Signed by Test", replyHtml);
+        Assert.Contains("<blockquote", reply.HtmlBody);
+        Assert.Contains("Original words", reply.HtmlBody);
+        Assert.Contains("Signed by Test", reply.HtmlBody);
         Assert.Equal(mail.MailID, reply.InReplyTo);
         Assert.Contains("audit@example.com", reply.Headers["X-Envelope-To"]);
         MimeMessage forward = Sent("Fwd: " + subject);
         Assert.Equal("friend@example.com", forward.To.Mailboxes.Single().Address);
         Assert.Equal("notes.txt", forward.Attachments.Single().ContentDisposition.FileName);
-        Assert.Contains("Original words", forwardHtml);
+        Assert.Contains("Original words", forward.HtmlBody);
         MimeMessage created = Sent("New " + subject);
         Assert.Equal(new[] { "other@example.com", "third@example.com" }, created.To.Mailboxes.Select(m => m.Address));
-        Assert.Contains("Signed by Test", newHtml);
-        Assert.DoesNotContain("Original words", newHtml);
+        Assert.Contains("Signed by Test", created.HtmlBody);
+        Assert.DoesNotContain("Original words", created.HtmlBody);
     }
 
     private static void Write(BinaryWriter writer, string text)

@@ -184,7 +184,7 @@ sealed class HtmlEditor : System.Windows.Forms.WebBrowser
         {
             return Document.Body.InnerHtml;
         }
-        return string.Empty;
+        return stringToBeHookedUp;
     }
 
     public string GetDocumentText()
