@@ -532,6 +532,20 @@ public class MailTests
     }
 
     [Fact]
+    public void ReplyInGmailsComposerStoresTheDraftInTheImapDraftsFolder()
+    {
+        string subject = Put("test@gmail.com", body: "Draft original");
+        GAccount gmail = new GAccount { User = "test@gmail.com", PlainPassword = "test" };
+        AccountUpdateScheduler scheduler = Start(gmail);
+        GNconfig.Data.MailComposer = MailComposer.Gmail;
+        scheduler.GetChecker(gmail).SaveToAccount(gmail, true);
+
+        Command(new MailCommandHandler().Reply, Listed(gmail, subject));
+
+        WaitFor(() => FlagsOf("test@gmail.com", "Drafts", "Re: " + subject) != null);
+    }
+
+    [Fact]
     public void PipeMessageAndMailtoArgumentOpenTheComposer()
     {
         GenericImapAccount account = ImapAccount();
