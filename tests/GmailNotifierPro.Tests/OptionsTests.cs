@@ -1,8 +1,9 @@
-// J23 on-notification rules, J24 global shortcuts, J25 quiet hours.
+// J23 on-notification rules and custom actions, J24 global shortcuts, J25 quiet hours, J26 options window, J27 settings protection, J32 registration.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Shortcut = GmailNotifierPro.Shortcut;
 using GmailNotifierPro;
@@ -91,6 +92,87 @@ public class OptionsTests
         Assert.True(GNconfig.Data.DisablePopup);
         ShortcutManager.RemoveActionHandler(null);
         shortcut.Dispose();
+    }
+
+    static T Field<T>(object owner, string name)
+    {
+        Type type = owner.GetType();
+        while (type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance) == null)
+        {
+            type = type.BaseType;
+        }
+        return (T)type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+    }
+
+    static List<string> CloseMessageBoxes(Form form, List<string> shown)
+    {
+        if (form.GetType().Name == "MessageBoxForm" && form.Visible)
+        {
+            shown.Add(Field<string>(form, "msgbox_text"));
+            form.Close();
+        }
+        return shown;
+    }
+
+    // Opens the Options window from the tray menu and hands it to visit while it is shown; the answer closes message boxes.
+    static List<string> WithOptionsWindow(MainApplicationContext context, Action<OptionsForm> visit)
+    {
+        List<string> shown = new List<string>();
+        bool visited = false;
+        ToolStripMenuItem options = Field<ToolStripMenuItem>(context.GetTrayIcon(), "optionsItem");
+        ServicesTests.WithDialogs(form =>
+        {
+            if (form is OptionsForm && form.Visible && !visited)
+            {
+                visited = true;
+                visit((OptionsForm)form);
+            }
+            CloseMessageBoxes(form, shown);
+        }, options.PerformClick);
+        return shown;
+    }
+
+    [Fact]
+    public void OptionsWindowFromTheTrayShowsEveryPageAndOkSavesTheChangedValues()
+    {
+        MainApplicationContext context = Start(new ConfigData());
+        context.SetPopupNotifier(new AccountUpdateScheduler());
+        List<string> pages = new List<string>();
+        List<string> shown = WithOptionsWindow(context, form =>
+        {
+            List<BaseUserControl> all = Field<List<BaseUserControl>>(form, "Pages");
+            MethodInfo select = typeof(NotifierPageDialog).GetMethod("SelectPage", BindingFlags.NonPublic | BindingFlags.Instance);
+            for (int i = 0; i < all.Count; i++)
+            {
+                select.Invoke(form, new object[] { i });
+                pages.Add(all[i].GetType().Name + (all[i].Visible ? "" : " hidden"));
+            }
+            GeneralOptionsPanel general = all.OfType<GeneralOptionsPanel>().Single();
+            Field<DevComponents.DotNetBar.Controls.Slider>(general, "intervalSlider").Value = 7;
+            general.AutoCheckAccountsCheck.Checked = false;
+            all.OfType<PopupSettingsPanel>().Single().scrollLockCheckBox.Checked = true;
+            ProxySettingsPanel proxy = all.OfType<ProxySettingsPanel>().Single();
+            proxy.useProxyCheck.Checked = true;
+            Field<Control>(proxy, "serverText").Text = "localhost";
+            Field<Control>(proxy, "portText").Text = "3128";
+            all.OfType<UpdateOptionsPanel>().Single().autoUpdateCheckBox.Checked = false;
+            Field<Button>(form, "b_apply").PerformClick();
+        });
+
+        Assert.Equal(16, pages.Count);
+        Assert.DoesNotContain(pages, p => p.EndsWith(" hidden"));
+        Assert.Empty(shown);
+        Assert.False(Application.OpenForms.OfType<OptionsForm>().Any(f => f.Visible));
+        GNconfig.Data = null;
+        GNconfig.InitConfig();
+        Assert.Equal(420, GNconfig.Data.UpdateInterval);
+        Assert.False(GNconfig.Data.AutoCheckAccounts);
+        Assert.True(GNconfig.Data.BlinkScrollLock);
+        Assert.True(GNconfig.Data.ProxySettings.UseProxy);
+        Assert.Equal("localhost", GNconfig.Data.ProxySettings.Address);
+        Assert.Equal("3128", GNconfig.Data.ProxySettings.Port);
+        Assert.False(GNconfig.Data.AutoUpdates);
+        context.GetTrayIcon().Dispose();
     }
 
     // The program's start chain, minus the checkers: a data folder of our own, the managers and the tray window.
