@@ -61,6 +61,11 @@ public class ProtectionTests
         Assert.Equal("https://example.com/rss", ((FeedAccount)GNconfig.Data.AccountList.Single()).URL);
         Assert.Equal("Archive it", GNconfig.Data.CustomActionList.Single().Description);
         Assert.True(guard.MatchesPassword("secret1"));
+        Assert.True(ConfigManager.IsImported() && ConfigManager.IsReset());
+        foreach (string flag in new[] { "configured", "imported", "reset" })
+        {
+            typeof(ConfigManager).GetField(flag, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
+        }
         Directory.Delete(folder, true);
     }
 }
