@@ -69,6 +69,8 @@ auth_mechanisms = plain login
 first_valid_uid = 8
 mail_location = maildir:$D/mail/%u
 pop3_uidl_format = %08Xu%08Xv
+# the tests and the program keep several sessions per user open at once
+mail_max_userip_connections = 200
 passdb {
   driver = passwd-file
   args = scheme=PLAIN $D/users
