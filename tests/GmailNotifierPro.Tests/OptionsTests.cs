@@ -175,6 +175,94 @@ public class OptionsTests
         context.GetTrayIcon().Dispose();
     }
 
+    [Fact]
+    public void BackupWithAccountsRestoresAfterAChangeAndResetGivesDefaults()
+    {
+        ConfigData data = new ConfigData { UpdateInterval = 900 };
+        data.AccountList.Add(new GenericImapAccount { ID = 1, Description = "Backed up" });
+        data.CustomActionList.Add(new CommandAction { Description = "Kept action" });
+        Start(data).GetTrayIcon().Dispose();
+        string backup = Path.Combine(Path.GetTempPath(), "gnp-backup-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(backup);
+        try
+        {
+            Assert.True(ConfigManager.SaveConfigToFile(backup));
+            GNconfig.Data.UpdateInterval = 60;
+            GNconfig.Data.AccountList.Clear();
+            Assert.True(GNconfig.Save());
+
+            Assert.True(ConfigManager.ImportConfigFile(Path.Combine(backup, ".xml")));
+            Assert.True(ConfigManager.IsImported());
+            GNconfig.InitConfig();
+            Assert.Equal(900, GNconfig.Data.UpdateInterval);
+            Assert.Equal("Backed up", Assert.IsType<GenericImapAccount>(GNconfig.Data.AccountList.Single()).Description);
+            Assert.Equal("Kept action", Assert.IsType<CommandAction>(GNconfig.Data.CustomActionList.Single()).Description);
+
+            Assert.True(ConfigManager.ResetConfig());
+            Assert.True(ConfigManager.IsReset());
+            GNconfig.InitConfig();
+            Assert.Equal(new ConfigData().UpdateInterval, GNconfig.Data.UpdateInterval);
+            Assert.Empty(GNconfig.Data.AccountList);
+        }
+        finally
+        {
+            // the flags ask the Options window to restart the program: clear them for the tests that follow
+            foreach (string flag in new[] { "imported", "reset", "configured" })
+            {
+                typeof(ConfigManager).GetField(flag, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+            }
+            Directory.Delete(backup, true);
+        }
+    }
+
+    [Fact]
+    public void PasswordGuardKeepsOptionsClosedOnAWrongPasswordAndAsksAtStartUnderEnhancedSecurity()
+    {
+        MainApplicationContext context = Start(new ConfigData { ProtectSettings = true, EnhancedSecurity = true });
+        new PasswordGuard().SetPassword("secret42");
+        Assert.True(new PasswordGuard().RequestAccess(ConfigArea.EnableDisablePopup));
+
+        // the Options window: the prompt comes first, a wrong password keeps the window closed
+        Func<string, bool> openOptions = password =>
+        {
+            bool opened = false;
+            ServicesTests.WithDialogs(form =>
+            {
+                if (form is BrowserPanel && form.Visible)
+                {
+                    form.Controls["passwordBox"].Text = password;
+                    ((Button)form.Controls["okButton"]).PerformClick();
+                }
+                else if (form is OptionsForm && form.Visible)
+                {
+                    opened = true;
+                    Field<Button>(form, "b_cancel").PerformClick();
+                }
+            }, Field<ToolStripMenuItem>(context.GetTrayIcon(), "optionsItem").PerformClick);
+            return opened;
+        };
+        Assert.False(openOptions("wrong1"));
+        Assert.True(openOptions("secret42"));
+
+        // at start: the prompt stays open on a wrong password and lets the right one through
+        List<string> tried = new List<string> { "wrong1", "secret42" };
+        bool errorShown = false;
+        bool started = false;
+        ServicesTests.WithDialogs(form =>
+        {
+            if (form is BrowserPanel && form.Visible && tried.Count > 0)
+            {
+                errorShown |= form.Controls["errorLabel"].Visible;
+                form.Controls["passwordBox"].Text = tried[0];
+                tried.RemoveAt(0);
+                ((Button)form.Controls["okButton"]).PerformClick();
+            }
+        }, () => started = new PasswordGuard().PromptNewPassword());
+        Assert.True(errorShown);
+        Assert.True(started);
+        context.GetTrayIcon().Dispose();
+    }
+
     // The program's start chain, minus the checkers: a data folder of our own, the managers and the tray window.
     static MainApplicationContext Start(ConfigData data)
     {
