@@ -114,18 +114,19 @@ public class OptionsTests
         return shown;
     }
 
-    // Opens the Options window from the tray menu and hands it to visit while it is shown; the answer closes message boxes.
-    static List<string> WithOptionsWindow(MainApplicationContext context, Action<OptionsForm> visit)
+    // Opens the Options window from the tray menu; while it is shown and no message box is up, each tick hands it to
+    // visit (until visit returns false); the ticks close message boxes and keep their text.
+    static List<string> WithOptionsWindow(MainApplicationContext context, Func<OptionsForm, bool> visit)
     {
         List<string> shown = new List<string>();
-        bool visited = false;
+        bool visiting = true;
         ToolStripMenuItem options = Field<ToolStripMenuItem>(context.GetTrayIcon(), "optionsItem");
         ServicesTests.WithDialogs(form =>
         {
-            if (form is OptionsForm && form.Visible && !visited)
+            bool boxUp = Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
+            if (form is OptionsForm && form.Visible && visiting && !boxUp)
             {
-                visited = true;
-                visit((OptionsForm)form);
+                visiting = visit((OptionsForm)form);
             }
             CloseMessageBoxes(form, shown);
         }, options.PerformClick);
@@ -157,6 +158,7 @@ public class OptionsTests
             Field<Control>(proxy, "portText").Text = "3128";
             all.OfType<UpdateOptionsPanel>().Single().autoUpdateCheckBox.Checked = false;
             Field<Button>(form, "b_apply").PerformClick();
+            return false;
         });
 
         Assert.Equal(16, pages.Count);
@@ -260,6 +262,42 @@ public class OptionsTests
         }, () => started = new PasswordGuard().PromptNewPassword());
         Assert.True(errorShown);
         Assert.True(started);
+        context.GetTrayIcon().Dispose();
+    }
+
+    [Fact]
+    public void RegistrationPageRefusesAMadeUpCodeAndStopsOk()
+    {
+        MainApplicationContext context = Start(new ConfigData());
+        context.SetPopupNotifier(new AccountUpdateScheduler());
+        List<string> onRegister = new List<string>();
+        List<string> onOk = new List<string>();
+        string afterOk = null;
+        WithOptionsWindow(context, form =>
+        {
+            List<BaseUserControl> pages = Field<List<BaseUserControl>>(form, "Pages");
+            RegistrationForm page = pages.OfType<RegistrationForm>().Single();
+            typeof(NotifierPageDialog).GetMethod("SelectPage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { pages.IndexOf(page) });
+            Field<Control>(page, "nameTextBox").Text = "Test User";
+            Field<Control>(page, "emailTextBox").Text = "test@example.com";
+            Field<Control>(page, "codeTextBox").Text = "GNP-1234-5678-9ABC";
+            ServicesTests.WithDialogs(box => CloseMessageBoxes(box, onRegister), page.registerButton.PerformClick);
+            ServicesTests.WithDialogs(box => CloseMessageBoxes(box, onOk), Field<Button>(form, "b_apply").PerformClick);
+            // OK was stopped: the window stays open on the registration page
+            afterOk = form.Visible + " " + page.Visible + " " + page.statusLabel.Text;
+            Field<Button>(form, "b_cancel").PerformClick();
+            return false;
+        });
+
+        string refused = ResourceLocalizer.Translate(GmailNotifierPro.Properties.LStrings.RegistrationNOK, false);
+        Assert.Single(onRegister);
+        Assert.StartsWith(refused, onRegister[0]);
+        Assert.EndsWith("2", onRegister[0]);
+        Assert.Equal(onRegister, onOk);
+        Assert.Equal("True True " + ResourceLocalizer.Translate(GmailNotifierPro.Properties.LStrings.NotRegistered, false), afterOk);
+        Assert.Null(GNconfig.Data.RegisteredUser);
+        GNconfig.Data.RegisteredUser = new RegisteredUser { Name = "Test User", EMail = "test@example.com", RegistrationCode = "GNP-1234-5678-9ABC" };
+        Assert.False(new RegistrationManager().IsRegistered());
         context.GetTrayIcon().Dispose();
     }
 
