@@ -301,6 +301,50 @@ public class OptionsTests
         context.GetTrayIcon().Dispose();
     }
 
+    [Fact]
+    public void CustomActionFromTheItemMenuRunsAProgramOpensTheItemAndMarksItRead()
+    {
+        string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+        string dir = Path.Combine(Path.GetTempPath(), "gnp-action-" + tag);
+        Directory.CreateDirectory(dir);
+        string script = Path.Combine(dir, "record.sh");
+        string output = Path.Combine(dir, "out.txt");
+        File.WriteAllText(script, "#!/bin/sh\necho \"$*\" >> " + output + "\n");
+        System.Diagnostics.Process.Start("chmod", "+x " + script).WaitForExit();
+
+        GenericPopAccount account = new GenericPopAccount { ID = 1, Description = "Pop" };
+        MailInfo mail = new MailInfo { ItemID = "m-" + tag, Title = "Action " + tag, State = ItemState.Unread, Link = "http://localhost/item-" + tag };
+        mail.SetAccountId(1);
+        account.MailData.items.Add(mail);
+        ConfigData data = new ConfigData { WebBrowser = GmailNotifierPro.WebBrowser.Custom, CustomWebBrowser = script };
+        data.AccountList.Add(account);
+        CommandAction action = new CommandAction { Description = "Record and read" };
+        action.ActionStepList.Add(new CommandActionStep(CommandActionStepType.ExecuteCommand) { Execute = script, Parameter = "ran " + tag });
+        action.ActionStepList.Add(new CommandActionStep(CommandActionStepType.MessageCommand) { MessageCommand = Features.MarkRead | Features.Open });
+        data.CustomActionList.Add(action);
+        MainApplicationContext context = Start(data);
+
+        // the item's menu lists the action; clicking it runs the steps on the selected item
+        DevComponents.DotNetBar.ButtonItem itemMenu = new DevComponents.DotNetBar.ButtonItem();
+        MailActionMenu menu = new MailActionMenu(itemMenu);
+        menu.BuildMenu(Features.OpenInMainWindow);
+        menu.BindSelection(new FeatureProviderGroup { mail });
+        DevComponents.DotNetBar.BaseItem entry = itemMenu.SubItems.Cast<DevComponents.DotNetBar.BaseItem>().Single(i => i.Tag == action);
+        Assert.Equal("Record and read", entry.Text);
+        typeof(DevComponents.DotNetBar.BaseItem).GetMethod("RaiseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(entry, null);
+
+        DateTime end = DateTime.Now.AddSeconds(5);
+        while ((!File.Exists(output) || File.ReadAllLines(output).Length < 2) && DateTime.Now < end)
+        {
+            System.Threading.Thread.Sleep(50);
+        }
+        Assert.Equal(new[] { "http://localhost/item-" + tag, "ran " + tag }, File.ReadAllLines(output).OrderBy(l => l).ToArray());
+        Assert.Equal(ItemState.Read, mail.State);
+        Assert.Contains(mail.ItemID, account.ReadMailList);
+        context.GetTrayIcon().Dispose();
+        Directory.Delete(dir, true);
+    }
+
     // The program's start chain, minus the checkers: a data folder of our own, the managers and the tray window.
     static MainApplicationContext Start(ConfigData data)
     {

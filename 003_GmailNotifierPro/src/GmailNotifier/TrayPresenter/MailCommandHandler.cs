@@ -866,7 +866,7 @@ internal sealed class MailCommandHandler
                     }
                     if (EnumExtensions.ContainsFlagValue<Features>(tvapiCommand, Features.Open))
                     {
-                        tvItemSource.GetFirstProvider();
+                        BrowserLauncher.OpenItemLink(tvItemSource.GetFirstProvider() as ItemInfo);
                     }
                     if (EnumExtensions.ContainsFlagValue<Features>(tvapiCommand, Features.OpenInMainWindow))
                     {
