@@ -114,18 +114,19 @@ public class OptionsTests
         return shown;
     }
 
-    // Opens the Options window from the tray menu and hands it to visit while it is shown; the answer closes message boxes.
-    static List<string> WithOptionsWindow(MainApplicationContext context, Action<OptionsForm> visit)
+    // Opens the Options window from the tray menu; while it is shown and no message box is up, each tick hands it to
+    // visit (until visit returns false); the ticks close message boxes and keep their text.
+    static List<string> WithOptionsWindow(MainApplicationContext context, Func<OptionsForm, bool> visit)
     {
         List<string> shown = new List<string>();
-        bool visited = false;
+        bool visiting = true;
         ToolStripMenuItem options = Field<ToolStripMenuItem>(context.GetTrayIcon(), "optionsItem");
         ServicesTests.WithDialogs(form =>
         {
-            if (form is OptionsForm && form.Visible && !visited)
+            bool boxUp = Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
+            if (form is OptionsForm && form.Visible && visiting && !boxUp)
             {
-                visited = true;
-                visit((OptionsForm)form);
+                visiting = visit((OptionsForm)form);
             }
             CloseMessageBoxes(form, shown);
         }, options.PerformClick);
@@ -157,6 +158,7 @@ public class OptionsTests
             Field<Control>(proxy, "portText").Text = "3128";
             all.OfType<UpdateOptionsPanel>().Single().autoUpdateCheckBox.Checked = false;
             Field<Button>(form, "b_apply").PerformClick();
+            return false;
         });
 
         Assert.Equal(16, pages.Count);
@@ -173,6 +175,174 @@ public class OptionsTests
         Assert.Equal("3128", GNconfig.Data.ProxySettings.Port);
         Assert.False(GNconfig.Data.AutoUpdates);
         context.GetTrayIcon().Dispose();
+    }
+
+    [Fact]
+    public void BackupWithAccountsRestoresAfterAChangeAndResetGivesDefaults()
+    {
+        ConfigData data = new ConfigData { UpdateInterval = 900 };
+        data.AccountList.Add(new GenericImapAccount { ID = 1, Description = "Backed up" });
+        data.CustomActionList.Add(new CommandAction { Description = "Kept action" });
+        Start(data).GetTrayIcon().Dispose();
+        string backup = Path.Combine(Path.GetTempPath(), "gnp-backup-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(backup);
+        try
+        {
+            Assert.True(ConfigManager.SaveConfigToFile(backup));
+            GNconfig.Data.UpdateInterval = 60;
+            GNconfig.Data.AccountList.Clear();
+            Assert.True(GNconfig.Save());
+
+            Assert.True(ConfigManager.ImportConfigFile(Path.Combine(backup, ".xml")));
+            Assert.True(ConfigManager.IsImported());
+            GNconfig.InitConfig();
+            Assert.Equal(900, GNconfig.Data.UpdateInterval);
+            Assert.Equal("Backed up", Assert.IsType<GenericImapAccount>(GNconfig.Data.AccountList.Single()).Description);
+            Assert.Equal("Kept action", Assert.IsType<CommandAction>(GNconfig.Data.CustomActionList.Single()).Description);
+
+            Assert.True(ConfigManager.ResetConfig());
+            Assert.True(ConfigManager.IsReset());
+            GNconfig.InitConfig();
+            Assert.Equal(new ConfigData().UpdateInterval, GNconfig.Data.UpdateInterval);
+            Assert.Empty(GNconfig.Data.AccountList);
+        }
+        finally
+        {
+            // the flags ask the Options window to restart the program: clear them for the tests that follow
+            foreach (string flag in new[] { "imported", "reset", "configured" })
+            {
+                typeof(ConfigManager).GetField(flag, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+            }
+            Directory.Delete(backup, true);
+        }
+    }
+
+    [Fact]
+    public void PasswordGuardKeepsOptionsClosedOnAWrongPasswordAndAsksAtStartUnderEnhancedSecurity()
+    {
+        MainApplicationContext context = Start(new ConfigData { ProtectSettings = true, EnhancedSecurity = true });
+        new PasswordGuard().SetPassword("secret42");
+        Assert.True(new PasswordGuard().RequestAccess(ConfigArea.EnableDisablePopup));
+
+        // the Options window: the prompt comes first, a wrong password keeps the window closed
+        Func<string, bool> openOptions = password =>
+        {
+            bool opened = false;
+            ServicesTests.WithDialogs(form =>
+            {
+                if (form is BrowserPanel && form.Visible)
+                {
+                    form.Controls["passwordBox"].Text = password;
+                    ((Button)form.Controls["okButton"]).PerformClick();
+                }
+                else if (form is OptionsForm && form.Visible)
+                {
+                    opened = true;
+                    Field<Button>(form, "b_cancel").PerformClick();
+                }
+            }, Field<ToolStripMenuItem>(context.GetTrayIcon(), "optionsItem").PerformClick);
+            return opened;
+        };
+        Assert.False(openOptions("wrong1"));
+        Assert.True(openOptions("secret42"));
+
+        // at start: the prompt stays open on a wrong password and lets the right one through
+        List<string> tried = new List<string> { "wrong1", "secret42" };
+        bool errorShown = false;
+        bool started = false;
+        ServicesTests.WithDialogs(form =>
+        {
+            if (form is BrowserPanel && form.Visible && tried.Count > 0)
+            {
+                errorShown |= form.Controls["errorLabel"].Visible;
+                form.Controls["passwordBox"].Text = tried[0];
+                tried.RemoveAt(0);
+                ((Button)form.Controls["okButton"]).PerformClick();
+            }
+        }, () => started = new PasswordGuard().PromptNewPassword());
+        Assert.True(errorShown);
+        Assert.True(started);
+        context.GetTrayIcon().Dispose();
+    }
+
+    [Fact]
+    public void RegistrationPageRefusesAMadeUpCodeAndStopsOk()
+    {
+        MainApplicationContext context = Start(new ConfigData());
+        context.SetPopupNotifier(new AccountUpdateScheduler());
+        List<string> onRegister = new List<string>();
+        List<string> onOk = new List<string>();
+        string afterOk = null;
+        WithOptionsWindow(context, form =>
+        {
+            List<BaseUserControl> pages = Field<List<BaseUserControl>>(form, "Pages");
+            RegistrationForm page = pages.OfType<RegistrationForm>().Single();
+            typeof(NotifierPageDialog).GetMethod("SelectPage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { pages.IndexOf(page) });
+            Field<Control>(page, "nameTextBox").Text = "Test User";
+            Field<Control>(page, "emailTextBox").Text = "test@example.com";
+            Field<Control>(page, "codeTextBox").Text = "GNP-1234-5678-9ABC";
+            ServicesTests.WithDialogs(box => CloseMessageBoxes(box, onRegister), page.registerButton.PerformClick);
+            ServicesTests.WithDialogs(box => CloseMessageBoxes(box, onOk), Field<Button>(form, "b_apply").PerformClick);
+            // OK was stopped: the window stays open on the registration page
+            afterOk = form.Visible + " " + page.Visible + " " + page.statusLabel.Text;
+            Field<Button>(form, "b_cancel").PerformClick();
+            return false;
+        });
+
+        string refused = ResourceLocalizer.Translate(GmailNotifierPro.Properties.LStrings.RegistrationNOK, false);
+        Assert.Single(onRegister);
+        Assert.StartsWith(refused, onRegister[0]);
+        Assert.EndsWith("2", onRegister[0]);
+        Assert.Equal(onRegister, onOk);
+        Assert.Equal("True True " + ResourceLocalizer.Translate(GmailNotifierPro.Properties.LStrings.NotRegistered, false), afterOk);
+        Assert.Null(GNconfig.Data.RegisteredUser);
+        GNconfig.Data.RegisteredUser = new RegisteredUser { Name = "Test User", EMail = "test@example.com", RegistrationCode = "GNP-1234-5678-9ABC" };
+        Assert.False(new RegistrationManager().IsRegistered());
+        context.GetTrayIcon().Dispose();
+    }
+
+    [Fact]
+    public void CustomActionFromTheItemMenuRunsAProgramOpensTheItemAndMarksItRead()
+    {
+        string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+        string dir = Path.Combine(Path.GetTempPath(), "gnp-action-" + tag);
+        Directory.CreateDirectory(dir);
+        string script = Path.Combine(dir, "record.sh");
+        string output = Path.Combine(dir, "out.txt");
+        File.WriteAllText(script, "#!/bin/sh\necho \"$*\" >> " + output + "\n");
+        System.Diagnostics.Process.Start("chmod", "+x " + script).WaitForExit();
+
+        GenericPopAccount account = new GenericPopAccount { ID = 1, Description = "Pop" };
+        MailInfo mail = new MailInfo { ItemID = "m-" + tag, Title = "Action " + tag, State = ItemState.Unread, Link = "http://localhost/item-" + tag };
+        mail.SetAccountId(1);
+        account.MailData.items.Add(mail);
+        ConfigData data = new ConfigData { WebBrowser = GmailNotifierPro.WebBrowser.Custom, CustomWebBrowser = script };
+        data.AccountList.Add(account);
+        CommandAction action = new CommandAction { Description = "Record and read" };
+        action.ActionStepList.Add(new CommandActionStep(CommandActionStepType.ExecuteCommand) { Execute = script, Parameter = "ran " + tag });
+        action.ActionStepList.Add(new CommandActionStep(CommandActionStepType.MessageCommand) { MessageCommand = Features.MarkRead | Features.Open });
+        data.CustomActionList.Add(action);
+        MainApplicationContext context = Start(data);
+
+        // the item's menu lists the action; clicking it runs the steps on the selected item
+        DevComponents.DotNetBar.ButtonItem itemMenu = new DevComponents.DotNetBar.ButtonItem();
+        MailActionMenu menu = new MailActionMenu(itemMenu);
+        menu.BuildMenu(Features.OpenInMainWindow);
+        menu.BindSelection(new FeatureProviderGroup { mail });
+        DevComponents.DotNetBar.BaseItem entry = itemMenu.SubItems.Cast<DevComponents.DotNetBar.BaseItem>().Single(i => i.Tag == action);
+        Assert.Equal("Record and read", entry.Text);
+        typeof(DevComponents.DotNetBar.BaseItem).GetMethod("RaiseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(entry, null);
+
+        DateTime end = DateTime.Now.AddSeconds(5);
+        while ((!File.Exists(output) || File.ReadAllLines(output).Length < 2) && DateTime.Now < end)
+        {
+            System.Threading.Thread.Sleep(50);
+        }
+        Assert.Equal(new[] { "http://localhost/item-" + tag, "ran " + tag }, File.ReadAllLines(output).OrderBy(l => l).ToArray());
+        Assert.Equal(ItemState.Read, mail.State);
+        Assert.Contains(mail.ItemID, account.ReadMailList);
+        context.GetTrayIcon().Dispose();
+        Directory.Delete(dir, true);
     }
 
     // The program's start chain, minus the checkers: a data folder of our own, the managers and the tray window.
