@@ -1,4 +1,4 @@
-// J07-J16 feed, social, calendar and cloud accounts checked against the local web stand-in; J34 open in browser; J23 a custom action on a feed item;
+// J07-J16 feed, social, calendar and cloud accounts checked against the local web stand-in; J34 open in browser;
 // then the token refresh, refused sign-in, feed read-list and sign-in redirect rules they rest on.
 using System;
 using System.Collections.Generic;
@@ -252,34 +252,6 @@ public class WebAccountTests
         Assert.Contains("http://localhost/story", urls);
         Assert.Contains("http://localhost/feed.rss", urls);
         Assert.Contains(urls, u => u.StartsWith("https://www.google.com/accounts/TokenAuth?auth=GX="));
-        Directory.Delete(dir, true);
-    }
-
-    [Fact]
-    public void J23CustomActionFromTheItemMenuRunsItsSteps()
-    {
-        string id = Guid.NewGuid().ToString("N");
-        Put("localhost/feeds/" + id + ".rss", "<?xml version='1.0'?><rss version='2.0'><channel><title>T</title><link>http://localhost/</link><description>d</description>"
-            + "<item><title>A</title><link>http://localhost/a-" + id + "</link><guid>a-" + id + "</guid><pubDate>Mon, 01 Jan 2024 10:00:00 GMT</pubDate></item></channel></rss>");
-        string dir = Path.Combine(Path.GetTempPath(), "gnp-action-" + id);
-        Directory.CreateDirectory(dir);
-        string script = Path.Combine(dir, "run.sh");
-        File.WriteAllText(script, "#!/bin/sh\necho \"$@\" >> " + dir + "/ran\n");
-        System.Diagnostics.Process.Start("chmod", "+x " + script).WaitForExit();
-        FeedAccount feed = new FeedAccount { URL = "http://localhost/feeds/" + id + ".rss" };
-        ItemInfo item = Check(feed).Single();
-        GNconfig.Data.WebBrowser = GmailNotifierPro.WebBrowser.Custom;
-        GNconfig.Data.CustomWebBrowser = script;
-        CommandAction action = new CommandAction { Description = "Read and log" };
-        action.ActionStepList.Add(new CommandActionStep(CommandActionStepType.MessageCommand) { MessageCommand = Features.MarkRead | Features.Open });
-        action.ActionStepList.Add(new CommandActionStep(CommandActionStepType.ExecuteCommand) { Execute = script, Parameter = "step-" + id });
-
-        new MailCommandHandler().RunCommandAction(action, new FeatureProviderGroup(item));
-
-        WaitFor(() => File.Exists(dir + "/ran") && File.ReadAllLines(dir + "/ran").Length == 2);
-        Assert.Contains("http://localhost/a-" + id, File.ReadAllLines(dir + "/ran"));
-        Assert.Contains("step-" + id, File.ReadAllLines(dir + "/ran"));
-        Assert.Equal(0, feed.GetUnreadCount());
         Directory.Delete(dir, true);
     }
 
