@@ -14,7 +14,12 @@ public class StartTests
 {
     private static T Field<T>(object owner, string name)
     {
-        return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        Type type = owner.GetType();
+        while (type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance) == null)
+        {
+            type = type.BaseType;
+        }
+        return (T)type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
     }
 
     // Points the program's data folders (ApplicationData, LocalApplicationData) at a new folder.
@@ -30,6 +35,8 @@ public class StartTests
     public void StartShowsFirstRunDialogTrayAndMainWindowAndExitFromTraySavesAndClosesTheLog()
     {
         NewDataFolder();
+        // as in a new process, no service is registered yet (the accounts page tests register the local database)
+        ((System.Collections.IDictionary)typeof(ServiceLocator).GetField("mProviderList", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
         string preselected = null;
         bool trayShown = false, windowShown = false;
         int step = 0;
@@ -180,12 +187,10 @@ public class StartTests
         owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, new object[] { null, EventArgs.Empty });
     }
 
-    [Fact]
-    public void AccountsPageAddsClonesReordersSetsDefaultRemovesAndSaves()
+    // The accounts page as the Options window shows it, on the program's windows and stores.
+    private static AccountsSettingsPanel OpenAccountsPage(params Account[] accounts)
     {
-        GenericImapAccount mail = new GenericImapAccount { ID = 1, Description = "Mail A", AccountType = AccountType.GenericImap, Order = 0 };
-        FeedAccount feed = new FeedAccount { ID = 2, Description = "Feed B", AccountType = AccountType.Feed, Order = 1 };
-        MainApplicationContext context = StartWindows(mail, feed);
+        MainApplicationContext context = StartWindows(accounts);
         // one local database per process (it registers itself with the ServiceLocator)
         try
         {
@@ -203,6 +208,124 @@ public class StartTests
         AccountsSettingsPanel page = new AccountsSettingsPanel();
         page.LoadSettings();
         page.RefreshPresentation();
+        return page;
+    }
+
+    private static IEnumerable<Control> AllControls(Control parent)
+    {
+        foreach (Control child in parent.Controls)
+        {
+            yield return child;
+            foreach (Control inner in AllControls(child))
+            {
+                yield return inner;
+            }
+        }
+    }
+
+    [Fact]
+    public void EveryAccountTypeIsAddedThroughThePickerAndItsEditorThenEditedClonedReorderedAndRemoved()
+    {
+        AccountsSettingsPanel page = OpenAccountsPage(new FeedAccount { ID = 1, Description = "Feed A", AccountType = AccountType.Feed });
+        DevComponents.AdvTree.AdvTree list = Field<DevComponents.AdvTree.AdvTree>(page, "mail_account_list");
+        Func<int, Account> at = index => (Account)list.Nodes[index].Tag;
+        // the picker's button is pressed; an editor's empty fields get the new value (ports and lists their first item),
+        // fields holding the old value get the new one, then OK; the clicks run after the timer's tick, as a user's would
+        string button = null, oldValue = null, newValue = null;
+        List<string> boxes = new List<string>();
+        HashSet<Form> filled = new HashSet<Form>();
+        System.Windows.Forms.Timer driver = new System.Windows.Forms.Timer { Interval = 100 };
+        driver.Tick += delegate
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
+            {
+                if (form.GetType().Name == "MessageBoxForm")
+                {
+                    boxes.Add(button + ": " + form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form));
+                    form.Close();
+                }
+                else if (form is AccountTypePickerForm)
+                {
+                    form.BeginInvoke((Action)(() => Call(form, button + "_Click")));
+                }
+                else if (form is NotifierPageDialog && filled.Add(form))
+                {
+                    foreach (Control field in Field<List<BaseUserControl>>(form, "Pages").SelectMany(AllControls))
+                    {
+                        ComboBox combo = field as ComboBox;
+                        if (field is TextBoxBase && field.Text == (oldValue ?? ""))
+                        {
+                            field.Text = newValue;
+                        }
+                        else if (combo != null && oldValue == null && combo.Text.Length == 0)
+                        {
+                            combo.Text = combo.Items.Count > 0 ? combo.Items[0].ToString() : newValue;
+                        }
+                    }
+                }
+                else if (form is NotifierPageDialog)
+                {
+                    Button ok = Field<Button>(form, "b_apply");
+                    form.BeginInvoke((Action)ok.PerformClick);
+                }
+            }
+        };
+        driver.Start();
+        string[] buttons = { "googleGmailButton", "gmailAtomButton", "googlePlusButton", "feedWranglerButton", "genericImapButton", "genericPopMailButton",
+            "outlookComImapButton", "outlookComPopButton", "yahooMailButton", "feedSubscriptionButton", "googleCalendarButton", "googleDocsButton",
+            "microsoftCalendarButton", "skyDriveButton", "facebookButton", "twitterButton", "exchangeButton" };
+        AccountType[] types = { AccountType.GmailImap, AccountType.GmailAtom, AccountType.GPlus, AccountType.Feedly, AccountType.GenericImap, AccountType.GenericPop,
+            AccountType.Outlook, AccountType.Hotmail, AccountType.YahooMail, AccountType.Feed, AccountType.GCalendar, AccountType.GDocs,
+            AccountType.MicrosoftCalendar, AccountType.SkyDrive, AccountType.Facebook, AccountType.Twitter, AccountType.Exchange };
+        try
+        {
+            for (int i = 0; i < buttons.Length; i++)
+            {
+                button = buttons[i];
+                oldValue = null;
+                newValue = button + "@example.com";
+                page.addButton.PerformClick();
+                Assert.Equal(2, list.Nodes.Count);
+                Assert.Equal(types[i], at(1).AccountType);
+                Assert.Equal(newValue, at(1).Description);
+
+                oldValue = newValue;
+                newValue = "Edited " + button;
+                list.SelectedNode = list.Nodes[1];
+                page.editButton.PerformClick();
+                Assert.Equal(newValue, at(1).Description);
+
+                page.cloneButton.PerformClick();
+                Assert.Equal(newValue + " - 1", at(2).Description);
+                Assert.IsType(at(1).GetType(), at(2));
+                Assert.NotEqual(at(1).ID, at(2).ID);
+                list.SelectedNode = list.Nodes[2];
+                Field<Button>(page, "moveUpButton").PerformClick();
+                Assert.Equal(new[] { "Feed A", newValue + " - 1", newValue }, list.Nodes.Cast<DevComponents.AdvTree.Node>().Select(n => ((Account)n.Tag).Description));
+
+                page.removeButton.PerformClick();
+                list.SelectedNode = list.Nodes[1];
+                page.removeButton.PerformClick();
+                Assert.Equal("Feed A", at(0).Description);
+                Assert.Equal(1, list.Nodes.Count);
+            }
+        }
+        finally
+        {
+            driver.Dispose();
+        }
+        Assert.Empty(boxes);
+        page.Dispose();
+        MainApplicationContext.GetInstance().GetTrayIcon().Dispose();
+    }
+
+    [Fact]
+    public void AccountsPageAddsClonesReordersSetsDefaultRemovesAndSaves()
+    {
+        GenericImapAccount mail = new GenericImapAccount { ID = 1, Description = "Mail A", AccountType = AccountType.GenericImap, Order = 0 };
+        FeedAccount feed = new FeedAccount { ID = 2, Description = "Feed B", AccountType = AccountType.Feed, Order = 1 };
+        AccountsSettingsPanel page = OpenAccountsPage(mail, feed);
+        MainApplicationContext context = MainApplicationContext.GetInstance();
         DevComponents.AdvTree.AdvTree list = Field<DevComponents.AdvTree.AdvTree>(page, "mail_account_list");
         Func<string[]> shown = () => list.Nodes.Cast<DevComponents.AdvTree.Node>().Select(n => ((Account)n.Tag).Description).ToArray();
         Assert.Equal(new[] { "Mail A", "Feed B" }, shown());
