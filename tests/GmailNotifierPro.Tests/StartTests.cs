@@ -1,4 +1,4 @@
-// J01 start and exit, J02 manage accounts, J18 popup and flyout for new items; the config and mail data round trip and the account rules they rest on.
+// J01 start and exit, J02 manage accounts, J18 popup and flyout for new items (with J23's on-notification rules); the config and mail data round trip and the account rules they rest on.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -139,6 +139,12 @@ public class StartTests
     {
         FeedAccount account = new FeedAccount { ID = 1, Description = "News", Enabled = true };
         MainApplicationContext context = StartWindows(account);
+        // the on-notification rules: items starting "Hidden" give no popup; the others take the "Gmail" theme
+        Theme ruleTheme = GNconfig.Data.ThemeList.First(t => t.Name == "Gmail");
+        ruleTheme.TransparancyDisplay = 50;
+        CustomRule hidden = new CustomRule { ItemAttribute = ItemAttribute.Subject, Operator = Operator.StartsWith, Text = "Hidden" };
+        GNconfig.Data.CustomActionList.Add(new NotificationAction { ActionType = OnNotificationActionType.DisableNotification, RuleList = { hidden } });
+        GNconfig.Data.CustomActionList.Add(new NotificationAction { ActionType = OnNotificationActionType.SetTheme, ThemeID = ruleTheme.ID });
         Assert.True(context.ShowMainWindow(false, true));
         NotifyIcon tray = Field<NotifyIcon>(context.GetTrayIcon(), "notifyIcon");
         Assert.EndsWith("News: 0", tray.Text);
@@ -147,6 +153,7 @@ public class StartTests
         AccountItems items = new AccountItems(account);
         items.items.Add(NewFeedItem("First " + tag));
         items.items.Add(NewFeedItem("Second " + tag));
+        items.items.Add(NewFeedItem("Hidden " + tag));
         ConnectionStatus2 status = new ConnectionStatus2();
         status.UpdateState(AuthResult.Success);
         // the scheduler's checkers hand their result over on the checking thread
@@ -155,13 +162,14 @@ public class StartTests
         checker.Join();
 
         ListView mainList = Field<ListView>(context.MainForm, "itemList");
-        PumpUntil(() => Application.OpenForms.OfType<NotificationPopup>().Any(f => f.Visible) && mainList.Items.Count == 2 && tray.Text.EndsWith("News: 2"));
+        PumpUntil(() => Application.OpenForms.OfType<NotificationPopup>().Any(f => f.Visible) && mainList.Items.Count == 3 && tray.Text.EndsWith("News: 3"));
         NotificationPopup popup = Application.OpenForms.OfType<NotificationPopup>().First();
         Assert.True(popup.Visible);
         Assert.Equal(new[] { "First " + tag, "Second " + tag }, popup.GetItems().Select(i => i.Title).OrderBy(t => t).ToArray());
-        Assert.Equal(2, mainList.Items.Count);
-        Assert.Contains(Texts(mainList), t => t.Contains("Second " + tag));
-        Assert.EndsWith("News: 2", tray.Text);
+        Assert.Equal(0.5, popup.Opacity, 2);
+        Assert.Equal(3, mainList.Items.Count);
+        Assert.Contains(Texts(mainList), t => t.Contains("Hidden " + tag));
+        Assert.EndsWith("News: 3", tray.Text);
 
         // the same items again are not new: no second popup of them
         popup.Close();
@@ -175,7 +183,7 @@ public class StartTests
         AppController.ShowFlyout();
         FlyoutForm flyout = FlyoutForm.GetInstance();
         ListView flyoutList = Field<ListView>(flyout, "itemList");
-        Assert.Equal(2, flyoutList.Items.Count);
+        Assert.Equal(3, flyoutList.Items.Count);
         Assert.Contains(Texts(flyoutList), t => t.Contains("First " + tag));
         flyout.Close();
         context.MainForm.Dispose();
