@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using BelroRia;
@@ -160,40 +159,14 @@ internal sealed class NotifierForm : Form
             image = iconFactory.CreateTrayIcon(disabled, count, false, settings);
         }
         Icon old = notifyIcon.Icon;
-        notifyIcon.Icon = ToIcon(image);
+        using (Bitmap small = new Bitmap(image, 16, 16))
+        {
+            notifyIcon.Icon = MessageDialogs.ToIcon(small);
+        }
         notifyIcon.Text = tip.Length > 63 ? tip.Substring(0, 60) + "..." : tip;
         if (old != null)
         {
             old.Dispose();
-        }
-    }
-
-    /// <summary>A 32-bit .ico of the image, read back as an Icon (works without GDI icon handles).</summary>
-    private static Icon ToIcon(Image image)
-    {
-        const int size = 16;
-        using (Bitmap bitmap = new Bitmap(image, size, size))
-        using (MemoryStream stream = new MemoryStream())
-        {
-            BinaryWriter w = new BinaryWriter(stream);
-            int maskStride = 4;
-            int dataSize = 40 + size * size * 4 + maskStride * size;
-            w.Write((short)0); w.Write((short)1); w.Write((short)1);
-            w.Write((byte)size); w.Write((byte)size); w.Write((byte)0); w.Write((byte)0);
-            w.Write((short)1); w.Write((short)32); w.Write(dataSize); w.Write(22);
-            w.Write(40); w.Write(size); w.Write(size * 2); w.Write((short)1); w.Write((short)32);
-            w.Write(0); w.Write(size * size * 4); w.Write(0); w.Write(0); w.Write(0); w.Write(0);
-            for (int y = size - 1; y >= 0; y--)
-            {
-                for (int x = 0; x < size; x++)
-                {
-                    w.Write(bitmap.GetPixel(x, y).ToArgb());
-                }
-            }
-            w.Write(new byte[maskStride * size]);
-            w.Flush();
-            stream.Position = 0;
-            return new Icon(stream);
         }
     }
 

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using BelroRia;
 using GmailNotifierPro;
 
 internal sealed class FlyoutForm : Form
@@ -88,22 +87,7 @@ internal sealed class FlyoutForm : Form
         {
             return;
         }
-        ItemInfo item = (ItemInfo)row.Tag;
-        try
-        {
-            if (GNconfig.Data.PreferencesPopup.OpenIn == OpenIn.GmailNotifierPro)
-            {
-                AppController.ShowItem(item);
-            }
-            else
-            {
-                BrowserLauncher.OpenItemLink(item);
-            }
-        }
-        catch (Exception ex)
-        {
-            Logger.LogException(ex, true, null);
-        }
+        NotificationPopup.OpenItem((ItemInfo)row.Tag);
         Close();
     }
 

@@ -139,7 +139,13 @@ internal sealed class NotificationPopup : Form
         {
             return;
         }
-        ItemInfo item = items[index];
+        OpenItem(items[index]);
+        Close();
+    }
+
+    /// <summary>Opens an item where the options say: the main window or the web browser.</summary>
+    internal static void OpenItem(ItemInfo item)
+    {
         try
         {
             if (GNconfig.Data.PreferencesPopup.OpenIn == OpenIn.GmailNotifierPro)
@@ -155,7 +161,6 @@ internal sealed class NotificationPopup : Form
         {
             Logger.LogException(ex, true, null);
         }
-        Close();
     }
 
     private void OnBodyClick(object sender, MouseEventArgs e)
