@@ -271,6 +271,7 @@ namespace DevComponents.AdvTree
         }
 
         readonly List<Row> rows = new List<Row>();
+        bool anyExpandable;
         Node selectedNode;
         int headerHeight;
 
@@ -358,6 +359,7 @@ namespace DevComponents.AdvTree
             headerHeight = Columns.Count > 0 && ColumnsVisible ? RowHeight : 0;
             int y = headerHeight;
             AddRows(Nodes, 0, ref y);
+            anyExpandable = rows.Exists(r => HasChildren(r.Node));
             int width = 0;
             foreach (ColumnHeader c in Columns)
             {
@@ -405,7 +407,7 @@ namespace DevComponents.AdvTree
 
         int ContentOffset(Row row)
         {
-            int x = HasChildren(row.Node) || rows.Exists(r => r.Node.Nodes.Count > 0) ? ExpandWidth + 2 : 2;
+            int x = anyExpandable ? ExpandWidth + 2 : 2;
             return row.Node.Image != null ? x + row.Node.Image.Width + 3 : x;
         }
 

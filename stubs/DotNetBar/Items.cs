@@ -214,6 +214,19 @@ namespace DevComponents.DotNetBar
             }
         }
 
+        // Disposes the views a strip or menu holds and adds the views of the items instead.
+        internal static void ReplaceViews(ToolStripItemCollection target, IEnumerable<BaseItem> items, bool menu)
+        {
+            while (target.Count > 0)
+            {
+                target[0].Dispose();
+            }
+            foreach (BaseItem item in items)
+            {
+                item.AddViews(target, menu);
+            }
+        }
+
         internal static void ShowMenu(SubItemsCollection items, ref ContextMenuStrip menu, Control control, Point screen)
         {
             menu?.Dispose();
@@ -469,14 +482,7 @@ namespace DevComponents.DotNetBar
         internal void Rebuild()
         {
             SuspendLayout();
-            while (Items.Count > 0)
-            {
-                Items[0].Dispose();
-            }
-            foreach (BaseItem item in source)
-            {
-                item.AddViews(Items, false);
-            }
+            BaseItem.ReplaceViews(Items, source, false);
             ResumeLayout();
         }
     }
@@ -636,14 +642,7 @@ namespace DevComponents.DotNetBar
             ContextMenuStrip menu = new ContextMenuStrip();
             menu.Opening += (s, e) =>
             {
-                while (menu.Items.Count > 0)
-                {
-                    menu.Items[0].Dispose();
-                }
-                foreach (BaseItem sub in item.SubItems)
-                {
-                    sub.AddViews(menu.Items, true);
-                }
+                BaseItem.ReplaceViews(menu.Items, item.SubItems, true);
                 e.Cancel = menu.Items.Count == 0;
             };
             control.ContextMenuStrip = menu;

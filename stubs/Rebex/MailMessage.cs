@@ -165,8 +165,15 @@ namespace Rebex.Mail
             get { return Entity.ContentType.MimeType; }
         }
 
+        // decoded once: the program asks for the length, then for the stream or the file
+        private byte[] content;
+
         private byte[] GetContent()
         {
+            if (content != null)
+            {
+                return content;
+            }
             using (MemoryStream stream = new MemoryStream())
             {
                 MimePart part = Entity as MimePart;
@@ -178,7 +185,8 @@ namespace Rebex.Mail
                 {
                     ((MessagePart)Entity).Message.WriteTo(stream);
                 }
-                return stream.ToArray();
+                content = stream.ToArray();
+                return content;
             }
         }
 

@@ -8,17 +8,13 @@ import oauth
 TOKENS = 'accounts.google.com'
 
 
-def q(req):
-    return {k: v[0] for k, v in urllib.parse.parse_qs(req.query).items()}
-
-
 def events(req, m):
     if not oauth.authorized(req, TOKENS):
         return oauth.UNAUTHORIZED
     cal = oauth.read(req, 'calendar/%s.json' % urllib.parse.unquote(m.group(1)))
     if cal is None:
         return 404, b'{"error": "notFound"}', 'application/json'
-    a = q(req)
+    a = oauth.query(req)
     start = lambda e: e['start'].get('dateTime') or e['start'].get('date')
     cal['items'] = sorted([e for e in cal.get('items', []) if a.get('timeMin', '') <= start(e) < a.get('timeMax', '~')], key=start)
     return oauth.reply(cal)
@@ -60,7 +56,7 @@ def mail_session(req, m):
 
 
 def token_auth(req, m):
-    a = q(req)
+    a = oauth.query(req)
     sid = a.get('auth', '').partition('GX=')[2]
     if not user_of(req, sid):
         return 403, b'bad auth\n', 'text/plain'
@@ -83,7 +79,7 @@ def reader_auth(req):
 def reader_stream(req, m):
     if not reader_auth(req):
         return 401, b'', 'text/plain'
-    stream, xt = urllib.parse.unquote(m.group(1)), q(req).get('xt')
+    stream, xt = urllib.parse.unquote(m.group(1)), oauth.query(req).get('xt')
     items = [i for i in oauth.read(req, 'reader.json', {}).get('items', []) if xt not in i.get('categories', [])
              and (stream.endswith('/reading-list') or stream.replace('user/-/', '') in [c.split('/', 1)[1] for c in i.get('categories', [])])]
     return oauth.reply({'title': 'Reading list', 'items': items})
@@ -114,7 +110,7 @@ def reader_get(req, m):
 
 
 def news(req, m):
-    a = q(req)
+    a = oauth.query(req)
     name = 'news/%s%s.rss' % (a.get('ned', 'us'), '_' + a['topic'] if a.get('topic') else '')
     path = os.path.join(req.data, name)
     if not os.path.isfile(path):

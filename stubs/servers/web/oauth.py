@@ -18,6 +18,10 @@ def save(path, state):
         json.dump(state, f, indent=1)
 
 
+def query(req):
+    return {k: v[0] for k, v in urllib.parse.parse_qs(req.query).items()}
+
+
 def form(req):
     body = req.rfile.read(int(req.headers.get('Content-Length') or 0)).decode()
     return {k: v[0] for k, v in urllib.parse.parse_qs(body + '&' + req.query).items()}

@@ -14,7 +14,7 @@ mimetypes.add_type('application/atom+xml', '.atom')
 
 
 def static(req, m):
-    root = os.path.join(DATA, 'web', req.host)
+    root = req.data
     path = os.path.normpath(os.path.join(root, req.path_only.lstrip('/')))
     if not path.startswith(root + os.sep) or not os.path.isfile(path):
         return 404, b'not found\n', 'text/plain'

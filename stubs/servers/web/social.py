@@ -17,7 +17,7 @@ def feedly_get(req, m):
         return oauth.reply(s.get('profile', {}))
     if what == 'categories':
         return oauth.reply([{'id': 'user/%s/category/%s' % (s.get('profile', {}).get('id'), c), 'label': c} for c in s.get('categories', [])])
-    stream = urllib.parse.parse_qs(req.query).get('streamId', [''])[0].rpartition('/category/')[2]
+    stream = oauth.query(req).get('streamId', '').rpartition('/category/')[2]
     items = [e for e in s.get('entries', []) if e.get('unread', True) and (stream == 'global.all' or stream in e.get('categories', []))]
     return oauth.reply({'id': stream, 'items': items})
 
@@ -41,13 +41,14 @@ def graph_error(message, code=190):
 def graph_get(req, m):
     if not oauth.authorized(req, req.host, 'access_token'):
         return graph_error('Error validating access token.')
-    me = state(req).get('me', {})
+    s = state(req)
+    me = s.get('me', {})
     if m.group(1) == 'me':
         return oauth.reply(me)
-    query = json.loads(urllib.parse.parse_qs(req.query).get('q', ['{}'])[0]).get('query1', '')
+    query = json.loads(oauth.query(req).get('q', '{}')).get('query1', '')
     if 'FROM profile_pic' in query:
         ids = re.findall(r'\d+|\w+', query.partition(' IN (')[2])
-        return oauth.reply({'data': [p for p in state(req).get('pictures', []) if p['id'] in ids]})
+        return oauth.reply({'data': [p for p in s.get('pictures', []) if p['id'] in ids]})
     return oauth.reply({'data': [{'post_id': p['id']} for p in me.get('stream', {}).get('data', [])]})
 
 
@@ -73,7 +74,7 @@ def twitter(req, m):
     s = state(req)
     if m.group(1) == 'account/verify_credentials':
         return oauth.reply(s.get('user', {}))
-    count = int(urllib.parse.parse_qs(req.query).get('count', ['20'])[0])
+    count = int(oauth.query(req).get('count', '20'))
     return oauth.reply(s.get('timeline', [])[:count])
 
 
@@ -82,7 +83,7 @@ def live(req, m):
         return 401, b'{"error": {"code": "request_token_invalid"}}', 'application/json'
     if m.group(1) == 'skydrive/recent_docs':
         return oauth.reply({'data': state(req).get('recent_docs', [])})
-    a = {k: v[0] for k, v in urllib.parse.parse_qs(req.query).items()}
+    a = oauth.query(req)
     return oauth.reply({'data': [e for e in state(req).get('events', []) if a.get('start_time', '') <= e['start_time'] < a.get('end_time', '~')]})
 
 
