@@ -160,9 +160,18 @@ public class WebAccountTests
         Assert.Equal(new[] { "Standup", "Lunch" }, Check(account).Select(i => i.Title).ToArray());
 
         account.DisableNotifications = false;
-        using (ReminderForm reminders = new ReminderForm())
+        // the program's reminder thread (PopupNotifier) finds the due events and has the reminder window show them
+        new PopupNotifier();
+        ReminderForm shown = null;
+        for (int i = 0; i < 100 && shown == null; i++)
         {
-            reminders.ShowReminders(true);
+            Application.DoEvents();
+            Thread.Sleep(50);
+            shown = Application.OpenForms.OfType<ReminderForm>().FirstOrDefault(f => f.Visible);
+        }
+        Assert.NotNull(shown);
+        using (ReminderForm reminders = shown)
+        {
             ListView list = reminders.Controls.OfType<ListView>().Single();
             Assert.True(reminders.Visible);
             Assert.Equal(2, list.Items.Count);
@@ -172,6 +181,9 @@ public class WebAccountTests
             Assert.Empty(account.GetActiveEntries());
             Assert.False(reminders.Visible);
         }
+        // ends the reminder thread (it looks every 2 s)
+        MainApplicationContext.SetRestarting(true);
+        Thread.Sleep(2500);
     }
 
     [Fact]

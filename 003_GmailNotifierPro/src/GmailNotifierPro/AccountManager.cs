@@ -276,7 +276,8 @@ internal sealed class AccountManager
             provider.SetProviderData(items);
             foreach (ItemInfo item in items.BackList())
             {
-                if (item.State == ItemState.Unread && !provider.IsNotified(item))
+                // without popups (calendars) the notified list is the reminder window's, not the check's
+                if (item.State == ItemState.Unread && provider.SupportPopup() && !provider.IsNotified(item))
                 {
                     provider.SetNotified(item);
                     newItems.Add(item);

@@ -93,7 +93,7 @@ class PopupNotifier
 	{
 		if (reminderForm.IsHandleCreated)
 		{
-			reminderForm.Invoke((MethodInvoker)delegate
+			reminderForm.BeginInvoke((MethodInvoker)delegate
 			{
 				if (!reminderForm.Visible)
 				{
