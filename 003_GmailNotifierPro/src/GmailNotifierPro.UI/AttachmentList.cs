@@ -34,7 +34,7 @@ internal sealed class AttachmentList : UserControl
 
     public void AddAttachment(MailAttachment attachment)
     {
-        ListViewItem item = new ListViewItem(attachment.Size > 0 ? attachment.Filename + " (" + (attachment.Size + 1023) / 1024 + " KB)" : attachment.Filename);
+        ListViewItem item = new ListViewItem(attachment.Size > 0 ? attachment.Filename + " (" + AppHelpers.FormatFileSize(attachment.Size) + ")" : attachment.Filename);
         item.Tag = attachment;
         listView.Items.Add(item);
         OnContentsChanged();

@@ -18,11 +18,6 @@ internal sealed class CellEventArgs : EventArgs
         this.total = total;
     }
 
-    public int GetAccountID()
-    {
-        return accountId;
-    }
-
     public int GetAccountId()
     {
         return accountId;

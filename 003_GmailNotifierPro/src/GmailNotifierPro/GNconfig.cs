@@ -1,6 +1,5 @@
 // The program's settings: one ConfigData kept in an XML file in the data folder.
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
@@ -42,20 +41,12 @@ namespace GmailNotifierPro
             return Path.Combine(DataFolderManager.GetStoragePath(), BackupFileName);
         }
 
-        // accounts and custom actions are kept through their base types: name every concrete subclass
+        // accounts and custom actions are kept through their base types, whose XmlInclude lists name every subclass
         static XmlSerializer GetSerializer()
         {
             if (serializer == null)
             {
-                List<Type> extraTypes = new List<Type>();
-                foreach (Type type in typeof(ConfigData).Assembly.GetTypes())
-                {
-                    if (!type.IsAbstract && type.IsPublic && (type.IsSubclassOf(typeof(Account)) || type.IsSubclassOf(typeof(CustomAction))))
-                    {
-                        extraTypes.Add(type);
-                    }
-                }
-                serializer = new XmlSerializer(typeof(ConfigData), extraTypes.ToArray());
+                serializer = new XmlSerializer(typeof(ConfigData));
             }
             return serializer;
         }

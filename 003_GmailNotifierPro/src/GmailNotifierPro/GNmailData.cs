@@ -57,6 +57,20 @@ namespace GmailNotifierPro
             }
         }
 
+        private static bool CanSerialize(Account account, PersistentMailAccount entry)
+        {
+            try
+            {
+                BinarySerializer.Serialize(entry);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                Logger.LogInfoI(account + " items not kept: " + ex.Message);
+                return false;
+            }
+        }
+
         public static void Save()
         {
             if (GNconfig.Data == null)
@@ -66,6 +80,7 @@ namespace GmailNotifierPro
             lock (saveLock)
             {
                 PersistentMailData data = new PersistentMailData();
+                Dictionary<PersistentMailAccount, Account> owners = new Dictionary<PersistentMailAccount, Account>();
                 foreach (Account account in new List<Account>(GNconfig.Data.AccountList))
                 {
                     IDataProvider provider = account as IDataProvider;
@@ -74,22 +89,25 @@ namespace GmailNotifierPro
                         PersistentMailAccount entry = new PersistentMailAccount();
                         entry.AccountID = account.ID;
                         entry.ItemInfoList = provider.GetProviderData().BackList();
-                        try
-                        {
-                            // some item kinds can't be serialized: their account is left out rather than the whole file
-                            BinarySerializer.Serialize(entry);
-                            data.PersistentAccountList.Add(entry);
-                        }
-                        catch (Exception ex)
-                        {
-                            Logger.LogInfoI(account + " items not kept: " + ex.Message);
-                        }
+                        data.PersistentAccountList.Add(entry);
+                        owners[entry] = account;
                     }
                 }
                 string fileName = GetMailDataFile();
                 try
                 {
-                    File.WriteAllBytes(fileName + ".tmp", BinarySerializer.Serialize(data));
+                    byte[] bytes;
+                    try
+                    {
+                        bytes = BinarySerializer.Serialize(data);
+                    }
+                    catch (Exception)
+                    {
+                        // some item kinds can't be serialized: their account is left out rather than the whole file
+                        data.PersistentAccountList.RemoveAll(entry => !CanSerialize(owners[entry], entry));
+                        bytes = BinarySerializer.Serialize(data);
+                    }
+                    File.WriteAllBytes(fileName + ".tmp", bytes);
                     if (File.Exists(fileName))
                     {
                         File.Delete(fileName);

@@ -57,7 +57,7 @@ sealed class PluginFeatureHost : IPluginFeatureProvider {
 			MainApplicationContext.GetInstance().GetAlertManager().SubscribeAccountChanged((a,b)=>{
 				try {
 					if (b.GetAccountId() > 0) {
-						MailAccount account = MainApplicationContext.GetInstance().GetAlertManager().GetAccount(b.GetAccountID()) as MailAccount;
+						MailAccount account = MainApplicationContext.GetInstance().GetAlertManager().GetAccount(b.GetAccountId()) as MailAccount;
 						if (account != null && account.MailData != null) {
 							List<GmailNotifierPro.PluginInterface.Mail> mails = new List<GmailNotifierPro.PluginInterface.Mail>();
 							foreach (ItemInfo i in account.MailData.items) {

@@ -40,7 +40,7 @@ internal static class AttachmentHelper
     public static void AddNotification(AccountContext context)
     {
         MailInfo mail = context.GetInfo();
-        MailAccount account = context.GetAccount() ?? GetDefaultMailAccount();
+        MailAccount account = context.GetAccount() ?? MainApplicationContext.GetInstance().GetAlertManager().GetDefaultMailAccount();
         if (GNconfig.Data.MapiAutomaticSend && account != null && mail != null && mail.ToList != null && mail.ToList.Count > 0)
         {
             List<string> to = new List<string>(), cc = new List<string>(), bcc = new List<string>();
@@ -114,7 +114,7 @@ internal static class AttachmentHelper
         {
             if (context.GetAccount() == null)
             {
-                context.SetAccount(GetDefaultMailAccount());
+                context.SetAccount(MainApplicationContext.GetInstance().GetAlertManager().GetDefaultMailAccount());
             }
             if (context.GetInfo() == null)
             {
@@ -162,17 +162,6 @@ internal static class AttachmentHelper
         }
         BrowserLauncher.OpenUrl("https://mail.google.com/mail/?view=cm&fs=1&to=" + HttpUtility.UrlEncode(string.Join(",", to))
             + "&su=" + HttpUtility.UrlEncode(mail.Title ?? string.Empty) + "&body=" + HttpUtility.UrlEncode(mail.GetBodyText() ?? string.Empty));
-    }
-
-    private static MailAccount GetDefaultMailAccount()
-    {
-        AccountManager manager = MainApplicationContext.GetInstance().GetAlertManager();
-        MailAccount account = manager.GetAccount(GNconfig.Data.DefaultAccount) as MailAccount;
-        if (account == null)
-        {
-            account = manager.GetAccountsSorted().Find(a => a is MailAccount && a.Enabled) as MailAccount;
-        }
-        return account;
     }
 
     public static bool IsImapItem(ItemInfo item)
@@ -260,20 +249,7 @@ internal static class AttachmentHelper
 
     private static byte[] ReadAttachment(MailAttachment attachment, bool decrypt)
     {
-        if (!decrypt)
-        {
-            return File.ReadAllBytes(attachment.StorageFilename);
-        }
-        string temp = Path.GetTempFileName();
-        try
-        {
-            attachment.StoreDecrypted(temp);
-            return File.ReadAllBytes(temp);
-        }
-        finally
-        {
-            File.Delete(temp);
-        }
+        return decrypt ? attachment.ReadDecrypted() : File.ReadAllBytes(attachment.StorageFilename);
     }
 
     private static MailboxAddress ToAddress(ContactItem contact)

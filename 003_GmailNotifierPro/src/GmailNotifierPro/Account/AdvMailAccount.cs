@@ -68,13 +68,6 @@ namespace GmailNotifierPro
             return kind == DefaultFolderKind.TrashFolder ? "Trash" : "Junk";
         }
 
-        public MailSignature GetDefaultMailSignature()
-        {
-            if (AdvMailAccountSettings == null || AdvMailAccountSettings.MailSignatureList == null)
-                return null;
-            return AdvMailAccountSettings.MailSignatureList.Find(s => s.IsDefault);
-        }
-
         // Groups the mails' UIDs by folder and has the IMAP checker apply the action in the background.
         public override bool AsyncCommand(List<MailInfo> miList, MailAction commandType, string targetFolder = null, MailInfo uploadMessage = null, IItemHandler statusCallback = null)
         {

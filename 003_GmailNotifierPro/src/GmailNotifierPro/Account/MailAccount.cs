@@ -79,9 +79,11 @@ namespace GmailNotifierPro
             });
         }
 
-        public override int GetUnreadCount()
+        public MailSignature GetDefaultMailSignature()
         {
-            return MailData.UnreadCount();
+            if (AdvMailAccountSettings == null || AdvMailAccountSettings.MailSignatureList == null)
+                return null;
+            return AdvMailAccountSettings.MailSignatureList.Find(s => s.IsDefault);
         }
 
         public override Features GetEnabledFeatures()

@@ -70,7 +70,7 @@ internal sealed class MailComposeForm : Form
         MailAccount sender = context.GetAccount();
         if (sender != null && (original == null || !GNconfig.Data.OnlyIncludeSignatureInNewMessages))
         {
-            editor.SetSignature(sender.AdvMailAccountSettings.MailSignatureList.Find(s => s.IsDefault));
+            editor.SetSignature(sender.GetDefaultMailSignature());
         }
         if (original != null)
         {

@@ -638,7 +638,7 @@ sealed class MainApplicationContext : ApplicationContext
                 }
                 if (MainForm.WindowState == FormWindowState.Minimized)
                 {
-                    MainForm.WindowState = MainForm.lastWindowState;
+                    MainForm.WindowState = MainForm.LastWindowState;
                 }
                 MainForm.Activate();
                 MainForm.RefreshStatus();

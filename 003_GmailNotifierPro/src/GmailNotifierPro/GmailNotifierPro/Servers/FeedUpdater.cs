@@ -134,7 +134,7 @@ internal sealed class FeedUpdater : AccountEditorBase
             item.ItemID = (string)entry["id"];
             item.Title = (string)entry["title"] ?? string.Empty;
             item.Link = (string)entry.SelectToken("alternate[0].href");
-            item.Issued = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds((long?)entry["published"] ?? 0).ToLocalTime();
+            item.Issued = AppHelpers.FromUnixSeconds((long?)entry["published"] ?? 0);
             item.SetAuthor((string)entry["author"]);
             item.SetCategory((string)entry.SelectToken("origin.title"));
             item.SetSummary((string)entry.SelectToken("summary.content") ?? (string)entry.SelectToken("content.content"));

@@ -336,11 +336,7 @@ internal sealed class AccountUpdateScheduler
     // Notify again: forgets what was already shown for the account and checks it, so its unread items pop up again.
     public void ShowAccountNotifications(Account account, bool alwaysAllow)
     {
-        IDataProvider provider = account as IDataProvider;
-        if (provider != null)
-        {
-            provider.ClearNotifiedList();
-        }
+        AppController.ClearNotifiedList(account);
         QueueCheck(account, alwaysAllow);
     }
 

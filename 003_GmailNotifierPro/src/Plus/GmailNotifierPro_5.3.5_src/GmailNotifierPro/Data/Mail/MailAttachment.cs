@@ -29,14 +29,19 @@ namespace GmailNotifierPro
             }
         }
 
-        public void StoreDecrypted(string outputFilename)
+        public byte[] ReadDecrypted()
         {
             byte[] buffer = File.ReadAllBytes(this.StorageFilename);
             using (FileCipher cipher = new FileCipher(null, null))
             {
                 byte[] decBuffer = cipher.Decrypt(buffer);
-                File.WriteAllBytes(outputFilename, decBuffer);
+                return decBuffer;
             }
+        }
+
+        public void StoreDecrypted(string outputFilename)
+        {
+            File.WriteAllBytes(outputFilename, ReadDecrypted());
         }
     }
 }
