@@ -10,6 +10,7 @@ using MailKit.Net.Imap;
 using MailKit.Search;
 using MimeKit;
 using Xunit;
+using static TestHelpers;
 
 public class MailTests
 {
@@ -135,18 +136,6 @@ public class MailTests
         action(group);
     }
 
-    private static IEnumerable<System.Windows.Forms.Control> AllControls(System.Windows.Forms.Control parent)
-    {
-        foreach (System.Windows.Forms.Control child in parent.Controls)
-        {
-            yield return child;
-            foreach (System.Windows.Forms.Control grandChild in AllControls(child))
-            {
-                yield return grandChild;
-            }
-        }
-    }
-
     // Answers the file and folder dialogs (Mono's own forms) as a user would: Save, or OK on the preset folder.
     private static void AcceptDialogs(object sender, EventArgs e)
     {
@@ -171,21 +160,6 @@ public class MailTests
         }
     }
 
-    private static object Field(object owner, string name)
-    {
-        Type type = owner.GetType();
-        while (type.GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance) == null)
-        {
-            type = type.BaseType;
-        }
-        return type.GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner);
-    }
-
-    private static void Click(object owner, string handler)
-    {
-        owner.GetType().GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(owner, new object[] { null, EventArgs.Empty });
-    }
-
     private static T OpenForm<T>() where T : System.Windows.Forms.Form
     {
         return System.Windows.Forms.Application.OpenForms.OfType<T>().Last();
@@ -204,11 +178,11 @@ public class MailTests
     {
         if (to != null)
         {
-            ((System.Windows.Forms.TextBox)Field(form, "toText")).Text = to;
+            Field<System.Windows.Forms.TextBox>(form, "toText").Text = to;
         }
         if (subject != null)
         {
-            ((System.Windows.Forms.TextBox)Field(form, "subjectText")).Text = subject;
+            Field<System.Windows.Forms.TextBox>(form, "subjectText").Text = subject;
         }
         form.Controls.OfType<System.Windows.Forms.ToolStrip>().Single().Items[0].PerformClick();
         Assert.True(form.IsDisposed);
@@ -445,14 +419,14 @@ public class MailTests
             Command(new MailCommandHandler().ViewItem, mail);
             MessageViewForm view = OpenForm<MessageViewForm>();
             Assert.Equal(subject, view.Text);
-            Assert.Contains("Reading body", ((BrowserControl)Field(view, "wb")).Html);
+            Assert.Contains("Reading body", Field<BrowserControl>(view, "wb").Html);
 
-            Click(view, "btnViewAttachments_Click");
+            Call(view, "btnViewAttachments_Click", null, EventArgs.Empty);
             AttachmentsForm attachments = OpenForm<AttachmentsForm>();
-            ((System.Windows.Forms.FolderBrowserDialog)Field(attachments, "folderBrowserDialog1")).SelectedPath = target;
-            Click(attachments, "btnSaveAll_Click");
-            ((System.Windows.Forms.SaveFileDialog)Field(view, "saveFileDialog1")).FileName = Path.Combine(target, "mail.eml");
-            Click(view, "saveMimeBtn_Click");
+            Field<System.Windows.Forms.FolderBrowserDialog>(attachments, "folderBrowserDialog1").SelectedPath = target;
+            Call(attachments, "btnSaveAll_Click", null, EventArgs.Empty);
+            Field<System.Windows.Forms.SaveFileDialog>(view, "saveFileDialog1").FileName = Path.Combine(target, "mail.eml");
+            Call(view, "saveMimeBtn_Click", null, EventArgs.Empty);
             attachments.Close();
             view.Close();
         }
@@ -575,18 +549,18 @@ public class MailTests
         }
         WaitFor(() => System.Windows.Forms.Application.OpenForms.OfType<MailComposeForm>().Any());
         MailComposeForm piped = OpenForm<MailComposeForm>();
-        Assert.Equal("to@example.com", ((System.Windows.Forms.TextBox)Field(piped, "toText")).Text);
-        Assert.Equal("cc@example.com", ((System.Windows.Forms.TextBox)Field(piped, "ccText")).Text);
-        Assert.Equal("Piped subject", ((System.Windows.Forms.TextBox)Field(piped, "subjectText")).Text);
-        Assert.Equal(file, ((AttachmentList)Field(piped, "attachmentList")).GetAttachments().Single().StorageFilename);
-        Assert.Contains("Piped body", (string)Field(Field(Field(piped, "editor"), "myHtmlBox"), "stringToBeHookedUp"));
+        Assert.Equal("to@example.com", Field<System.Windows.Forms.TextBox>(piped, "toText").Text);
+        Assert.Equal("cc@example.com", Field<System.Windows.Forms.TextBox>(piped, "ccText").Text);
+        Assert.Equal("Piped subject", Field<System.Windows.Forms.TextBox>(piped, "subjectText").Text);
+        Assert.Equal(file, Field<AttachmentList>(piped, "attachmentList").GetAttachments().Single().StorageFilename);
+        Assert.Contains("Piped body", Field<string>(Field<object>(Field<object>(piped, "editor"), "myHtmlBox"), "stringToBeHookedUp"));
         piped.Close();
 
         Assert.True(context.OpenFileArgument("\"mailto:one@example.com,two@example.com?subject=Hi%20there&bcc=b@example.com\""));
         MailComposeForm mailto = OpenForm<MailComposeForm>();
-        Assert.Equal("one@example.com, two@example.com", ((System.Windows.Forms.TextBox)Field(mailto, "toText")).Text);
-        Assert.Equal("b@example.com", ((System.Windows.Forms.TextBox)Field(mailto, "bccText")).Text);
-        Assert.Equal("Hi there", ((System.Windows.Forms.TextBox)Field(mailto, "subjectText")).Text);
+        Assert.Equal("one@example.com, two@example.com", Field<System.Windows.Forms.TextBox>(mailto, "toText").Text);
+        Assert.Equal("b@example.com", Field<System.Windows.Forms.TextBox>(mailto, "bccText").Text);
+        Assert.Equal("Hi there", Field<System.Windows.Forms.TextBox>(mailto, "subjectText").Text);
         mailto.Close();
         MainApplicationContext.SetRestarting(true);
     }

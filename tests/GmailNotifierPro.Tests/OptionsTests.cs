@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using Shortcut = GmailNotifierPro.Shortcut;
 using GmailNotifierPro;
 using Xunit;
+using static TestHelpers;
 
 public class OptionsTests
 {
@@ -94,26 +95,6 @@ public class OptionsTests
         shortcut.Dispose();
     }
 
-    static T Field<T>(object owner, string name)
-    {
-        Type type = owner.GetType();
-        while (type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance) == null)
-        {
-            type = type.BaseType;
-        }
-        return (T)type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-    }
-
-    static List<string> CloseMessageBoxes(Form form, List<string> shown)
-    {
-        if (form.GetType().Name == "MessageBoxForm" && form.Visible)
-        {
-            shown.Add(Field<string>(form, "msgbox_text"));
-            form.Close();
-        }
-        return shown;
-    }
-
     // Opens the Options window from the tray menu; while it is shown and no message box is up, each tick hands it to
     // visit (until visit returns false); the ticks close message boxes and keep their text.
     static List<string> WithOptionsWindow(MainApplicationContext context, Func<OptionsForm, bool> visit)
@@ -128,7 +109,7 @@ public class OptionsTests
             {
                 visiting = visit((OptionsForm)form);
             }
-            CloseMessageBoxes(form, shown);
+            CloseMessageBox(form, shown);
         }, options.PerformClick);
         return shown;
     }
@@ -281,8 +262,8 @@ public class OptionsTests
             Field<Control>(page, "nameTextBox").Text = "Test User";
             Field<Control>(page, "emailTextBox").Text = "test@example.com";
             Field<Control>(page, "codeTextBox").Text = "GNP-1234-5678-9ABC";
-            ServicesTests.WithDialogs(box => CloseMessageBoxes(box, onRegister), page.registerButton.PerformClick);
-            ServicesTests.WithDialogs(box => CloseMessageBoxes(box, onOk), Field<Button>(form, "b_apply").PerformClick);
+            ServicesTests.WithDialogs(box => CloseMessageBox(box, onRegister), page.registerButton.PerformClick);
+            ServicesTests.WithDialogs(box => CloseMessageBox(box, onOk), Field<Button>(form, "b_apply").PerformClick);
             // OK was stopped: the window stays open on the registration page
             afterOk = form.Visible + " " + page.Visible + " " + page.statusLabel.Text;
             Field<Button>(form, "b_cancel").PerformClick();

@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using BelroRia;
 using Xunit;
+using static TestHelpers;
 
 public class SelvaLioTests
 {
@@ -20,16 +21,6 @@ public class SelvaLioTests
         ResourceProject project = new ResourceProject { Version = "1.0", Language = "Test" };
         project.ResourceFileList.Add(file);
         return project;
-    }
-
-    private static object Call(object target, string method, params object[] args)
-    {
-        return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
-    }
-
-    private static T Field<T>(object target, string name)
-    {
-        return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
     }
 
     [Fact]
@@ -88,7 +79,7 @@ public class SelvaLioTests
     {
         if (form.GetType().Name == "MessageBoxForm" && form.Visible)
         {
-            shown.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form));
+            shown.Add(Field<string>(form, "msgbox_text"));
             List<Button> buttons = new List<Button>();
             foreach (Control control in form.Controls)
             {

@@ -9,7 +9,6 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using System.Xml.Serialization;
 using BelroRia;
 using GmailNotifierPro;
 using GmailNotifierPro.BrandingInterface;
@@ -17,6 +16,7 @@ using GmailNotifierPro.PluginInterface;
 using GmailNotifierPro.Properties;
 using GmailNotifierPro.Translations;
 using Xunit;
+using static TestHelpers;
 
 public class ServicesTests
 {
@@ -58,9 +58,9 @@ public class ServicesTests
     }
 
     // Runs action on this thread while a WinForms timer hands each open form (dialogs included) to answer.
-    internal static void WithDialogs(Action<Form> answer, Action action)
+    internal static void WithDialogs(Action<Form> answer, Action action, int interval = 50)
     {
-        using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
+        using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = interval })
         {
             timer.Tick += delegate
             {
@@ -71,15 +71,6 @@ public class ServicesTests
             };
             timer.Start();
             action();
-        }
-    }
-
-    private static void CloseMessageBox(Form form, List<string> shown)
-    {
-        if (form.GetType().Name == "MessageBoxForm" && form.Visible)
-        {
-            shown.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form));
-            form.Close();
         }
     }
 
@@ -232,10 +223,7 @@ public class ServicesTests
         table.ResourceStringList.Add(new ResourceString { PropertyName = "UpdatedVersionAvailable", Translation = "Eine neue Version" });
         ResourceProject project = new ResourceProject { Language = "Testing" };
         project.ResourceFileList.Add(table);
-        using (FileStream stream = File.Create(file))
-        {
-            new XmlSerializer(typeof(ResourceProject)).Serialize(stream, project);
-        }
+        XmlHelper.SerializeToFile(typeof(ResourceProject), project, file);
         GNconfig.Data = new ConfigData();
         new MainApplicationContext(null).SetAlertManager(new AccountManager());
         List<string> messages = new List<string>();
@@ -300,7 +288,7 @@ public class ServicesTests
         };
         try
         {
-            ToolStripMenuItem about = (ToolStripMenuItem)typeof(NotifierForm).GetField("aboutItem", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(context.GetTrayIcon());
+            ToolStripMenuItem about = Field<ToolStripMenuItem>(context.GetTrayIcon(), "aboutItem");
             WithDialogs(answer, about.PerformClick);
             Assert.Equal(new[] { "about True" }, shown);
 

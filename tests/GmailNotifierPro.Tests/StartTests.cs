@@ -9,19 +9,10 @@ using System.Windows.Forms;
 using BelroRia;
 using GmailNotifierPro;
 using Xunit;
+using static TestHelpers;
 
 public class StartTests
 {
-    private static T Field<T>(object owner, string name)
-    {
-        Type type = owner.GetType();
-        while (type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance) == null)
-        {
-            type = type.BaseType;
-        }
-        return (T)type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-    }
-
     // Points the program's data folders (ApplicationData, LocalApplicationData) at a new folder.
     private static string NewDataFolder()
     {
@@ -190,11 +181,6 @@ public class StartTests
         context.GetTrayIcon().Dispose();
     }
 
-    private static void Call(object owner, string method)
-    {
-        owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, new object[] { null, EventArgs.Empty });
-    }
-
     // The accounts page as the Options window shows it, on the program's windows and stores.
     private static AccountsSettingsPanel OpenAccountsPage(params Account[] accounts)
     {
@@ -219,18 +205,6 @@ public class StartTests
         return page;
     }
 
-    private static IEnumerable<Control> AllControls(Control parent)
-    {
-        foreach (Control child in parent.Controls)
-        {
-            yield return child;
-            foreach (Control inner in AllControls(child))
-            {
-                yield return inner;
-            }
-        }
-    }
-
     [Fact]
     public void EveryAccountTypeIsAddedThroughThePickerAndItsEditorThenEditedClonedReorderedAndRemoved()
     {
@@ -242,50 +216,48 @@ public class StartTests
         string button = null, oldValue = null, newValue = null;
         List<string> boxes = new List<string>();
         HashSet<Form> filled = new HashSet<Form>();
-        System.Windows.Forms.Timer driver = new System.Windows.Forms.Timer { Interval = 100 };
-        driver.Tick += delegate
-        {
-            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
-            {
-                if (form.GetType().Name == "MessageBoxForm")
-                {
-                    boxes.Add(button + ": " + form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form));
-                    form.Close();
-                }
-                else if (form is AccountTypePickerForm)
-                {
-                    form.BeginInvoke((Action)(() => Call(form, button + "_Click")));
-                }
-                else if (form is NotifierPageDialog && filled.Add(form))
-                {
-                    foreach (Control field in Field<List<BaseUserControl>>(form, "Pages").SelectMany(AllControls))
-                    {
-                        ComboBox combo = field as ComboBox;
-                        if (field is TextBoxBase && field.Text == (oldValue ?? ""))
-                        {
-                            field.Text = newValue;
-                        }
-                        else if (combo != null && oldValue == null && combo.Text.Length == 0)
-                        {
-                            combo.Text = combo.Items.Count > 0 ? combo.Items[0].ToString() : newValue;
-                        }
-                    }
-                }
-                else if (form is NotifierPageDialog)
-                {
-                    Button ok = Field<Button>(form, "b_apply");
-                    form.BeginInvoke((Action)ok.PerformClick);
-                }
-            }
-        };
-        driver.Start();
         string[] buttons = { "googleGmailButton", "gmailAtomButton", "googlePlusButton", "feedWranglerButton", "genericImapButton", "genericPopMailButton",
             "outlookComImapButton", "outlookComPopButton", "yahooMailButton", "feedSubscriptionButton", "googleCalendarButton", "googleDocsButton",
             "microsoftCalendarButton", "skyDriveButton", "facebookButton", "twitterButton", "exchangeButton" };
         AccountType[] types = { AccountType.GmailImap, AccountType.GmailAtom, AccountType.GPlus, AccountType.Feedly, AccountType.GenericImap, AccountType.GenericPop,
             AccountType.Outlook, AccountType.Hotmail, AccountType.YahooMail, AccountType.Feed, AccountType.GCalendar, AccountType.GDocs,
             AccountType.MicrosoftCalendar, AccountType.SkyDrive, AccountType.Facebook, AccountType.Twitter, AccountType.Exchange };
-        try
+        ServicesTests.WithDialogs(form =>
+        {
+            if (!form.Visible)
+            {
+                return;
+            }
+            if (form.GetType().Name == "MessageBoxForm")
+            {
+                boxes.Add(button + ": " + Field<string>(form, "msgbox_text"));
+                form.Close();
+            }
+            else if (form is AccountTypePickerForm)
+            {
+                form.BeginInvoke((Action)(() => Call(form, button + "_Click", null, EventArgs.Empty)));
+            }
+            else if (form is NotifierPageDialog && filled.Add(form))
+            {
+                foreach (Control field in Field<List<BaseUserControl>>(form, "Pages").SelectMany(AllControls))
+                {
+                    ComboBox combo = field as ComboBox;
+                    if (field is TextBoxBase && field.Text == (oldValue ?? ""))
+                    {
+                        field.Text = newValue;
+                    }
+                    else if (combo != null && oldValue == null && combo.Text.Length == 0)
+                    {
+                        combo.Text = combo.Items.Count > 0 ? combo.Items[0].ToString() : newValue;
+                    }
+                }
+            }
+            else if (form is NotifierPageDialog)
+            {
+                Button ok = Field<Button>(form, "b_apply");
+                form.BeginInvoke((Action)ok.PerformClick);
+            }
+        }, () =>
         {
             for (int i = 0; i < buttons.Length; i++)
             {
@@ -317,11 +289,7 @@ public class StartTests
                 Assert.Equal("Feed A", at(0).Description);
                 Assert.Equal(1, list.Nodes.Count);
             }
-        }
-        finally
-        {
-            driver.Dispose();
-        }
+        }, 100);
         Assert.Empty(boxes);
         page.Dispose();
         MainApplicationContext.GetInstance().GetTrayIcon().Dispose();
@@ -348,7 +316,7 @@ public class StartTests
             if (picker != null)
             {
                 restricted = picker.IsRestricted();
-                Call(picker, "feedSubscriptionButton_Click");
+                Call(picker, "feedSubscriptionButton_Click", null, EventArgs.Empty);
             }
             else if (dialog != null)
             {
