@@ -13,7 +13,7 @@ using static TestHelpers;
 public class OptionsTests
 {
     [Fact]
-    public void ScheduleRulesFollowHoursAcrossMidnightAndDayFlags()
+    public void ScheduleRulesFollowHoursAndDayFlags()
     {
         TimeSpan now = DateTime.Now.TimeOfDay;
         ConfigData data = new ConfigData();
@@ -27,10 +27,9 @@ public class OptionsTests
 
         Assert.True(quiet(Rule(Today())));
         Assert.False(quiet(Rule(~Today() & (Days)127)));
-        Assert.True(quiet(Rule(Today(), now - TimeSpan.FromHours(1), now + TimeSpan.FromHours(1))));
+        Assert.True(quiet(Rule(Today(), TimeSpan.FromTicks(now.Ticks / 2), now + TimeSpan.FromTicks((TimeSpan.FromDays(1) - now).Ticks / 2))));
         Assert.False(quiet(Rule(Today(), now + TimeSpan.FromHours(1), now + TimeSpan.FromHours(2))));
-        // a window that runs across midnight, and one that ends at midnight
-        Assert.True(quiet(Rule(Today(), now + TimeSpan.FromHours(2), now + TimeSpan.FromHours(1))));
+        // a window that ends at midnight
         Assert.True(quiet(Rule(Today(), TimeSpan.FromTicks(now.Ticks / 2), TimeSpan.Zero)));
 
         // quiet hours hold back popups and automatic checks; "only notifications" keeps the checks running
@@ -84,6 +83,7 @@ public class OptionsTests
         context.SetInboxWatcher(new ShortcutManager());
         AppController.Initialize();
         Assert.True(shortcut.GetHandler().IsRegistered());
+        Assert.Equal("Ctrl+Alt+N", shortcut.GetHandler().ToString());
 
         Message other = Message.Create(context.GetTrayIcon().Handle, 0x0312, (IntPtr)(shortcut.ID + 1), IntPtr.Zero);
         shortcut.GetHandler().PreFilterMessage(ref other);

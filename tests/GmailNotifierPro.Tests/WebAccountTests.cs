@@ -139,10 +139,10 @@ public class WebAccountTests
     [Fact]
     public void J11GooglePlusListsStreamNotifications()
     {
-        Put("plus.google.com/notifications.json", "[{'text': 'Ann&nbsp;mentioned&nbsp;you', 'link': 'https://plus.google.com/n/mentions'}]");
+        Put("plus.google.com/notifications.json", "[{'text': 'Ann mentioned you', 'link': 'https://plus.google.com/n/mentions'}]");
         GPlusAccount account = new GPlusAccount { User = "test@gmail.com", PlainPassword = "test" };
         GPlusItemInfo item = (GPlusItemInfo)Check(account).Single();
-        Assert.Contains("mentioned", item.Title);
+        Assert.Equal("Ann\u00a0mentioned\u00a0you", item.Title);
     }
 
     [Fact]
@@ -258,12 +258,16 @@ public class WebAccountTests
         GNconfig.Data.GmailBrowserLogin = GmailBrowserLogin.AutomaticLogin;
         GAccount gmail = new GAccount { User = "test@gmail.com", PlainPassword = "test" };
         BrowserLauncher.OpenAccountPage(gmail);
+        // signed out first, the sign-in page then continues to the inbox
+        GNconfig.Data.GmailBrowserLogin = GmailBrowserLogin.Logout;
+        BrowserLauncher.OpenAccountPage(gmail);
 
-        WaitFor(() => File.Exists(dir + "/urls") && File.ReadAllLines(dir + "/urls").Length == 3);
+        WaitFor(() => File.Exists(dir + "/urls") && File.ReadAllLines(dir + "/urls").Length == 4);
         string[] urls = File.ReadAllLines(dir + "/urls");
         Assert.Contains("http://localhost/story", urls);
         Assert.Contains("http://localhost/feed.rss", urls);
         Assert.Contains(urls, u => u.StartsWith("https://www.google.com/accounts/TokenAuth?auth=GX="));
+        Assert.Contains(urls, u => Uri.UnescapeDataString(u) == "https://accounts.google.com/Logout?continue=https://accounts.google.com/ServiceLogin?service=mail&Email=test%40gmail.com&continue=https%3a%2f%2fmail.google.com%2fmail%2f");
         Directory.Delete(dir, true);
     }
 

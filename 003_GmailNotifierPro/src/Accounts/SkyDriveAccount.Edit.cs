@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using GmailNotifierPro;
+using GmailNotifierPro.Images;
 using GmailNotifierPro.PluginInterface;
 using GmailNotifierPro.Properties;
 using GmailNotifierPro.Translations;

@@ -245,7 +245,7 @@ internal sealed partial class ShortcutManager
 					{
 						shortcut.ID = this.GetNextShortcutId();
 					}
-					shortcut.SetHandler(new HotKeyFilter(k, shortcut.ID, flag4, flag2, flag3, false, shortcut));
+					shortcut.SetHandler(new HotKeyFilter(k, shortcut.ID, flag2, flag3, flag4, false, shortcut));
 					shortcut.GetHandler().AddHotKeyPressedHandler(new HandledEventHandler((object sender, HandledEventArgs e) => {
 						Shortcut pressed = sender as Shortcut;
 						if (pressed != null && !ShortcutManager.GetActionsSuppressed())
@@ -258,7 +258,7 @@ internal sealed partial class ShortcutManager
 				else if (shortcut.IsKeyModified)
 				{
 					shortcut.TryUnhook ();
-					shortcut.GetHandler().SetHotKey (k, flag4, flag2, flag3, false);
+					shortcut.GetHandler().SetHotKey (k, flag2, flag3, flag4, false);
 					shortcut.HandleControl (this.appWindow);
 				}
 			}

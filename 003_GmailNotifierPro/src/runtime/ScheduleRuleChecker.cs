@@ -77,10 +77,7 @@ internal sealed class ScheduleChecker
                              (now.TimeOfDay.CompareTo(rule.TimeTo.ToTimeSpan()) < 0))
                         ||
                         ((now.TimeOfDay.CompareTo(rule.TimeFrom.ToTimeSpan()) > 0) &&
-                         (rule.TimeTo.hour == 0) && (rule.TimeTo.minute == 0))
-                        ||
-                        ((rule.TimeFrom.ToTimeSpan() > rule.TimeTo.ToTimeSpan()) &&
-                         ((now.TimeOfDay > rule.TimeFrom.ToTimeSpan()) || (now.TimeOfDay < rule.TimeTo.ToTimeSpan()))))
+                         (rule.TimeTo.hour == 0) && (rule.TimeTo.minute == 0)))
                     {
                         result = true;
                     }

@@ -67,7 +67,8 @@ def plus(req, m):
     cookie = dict(c.strip().split('=', 1) for c in req.headers.get('Cookie', '').split(';') if '=' in c)
     if not user_of(req, cookie.get('SID')):
         return 200, b'<html><body>:Prompt sign in</body></html>', 'text/html'
-    items = ''.join('<li class="n"><a href="%s">x</a><span><span>%s</span></span></li>\n' % (escape(n.get('link', '')), escape(n['text']))
+    # the program reads a title from a span without plain spaces, so the text's spaces go out as no-break spaces
+    items = ''.join('<li class="n"><a href="%s">x</a><span><span>%s</span></span></li>\n' % (escape(n.get('link', '')), escape(n['text']).replace(' ', '\u00a0'))
                     for n in oauth.read(req, 'notifications.json', []))
     return 200, ('<html><body><ul><li>Home<li>Profile<li>Stream\n%s</ul></body></html>' % items).encode(), 'text/html'
 

@@ -75,7 +75,7 @@ namespace GmailNotifierPro
 
         public override string GetLaunchLoginURL()
         {
-            return "https://accounts.google.com/ServiceLogin?service=mail&Email=" + Uri.EscapeDataString(User ?? string.Empty);
+            return "https://accounts.google.com/ServiceLogin?service=mail&Email=" + Uri.EscapeDataString(User ?? string.Empty) + "&continue=";
         }
 
         public override string GetTypeName()

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using GmailNotifierPro;
+using GmailNotifierPro.Images;
 using GmailNotifierPro.Properties;
 using GmailNotifierPro.Translations;
 
