@@ -344,7 +344,8 @@ namespace Rebex.Net
 
         public Mime.Headers.MessageId MessageId
         {
-            get { return Mime.Headers.MessageId.From(summary.Envelope.MessageId); }
+            // the header's value, empty when the mail has none
+            get { return new Mime.Headers.MessageId(summary.Envelope.MessageId); }
         }
 
         public Mime.Headers.MailAddressCollection From

@@ -82,7 +82,7 @@ public class MailTests
         return client;
     }
 
-    private static string Put(string user, string mailbox = "INBOX", string body = "Hello there", bool attach = false, MessageFlags flags = MessageFlags.None)
+    private static string Put(string user, string mailbox = "INBOX", string body = "Hello there", bool attach = false, MessageFlags flags = MessageFlags.None, bool messageId = true)
     {
         string subject = "t-" + Guid.NewGuid().ToString("N");
         MimeMessage message = new MimeMessage();
@@ -96,6 +96,10 @@ public class MailTests
             builder.Attachments.Add("notes.txt", System.Text.Encoding.ASCII.GetBytes("attached notes"));
         }
         message.Body = builder.ToMessageBody();
+        if (!messageId)
+        {
+            message.Headers.Remove(HeaderId.MessageId);
+        }
         using (ImapClient client = Mailbox(user))
         {
             client.GetFolder(mailbox).Append(message, flags);
@@ -566,10 +570,75 @@ public class MailTests
     }
 
     [Fact]
+    public void StartedForAMailtoWithExitAfterRequestTheProgramEndsOnceTheMailIsSent()
+    {
+        string root = Path.Combine(Path.GetTempPath(), "gnp-mailto-" + Guid.NewGuid().ToString("N"));
+        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(root, "config"));
+        Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(root, "data"));
+        DataFolderManager.Initialize();
+        GenericImapAccount account = ImapAccount();
+        account.ID = 1;
+        account.DisableNotifications = true;
+        SmtpSettings smtp = account.AdvMailAccountSettings.SmtpSettings;
+        smtp.UseCustom = true;
+        smtp.Hostname = "localhost";
+        smtp.Port = 587;
+        smtp.ServerAuthType = ConnectionSecurity.Explicit;
+        smtp.UseAuth = true;
+        smtp.Username = "test@example.com";
+        smtp.PlainPassword = "test";
+        GNconfig.Data = new ConfigData { IsFirstRun = false, MapiExitAfterRequest = true };
+        GNconfig.Data.AccountList.Add(account);
+        Assert.True(GNconfig.Save());
+        string subject = "mailto-" + Guid.NewGuid().ToString("N");
+        string[] args = { "mailto:friend@example.com?subject=" + subject };
+        bool sent = false, stillRunning = false;
+        DateTime sentAt = DateTime.Now;
+        System.Windows.Forms.Timer driver = new System.Windows.Forms.Timer { Interval = 100 };
+        driver.Tick += delegate
+        {
+            MailComposeForm composer = System.Windows.Forms.Application.OpenForms.OfType<MailComposeForm>().FirstOrDefault();
+            if (sent && DateTime.Now > sentAt.AddSeconds(10) && !stillRunning)
+            {
+                stillRunning = true;
+                MainApplicationContext.GetInstance().ShutdownApplication();
+            }
+            if (!sent && composer != null && composer.Visible)
+            {
+                sent = true;
+                sentAt = DateTime.Now;
+                composer.BeginInvoke((Action)(() => composer.Controls.OfType<System.Windows.Forms.ToolStrip>().Single().Items[0].PerformClick()));
+            }
+            // a failure's message box is answered and the composer closed, which ends the program too
+            foreach (System.Windows.Forms.Form box in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+            {
+                box.Close();
+                composer.Close();
+            }
+        };
+        driver.Start();
+        try
+        {
+            AppBootstrap.Initialize(args);
+            new MainController(false).Run(args);
+        }
+        finally
+        {
+            driver.Dispose();
+            AppBootstrap.Initialize(new string[0]);
+        }
+        Assert.False(stillRunning);
+        Assert.Equal("friend@example.com", Sent(subject).To.Mailboxes.Single().Address);
+        // the background loops stop on the exit flags
+        Thread.Sleep(2500);
+    }
+
+    [Fact]
     public void ImapListsUnreadOrAllMailAndPopKeepsItsLocalReadList()
     {
         string folder = NewFolder("test@example.com");
-        string unread = Put("test@example.com", folder, flags: MessageFlags.Flagged);
+        // a mail without a Message-ID header is listed too (the check without bodies reads the headers only)
+        string unread = Put("test@example.com", folder, flags: MessageFlags.Flagged, messageId: false);
         string read = Put("test@example.com", folder, flags: MessageFlags.Seen);
         string popSubject = Put("test@example.com");
         GenericImapAccount imap = ImapAccount();

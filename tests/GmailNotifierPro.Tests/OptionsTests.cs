@@ -176,6 +176,10 @@ public class OptionsTests
 
             Assert.True(ConfigManager.ImportConfigFile(Path.Combine(backup, ".xml")));
             Assert.True(ConfigManager.IsImported());
+            // the exit that follows a restore saves nothing over it; the restarted program reads it
+            typeof(MainApplicationContext).GetField("cleanedUp", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+            MainApplicationContext.GetInstance().SaveAndCleanup();
+            ClearConfigFlags();
             GNconfig.InitConfig();
             Assert.Equal(900, GNconfig.Data.UpdateInterval);
             Assert.Equal("Backed up", Assert.IsType<GenericImapAccount>(GNconfig.Data.AccountList.Single()).Description);
@@ -189,12 +193,17 @@ public class OptionsTests
         }
         finally
         {
-            // the flags ask the Options window to restart the program: clear them for the tests that follow
-            foreach (string flag in new[] { "imported", "reset", "configured" })
-            {
-                typeof(ConfigManager).GetField(flag, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
-            }
+            ClearConfigFlags();
             Directory.Delete(backup, true);
+        }
+    }
+
+    // The flags ask the Options window to restart the program; a new process starts without them.
+    static void ClearConfigFlags()
+    {
+        foreach (string flag in new[] { "imported", "reset", "configured" })
+        {
+            typeof(ConfigManager).GetField(flag, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
         }
     }
 

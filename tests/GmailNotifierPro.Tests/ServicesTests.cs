@@ -126,9 +126,29 @@ public class ServicesTests
             Assert.False(File.Exists(data + self));
             new ReleaseManager().ReplaceFileInDirectory("Extra.txt", data, target);
             Assert.Equal("new " + id, File.ReadAllText(target + "Extra.txt"));
+
+            // Upgrade starts the updater (here a script in its place) with this process's id, and the program ends for it
+            WithDialogs(form =>
+            {
+                if (form is UpgradeDialog && form.Visible)
+                {
+                    File.WriteAllText(data + "gmnupdate.exe", "#!/bin/sh\necho \"$@\" > " + data + "updater.args\n");
+                    System.Diagnostics.Process.Start("chmod", "+x " + data + "gmnupdate.exe").WaitForExit();
+                    form.BeginInvoke((Action)((Button)form.Controls.Find("upgradeButton", true)[0]).PerformClick);
+                }
+                CloseMessageBox(form, messages);
+            }, () => UpdateChecker.CheckForUpdates(false));
+            for (int i = 0; i < 50 && !File.Exists(data + "updater.args"); i++)
+            {
+                Thread.Sleep(100);
+            }
+            Assert.StartsWith(System.Diagnostics.Process.GetCurrentProcess().Id + " ", File.ReadAllText(data + "updater.args"));
+            Assert.True(MainApplicationContext.IsExiting());
         }
         finally
         {
+            MainApplicationContext.SetExiting(false);
+            typeof(MainApplicationContext).GetField("cleanedUp", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
             File.Delete(web + "gmnupdate.exe");
             Directory.Delete(web + id, true);
             Directory.Delete(data, true);

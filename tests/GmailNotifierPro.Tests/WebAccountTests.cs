@@ -226,6 +226,31 @@ public class WebAccountTests
     }
 
     [Fact]
+    public void TokenAccountsKeepTheirSignInAcrossARestart()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "gnp-tokens-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        DataFolderManager.SetApplicationDataPath(dir);
+        DataFolderManager.SetLocalDataPath(dir);
+        string google = Token("accounts.google.com"), live = Token("login.live.com");
+        Put("www.googleapis.com/drive/files.json", "[{'id': 'd1', 'title': 'Budget', 'modifiedDate': '2024-01-02T10:00:00Z'}]");
+        Put("apis.live.net/state.json", "{'recent_docs': [{'id': 'file.1', 'name': 'Plan.docx', 'updated_time': '2024-01-01T10:00:00+0000'}]}");
+        Start(new DocsAccount { AccessToken = google, RefreshToken = "r-" + google, AccessTokenExpirationUtc = DateTime.UtcNow.AddHours(1) });
+        GNconfig.Data.AccountList.Add(new SkyDriveAccount { ID = 2, AccessToken = live, RefreshToken = "r-" + live, AccessTokenExpirationUtc = DateTime.UtcNow.AddHours(1) });
+        Assert.True(GNconfig.Save());
+        Assert.DoesNotContain(google, File.ReadAllText(Path.Combine(DataFolderManager.GetStoragePath(), ".xml")));
+
+        // the next start reads the settings file
+        GNconfig.InitConfig();
+        DocsAccount docs = GNconfig.Data.AccountList.OfType<DocsAccount>().Single();
+        SkyDriveAccount drive = GNconfig.Data.AccountList.OfType<SkyDriveAccount>().Single();
+        Assert.Equal("r-" + google, docs.RefreshToken);
+        Assert.Equal("Budget", Check(docs).Single().Title);
+        Assert.Equal("Plan.docx", Check(drive).Single().Title);
+        Directory.Delete(dir, true);
+    }
+
+    [Fact]
     public void J16GoogleReaderListsUnreadAndMarksOneRead()
     {
         Put("www.google.com/reader.json", "{'tags': ['news'], 'items': [{'id': 'r1', 'title': 'Reader item', 'published': 1700000000, 'categories': ['user/1/label/news']}]}");

@@ -80,11 +80,17 @@ namespace GmailNotifierPro
                 data = Load(GetBackupFile());
             }
             Data = data ?? new ConfigData();
+            // the accounts turn their stored (encrypted) values into the ones they use
+            foreach (Account account in Data.AccountList)
+            {
+                account.PrepareLoad();
+            }
         }
 
         public static bool Save()
         {
-            if (Data == null)
+            // a restored settings file waits for the restart that reads it
+            if (Data == null || ConfigManager.IsImported())
             {
                 return false;
             }
@@ -94,6 +100,10 @@ namespace GmailNotifierPro
                 string tempName = fileName + ".tmp";
                 try
                 {
+                    foreach (Account account in Data.AccountList)
+                    {
+                        account.PrepareSave();
+                    }
                     using (XmlWriter writer = XmlWriter.Create(tempName, new XmlWriterSettings { Indent = true }))
                     {
                         GetSerializer().Serialize(writer, Data);

@@ -55,12 +55,19 @@ internal sealed class UpgradeDialog : Form
     private void OnUpgradeClick(object sender, EventArgs e)
     {
         Hide();
+        bool finished;
         using (ReleaseUpdateForm update = new ReleaseUpdateForm())
         {
             update.SetReleaseInfo(releaseInfo);
             update.ShowDialog();
+            finished = update.IsUpgradeFinished();
         }
         Close();
+        // the updater replaces the files once this program has ended
+        if (finished)
+        {
+            MainApplicationContext.GetInstance().ShutdownApplication();
+        }
     }
 
     protected override void OnFormClosed(FormClosedEventArgs e)

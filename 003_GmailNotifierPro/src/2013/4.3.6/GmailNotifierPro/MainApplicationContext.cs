@@ -404,7 +404,13 @@ sealed class MainApplicationContext : ApplicationContext
         GetPopupNotifier().Start();
         if (arguments.Length > 0)
         {
+            int openForms = Application.OpenForms.Count;
             OpenFileArgument(arguments);
+            // started for the request: with "exit after request" the program ends when the window it opened closes
+            if (GNconfig.Data.MapiExitAfterRequest && Application.OpenForms.Count > openForms)
+            {
+                Application.OpenForms[Application.OpenForms.Count - 1].FormClosed += delegate { ShutdownApplication(); };
+            }
         }
         return true;
     }
