@@ -21,7 +21,7 @@ internal sealed class CustomActionsForm : BaseUserControl
         titleLabel.Text = ResourceLocalizer.Translate(LStrings.CustomActions, false);
         titleLabel.Font = new Font(Font, FontStyle.Bold);
         titleLabel.SetBounds(12, 8, 460, 22);
-        actionList.SetBounds(12, 36, 340, 250);
+        actionList.SetBounds(12, 36, 330, 250);
         actionList.SelectedIndexChanged += (sender, e) => UpdateButtons();
         actionList.DoubleClick += (sender, e) => EditSelected();
         ButtonX addRuleButton = CreateButton(ResourceLocalizer.Translate(LStrings.OnNotification, false), 36);
@@ -62,7 +62,7 @@ internal sealed class CustomActionsForm : BaseUserControl
     {
         button.Text = text;
         button.ColorTable = eButtonColor.OrangeWithBackground;
-        button.SetBounds(362, top, 110, 24);
+        button.SetBounds(352, top, 120, 24);
     }
 
     private void FillList(int selected)
