@@ -30,8 +30,8 @@ internal sealed class SplashView : BaseUserControl, IKeyedInfoSource
         int top = accountEditControl.Bottom + 6;
         LabelX ownerNameLabel = new LabelX();
         ownerNameLabel.Text = ResourceLocalizer.Translate(LStrings.OwnerName, false);
-        ownerNameLabel.SetBounds(24, top, 218, 20);
-        ownerNameBox.SetBounds(248, top, 212, 20);
+        ownerNameLabel.SetBounds(24, top, 259, 20);
+        ownerNameBox.SetBounds(289, top, 247, 20);
         ownerNameBox.MaxLength = 100;
         ownerNameBox.Text = mailAccount.MyName;
         Controls.AddRange(new Control[] { accountEditControl, ownerNameLabel, ownerNameBox });
@@ -40,12 +40,12 @@ internal sealed class SplashView : BaseUserControl, IKeyedInfoSource
         if (advAccount != null)
         {
             customCheck.Checked = advAccount.UseCustomLabel;
-            customCheck.SetBounds(24, top, 218, 20);
+            customCheck.SetBounds(24, top, 259, 20);
             customCheck.CheckedChanged += (sender, e) => labelBox.Enabled = foldersButton.Enabled = customCheck.Checked;
             if (mailAccount.GetMailServerType() == MailServerType.Atom)
             {
                 customCheck.Text = ResourceLocalizer.Translate(LStrings.EditAccountMonitorCustomLabel, false);
-                labelBox.SetBounds(248, top, 212, 20);
+                labelBox.SetBounds(289, top, 247, 20);
                 labelBox.Text = advAccount.Label;
                 labelBox.Enabled = customCheck.Checked;
                 Controls.AddRange(new Control[] { customCheck, labelBox });
@@ -56,14 +56,14 @@ internal sealed class SplashView : BaseUserControl, IKeyedInfoSource
                 customCheck.Text = ResourceLocalizer.Translate(LStrings.SelectFolders, false);
                 foldersButton.Text = ResourceLocalizer.Translate(LStrings.Labels, false) + "...";
                 foldersButton.ColorTable = eButtonColor.OrangeWithBackground;
-                foldersButton.SetBounds(248, top, 110, 22);
+                foldersButton.SetBounds(289, top, 110, 22);
                 foldersButton.Enabled = customCheck.Checked;
                 foldersButton.Click += (sender, e) => SelectFolders();
                 Controls.AddRange(new Control[] { customCheck, foldersButton });
             }
             top += 28;
         }
-        Size = new Size(484, top + 4);
+        Size = new Size(System.Math.Max(548, accountEditControl.Width), top + 4);
     }
 
     public AccountSettingsData GetStatus()
