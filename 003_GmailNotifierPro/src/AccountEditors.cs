@@ -33,7 +33,7 @@ internal abstract class TokenAccountPage : BaseUserControl
         settingsPanel.LoadAccount(editedAccount, () => account.Clone(), tested => account.CopyFromClone(tested));
         Controls.AddRange(new Control[] { titleLabel, descriptionLabel, descriptionBox, settingsPanel });
         bottom = settingsPanel.Bottom + 4;
-        Size = new Size(484, bottom);
+        Size = new Size(settingsPanel.Width + 12, bottom);
     }
 
     protected AccountSettingsData CollectSettings()
@@ -52,7 +52,7 @@ internal abstract class TokenAccountPage : BaseUserControl
     protected void NextRow()
     {
         bottom += 26;
-        Size = new Size(484, bottom + 4);
+        Size = new Size(settingsPanel.Width + 12, bottom + 4);
     }
 
     public override bool IsPresentable()
