@@ -99,7 +99,7 @@ internal sealed class AlertSettingsPanel : Form
     {
         popupStart = new PopupView { Location = new Point(0, 0), Name = "popupStart" };
         alertLabel = new LabelX { Name = "alertLabel", Visible = false };
-        soundLabel = new LabelX { Name = "soundLabel", AutoSize = true };
+        soundLabel = new LabelX { Name = "soundLabel", Size = new Size(240, 17) };
         volumeLabel = new LabelX { Name = "volumeLabel", Visible = false };
         repeatLabel = new LabelX { Name = "repeatLabel", Visible = false };
         playButton = new ButtonX { Name = "playButton", Text = "\u25B6", Size = new Size(28, 24) };

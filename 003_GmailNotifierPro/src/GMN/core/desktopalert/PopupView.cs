@@ -30,7 +30,7 @@ internal sealed class PopupView : Panel
         DoubleBuffered = true;
         summaryLabel.TextAlign = ContentAlignment.TopLeft;
         summaryLabel.AutoEllipsis = true;
-        Controls.AddRange(new Control[] { accountLabel, fromLabel, subjectLabel, summaryLabel, positionLabel, dateLabel, prevButton, nextButton, closeButton, moveButton, actionButton });
+        Controls.AddRange(new Control[] { prevButton, nextButton, closeButton, moveButton, actionButton, accountLabel, fromLabel, subjectLabel, summaryLabel, positionLabel, dateLabel });
         ApplyLayout(GNconfig.Data.PreferencesPopup.CustomLayoutSettings);
         ApplyTheme(theme);
     }
