@@ -163,6 +163,7 @@ internal sealed class MailComposeForm : Form
         Panel row = new Panel();
         row.Dock = DockStyle.Top;
         row.Height = 26;
+        row.Padding = new Padding(8, 2, 8, 2);
         Label caption = new Label();
         caption.Text = label;
         caption.Width = 80;
