@@ -42,7 +42,7 @@ internal sealed class PopupView : Panel
 
     private static ButtonX NewButton(string text, string name)
     {
-        return new ButtonX { Text = text, Name = name, Size = new Size(14, 14), FlatStyle = FlatStyle.Flat, Padding = Padding.Empty, Font = new Font(FontFamily.GenericSansSerif, 6.5f), TabStop = false };
+        return new ButtonX { Text = text, Name = name, Size = new Size(14, 14), FlatStyle = FlatStyle.Flat, Padding = Padding.Empty, Font = new Font(FontFamily.GenericSansSerif, 6f), TextImageRelation = TextImageRelation.Overlay, TabStop = false };
     }
 
     /// <summary>Draws dashed frames around the texts (the layout editor's view).</summary>
