@@ -17,7 +17,7 @@ internal sealed class AuthorizationDialog : EdgeSnapForm
         browser.ScriptErrorsSuppressed = true;
         Panel buttons = new Panel();
         buttons.Dock = DockStyle.Bottom;
-        buttons.Height = 36;
+        buttons.Size = new Size(ClientSize.Width, 36);
         ButtonX okButton = new ButtonX();
         okButton.Text = ResourceLocalizer.Translate(LStrings.OkBtn, false).Replace("&", string.Empty);
         okButton.DialogResult = DialogResult.OK;
