@@ -511,6 +511,8 @@ namespace DevComponents.AdvTree
                     x += column.Width.Absolute;
                 }
             }
+            g.ResetTransform();
+            ControlPaint.DrawBorder(g, ClientRectangle, SystemColors.ControlDark, ButtonBorderStyle.Solid);
         }
 
         protected override void OnMouseDown(MouseEventArgs e)

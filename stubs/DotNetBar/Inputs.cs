@@ -271,7 +271,7 @@ namespace DevComponents.Editors
 
         public override string ToString()
         {
-            return Text;
+            return Text ?? string.Empty;
         }
     }
 

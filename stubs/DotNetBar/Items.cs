@@ -487,7 +487,7 @@ namespace DevComponents.DotNetBar
         }
     }
 
-    public class Bar : Control
+    public class Bar : Control, ISupportInitialize
     {
         public Bar()
         {
@@ -504,6 +504,14 @@ namespace DevComponents.DotNetBar
         public bool RoundCorners { get; set; }
         public bool Stretch { get; set; }
         public eDotNetBarStyle Style { get; set; }
+
+        void ISupportInitialize.BeginInit()
+        {
+        }
+
+        void ISupportInitialize.EndInit()
+        {
+        }
     }
 
     public class RibbonBar : Control

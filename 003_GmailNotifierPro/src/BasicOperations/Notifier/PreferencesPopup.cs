@@ -74,7 +74,7 @@ namespace GmailNotifierPro
             layout.From = new TextLayoutSettings(true, new Point(8, 24), new Size(200, 15), bold);
             layout.Date = new TextLayoutSettings(true, new Point(210, 24), new Size(112, 15), normal, StringAlignment.Far);
             layout.Subject = new TextLayoutSettings(true, new Point(8, 42), new Size(314, 15), bold);
-            layout.Summary = new TextLayoutSettings(true, new Point(8, 60), new Size(314, 42), normal);
+            layout.Summary = new TextLayoutSettings(true, new Point(8, 60), new Size(314, 28), normal);
             layout.BtnPrev = new ControlLayoutSettings(new Point(282, 4));
             layout.BtnNext = new ControlLayoutSettings(new Point(296, 4));
             layout.BtnClose = new ControlLayoutSettings(new Point(312, 4));
