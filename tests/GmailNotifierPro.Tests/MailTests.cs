@@ -634,6 +634,36 @@ public class MailTests
     }
 
     [Fact]
+    public void PopupActionButtonMenuMarksTheShownMailReadOnTheServerAndADisabledButtonDoesNothing()
+    {
+        string folder = NewFolder("test@example.com");
+        string subject = Put("test@example.com", folder);
+        GenericImapAccount account = ImapAccount();
+        account.FolderList.Add(new GmailNotifierPro.MailFolder(folder, 1, true));
+        AccountUpdateScheduler scheduler = Start(account);
+        MainApplicationContext.GetInstance().SetProfileSettings(new MailCommandHandler());
+        new ThemeProvider();
+        scheduler.GetChecker(account).SaveToAccount(account, true);
+        using (NotificationPopup popup = new NotificationPopup())
+        {
+            popup.ShowItems(new List<ItemInfo> { Listed(account, subject) }, GNconfig.Data.ThemeList[0]);
+            PopupView view = Field<PopupView>(popup, "view");
+            // the buttons lie above the texts: a click on "v" reaches the button, not the summary under it
+            Assert.Same(view.actionButton, view.GetChildAtPoint(view.actionButton.Location + new System.Drawing.Size(7, 7)));
+            // the disabled "<" of the first page: Mono hands its click to the view, which leaves the popup open
+            Assert.False(view.prevButton.Enabled);
+            System.Windows.Forms.Cursor.Position = view.prevButton.PointToScreen(new System.Drawing.Point(7, 7));
+            Call(popup, "OnBodyClick", view, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, 7, 7, 0));
+            Assert.True(popup.Visible);
+
+            view.actionButton.PerformClick();
+            Field<System.Windows.Forms.ContextMenuStrip>(view.actionButton, "menu").Items.Cast<System.Windows.Forms.ToolStripItem>()
+                .Single(i => i.Text == ResourceLocalizer.Translate(GmailNotifierPro.Properties.LStrings.MarkReadBtn, false)).PerformClick();
+            WaitFor(() => FlagsOf("test@example.com", folder, subject) == MessageFlags.Seen);
+        }
+    }
+
+    [Fact]
     public void ImapListsUnreadOrAllMailAndPopKeepsItsLocalReadList()
     {
         string folder = NewFolder("test@example.com");

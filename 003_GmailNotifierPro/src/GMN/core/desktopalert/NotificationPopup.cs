@@ -165,7 +165,8 @@ internal sealed class NotificationPopup : Form
 
     private void OnBodyClick(object sender, MouseEventArgs e)
     {
-        if (e.Button != MouseButtons.Left)
+        // Mono hands a disabled button's clicks to the view: a click over a button is not one on the body
+        if (e.Button != MouseButtons.Left || view.GetChildAtPoint(view.PointToClient(Cursor.Position)) is ButtonBase)
         {
             return;
         }
