@@ -651,6 +651,8 @@ namespace DevComponents.DotNetBar
             menu.Opening += (s, e) =>
             {
                 BaseItem.ReplaceViews(menu.Items, item.SubItems, true);
+                // sized for the new items, not the ones of the last opening
+                menu.Size = menu.GetPreferredSize(Size.Empty);
                 e.Cancel = menu.Items.Count == 0;
             };
             control.ContextMenuStrip = menu;
