@@ -576,6 +576,8 @@ public class MailTests
         Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(root, "config"));
         Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(root, "data"));
         DataFolderManager.Initialize();
+        // as in a new process, no service is registered yet
+        ((System.Collections.IDictionary)typeof(ServiceLocator).GetField("mProviderList", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
         GenericImapAccount account = ImapAccount();
         account.ID = 1;
         account.DisableNotifications = true;
