@@ -627,7 +627,9 @@ public class MailTests
         finally
         {
             driver.Dispose();
+            // the next start in this process begins as a new process would
             AppBootstrap.Initialize(new string[0]);
+            typeof(MainApplicationContext).GetField("cleanedUp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
         }
         Assert.False(stillRunning);
         Assert.Equal("friend@example.com", Sent(subject).To.Mailboxes.Single().Address);
