@@ -111,6 +111,11 @@ public class LayoutTests
                 dialog.CenterOnScreen();
                 form = dialog;
             }
+            if (form is ReleaseUpdateForm)
+            {
+                // showing it starts the download of the release it was given (none here): not part of its layout
+                typeof(Form).GetEvent("Shown").RemoveEventHandler(form, Delegate.CreateDelegate(typeof(EventHandler), form, "ReleaseUpdateForm_Shown"));
+            }
             try
             {
                 form.Show();

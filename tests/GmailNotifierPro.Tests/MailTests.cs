@@ -589,7 +589,7 @@ public class MailTests
         smtp.UseAuth = true;
         smtp.Username = "test@example.com";
         smtp.PlainPassword = "test";
-        GNconfig.Data = new ConfigData { IsFirstRun = false, MapiExitAfterRequest = true };
+        GNconfig.Data = new ConfigData { IsFirstRun = false, MapiExitAfterRequest = true, AutoUpdates = false };
         GNconfig.Data.AccountList.Add(account);
         Assert.True(GNconfig.Save());
         string subject = "mailto-" + Guid.NewGuid().ToString("N");

@@ -128,10 +128,12 @@ public class ServicesTests
             Assert.Equal("new " + id, File.ReadAllText(target + "Extra.txt"));
 
             // Upgrade starts the updater (here a script in its place) with this process's id, and the program ends for it
+            bool upgrading = false;
             WithDialogs(form =>
             {
-                if (form is UpgradeDialog && form.Visible)
+                if (form is UpgradeDialog && form.Visible && !upgrading)
                 {
+                    upgrading = true;
                     File.WriteAllText(data + "gmnupdate.exe", "#!/bin/sh\necho \"$@\" > " + data + "updater.args\n");
                     System.Diagnostics.Process.Start("chmod", "+x " + data + "gmnupdate.exe").WaitForExit();
                     form.BeginInvoke((Action)((Button)form.Controls.Find("upgradeButton", true)[0]).PerformClick);
