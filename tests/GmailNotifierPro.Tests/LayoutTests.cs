@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -81,18 +80,7 @@ public class LayoutTests
     [Fact]
     public void WindowsLaidOutFromTheirResourcesShowEachControlInsideItsContainerApartAndReadable()
     {
-        string dataDir = Path.Combine(Path.GetTempPath(), "gnp-layout-" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(dataDir);
-        DataFolderManager.SetApplicationDataPath(dataDir);
-        DataFolderManager.SetLocalDataPath(dataDir);
-        GNconfig.Data = new ConfigData();
-        MainApplicationContext context = new MainApplicationContext(null);
-        context.SetAlertManager(new AccountManager());
-        context.SetHotkeyManager(new ThemeProvider());
-        context.SetAccountManager(new AccountManager2());
-        context.SetProfileSettings(new MailCommandHandler());
-        context.SetTrayIcon(NotifierForm.CreateAndShow());
-        Form owner = context.GetTrayIcon();
+        Form owner = OptionsTests.Start(new ConfigData()).GetTrayIcon();
         Assembly program = typeof(NotifierPageDialog).Assembly;
         List<Type> types = program.GetTypes().Where(t => !t.IsAbstract && program.GetManifestResourceNames().Contains(t.Name + ".resources")
             && (typeof(Form).IsAssignableFrom(t) || typeof(BaseUserControl).IsAssignableFrom(t))).ToList();

@@ -44,6 +44,19 @@ public class MailTests
         return account;
     }
 
+    // The account sends through the local SMTP server (STARTTLS on 587) as test@example.com.
+    private static void SendThroughLocalSmtp(GenericImapAccount account)
+    {
+        SmtpSettings smtp = account.AdvMailAccountSettings.SmtpSettings;
+        smtp.UseCustom = true;
+        smtp.Hostname = "localhost";
+        smtp.Port = 587;
+        smtp.ServerAuthType = ConnectionSecurity.Explicit;
+        smtp.UseAuth = true;
+        smtp.Username = "test@example.com";
+        smtp.PlainPassword = "test";
+    }
+
     private static string NewFolder(string user)
     {
         string name = "f-" + Guid.NewGuid().ToString("N");
@@ -456,14 +469,7 @@ public class MailTests
         account.FolderList.Add(new GmailNotifierPro.MailFolder(folder, 1, true));
         account.MyName = "Test User";
         account.AutoBcc = "audit@example.com";
-        SmtpSettings smtp = account.AdvMailAccountSettings.SmtpSettings;
-        smtp.UseCustom = true;
-        smtp.Hostname = "localhost";
-        smtp.Port = 587;
-        smtp.ServerAuthType = ConnectionSecurity.Explicit;
-        smtp.UseAuth = true;
-        smtp.Username = "test@example.com";
-        smtp.PlainPassword = "test";
+        SendThroughLocalSmtp(account);
         account.AdvMailAccountSettings.MailSignatureList.Add(new MailSignature { IsDefault = true, HtmlBody = "Signed by Test" });
         AccountUpdateScheduler scheduler = Start(account);
         GNconfig.Data.StoreAttachments = true;
@@ -572,23 +578,14 @@ public class MailTests
     [Fact]
     public void StartedForAMailtoWithExitAfterRequestTheProgramEndsOnceTheMailIsSent()
     {
-        string root = Path.Combine(Path.GetTempPath(), "gnp-mailto-" + Guid.NewGuid().ToString("N"));
-        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(root, "config"));
-        Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(root, "data"));
+        StartTests.NewDataFolder();
         DataFolderManager.Initialize();
         // as in a new process, no service is registered yet
-        ((System.Collections.IDictionary)typeof(ServiceLocator).GetField("mProviderList", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
+        ClearServices();
         GenericImapAccount account = ImapAccount();
         account.ID = 1;
         account.DisableNotifications = true;
-        SmtpSettings smtp = account.AdvMailAccountSettings.SmtpSettings;
-        smtp.UseCustom = true;
-        smtp.Hostname = "localhost";
-        smtp.Port = 587;
-        smtp.ServerAuthType = ConnectionSecurity.Explicit;
-        smtp.UseAuth = true;
-        smtp.Username = "test@example.com";
-        smtp.PlainPassword = "test";
+        SendThroughLocalSmtp(account);
         GNconfig.Data = new ConfigData { IsFirstRun = false, MapiExitAfterRequest = true, AutoUpdates = false };
         GNconfig.Data.AccountList.Add(account);
         Assert.True(GNconfig.Save());
@@ -629,7 +626,7 @@ public class MailTests
             driver.Dispose();
             // the next start in this process begins as a new process would
             AppBootstrap.Initialize(new string[0]);
-            typeof(MainApplicationContext).GetField("cleanedUp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
+            ResetExitCleanup();
         }
         Assert.False(stillRunning);
         Assert.Equal("friend@example.com", Sent(subject).To.Mailboxes.Single().Address);

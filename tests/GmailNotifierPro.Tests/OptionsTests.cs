@@ -177,7 +177,7 @@ public class OptionsTests
             Assert.True(ConfigManager.ImportConfigFile(Path.Combine(backup, ".xml")));
             Assert.True(ConfigManager.IsImported());
             // the exit that follows a restore saves nothing over it; the restarted program reads it
-            typeof(MainApplicationContext).GetField("cleanedUp", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+            ResetExitCleanup();
             MainApplicationContext.GetInstance().SaveAndCleanup();
             ClearConfigFlags();
             GNconfig.InitConfig();
@@ -336,7 +336,7 @@ public class OptionsTests
     }
 
     // The program's start chain, minus the checkers: a data folder of our own, the managers and the tray window.
-    static MainApplicationContext Start(ConfigData data)
+    internal static MainApplicationContext Start(ConfigData data)
     {
         string dataDir = Path.Combine(Path.GetTempPath(), "gnp-options-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(dataDir);

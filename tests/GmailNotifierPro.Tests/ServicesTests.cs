@@ -150,7 +150,7 @@ public class ServicesTests
         finally
         {
             MainApplicationContext.SetExiting(false);
-            typeof(MainApplicationContext).GetField("cleanedUp", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+            ResetExitCleanup();
             File.Delete(web + "gmnupdate.exe");
             Directory.Delete(web + id, true);
             Directory.Delete(data, true);

@@ -14,7 +14,7 @@ using static TestHelpers;
 public class StartTests
 {
     // Points the program's data folders (ApplicationData, LocalApplicationData) at a new folder.
-    private static string NewDataFolder()
+    internal static string NewDataFolder()
     {
         string root = Path.Combine(Path.GetTempPath(), "gnp-start-" + Guid.NewGuid().ToString("N"));
         Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(root, "config"));
@@ -27,7 +27,7 @@ public class StartTests
     {
         NewDataFolder();
         // as in a new process, no service is registered yet (the accounts page tests register the local database)
-        ((System.Collections.IDictionary)typeof(ServiceLocator).GetField("mProviderList", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
+        ClearServices();
         string preselected = null;
         bool trayShown = false, windowShown = false;
         int step = 0;

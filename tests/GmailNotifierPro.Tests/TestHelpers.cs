@@ -1,4 +1,4 @@
-// Reflection and window helpers the test classes share (used through `using static TestHelpers;`); ServicesTests.WithDialogs drives the dialogs.
+// Reflection, window and process-state helpers the test classes share (used through `using static TestHelpers;`); ServicesTests.WithDialogs drives the dialogs.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -33,6 +33,17 @@ internal static class TestHelpers
                 yield return inner;
             }
         }
+    }
+
+    // The program's static state as a new process has it: no service registered, the exit's clean-up not yet run.
+    internal static void ClearServices()
+    {
+        ((System.Collections.IDictionary)typeof(ServiceLocator).GetField("mProviderList", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
+    }
+
+    internal static void ResetExitCleanup()
+    {
+        typeof(MainApplicationContext).GetField("cleanedUp", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
     }
 
     // Closes a visible message box and keeps its text.
