@@ -624,9 +624,8 @@ public class MailTests
         finally
         {
             driver.Dispose();
-            // the next start in this process begins as a new process would
+            // the next start in this process begins without the argument
             AppBootstrap.Initialize(new string[0]);
-            ResetExitCleanup();
         }
         Assert.False(stillRunning);
         Assert.Equal("friend@example.com", Sent(subject).To.Mailboxes.Single().Address);

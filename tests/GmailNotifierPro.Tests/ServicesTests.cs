@@ -150,7 +150,6 @@ public class ServicesTests
         finally
         {
             MainApplicationContext.SetExiting(false);
-            ResetExitCleanup();
             File.Delete(web + "gmnupdate.exe");
             Directory.Delete(web + id, true);
             Directory.Delete(data, true);

@@ -27,7 +27,9 @@ public class StartTests
     {
         NewDataFolder();
         // as in a new process, no service is registered yet (the accounts page tests register the local database)
+        // and the exit's clean-up has not run
         ClearServices();
+        ResetExitCleanup();
         string preselected = null;
         bool trayShown = false, windowShown = false;
         int step = 0;
