@@ -51,9 +51,11 @@ namespace DevComponents.DotNetBar
             Links.Clear();
             StringBuilder plain = new StringBuilder();
             int pos = 0, linkStart = -1;
+            // in markup only <br/> and block ends break a line; a run of white space, line breaks included, is one space
+            bool isMarkup = Tag.IsMatch(Raw);
             foreach (Match tag in Tag.Matches(Raw))
             {
-                plain.Append(WebUtility.HtmlDecode(Raw.Substring(pos, tag.Index - pos)));
+                Append(plain, Raw.Substring(pos, tag.Index - pos), isMarkup);
                 pos = tag.Index + tag.Length;
                 string tagName = tag.Groups[2].Value.ToLowerInvariant();
                 bool closing = tag.Groups[1].Value == "/";
@@ -71,8 +73,21 @@ namespace DevComponents.DotNetBar
                     linkStart = -1;
                 }
             }
-            plain.Append(WebUtility.HtmlDecode(Raw.Substring(pos)));
+            Append(plain, Raw.Substring(pos), isMarkup);
             Plain = plain.ToString();
+        }
+
+        static void Append(StringBuilder plain, string raw, bool isMarkup)
+        {
+            if (isMarkup)
+            {
+                raw = Regex.Replace(raw, @"\s+", " ");
+                if (plain.Length == 0 || plain[plain.Length - 1] == '\n')
+                {
+                    raw = raw.TrimStart(' ');
+                }
+            }
+            plain.Append(WebUtility.HtmlDecode(raw));
         }
 
         internal bool IsOverLink(Control control, Rectangle area, StringFormat format, Point p)

@@ -5,6 +5,7 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Text;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar
@@ -465,12 +466,19 @@ namespace DevComponents.DotNetBar
         }
     }
 
+    // A bar's items; on a ribbon bar the items that don't fit go, in their order, to a "»" menu at its end, as DotNetBar's bars do.
     internal sealed class ItemStrip : ToolStrip
     {
         readonly SubItemsCollection source;
+        readonly Dictionary<ToolStripItem, BaseItem> owners = new Dictionary<ToolStripItem, BaseItem>();
+        ToolStripDropDownButton more;
+        List<BaseItem> overflow = new List<BaseItem>();
+        readonly bool overflowMenu;
+        bool fitting;
 
-        internal ItemStrip(SubItemsCollection source, ToolStripLayoutStyle layout)
+        internal ItemStrip(SubItemsCollection source, ToolStripLayoutStyle layout, bool overflowMenu = false)
         {
+            this.overflowMenu = overflowMenu;
             this.source = source;
             source.Changed = Rebuild;
             LayoutStyle = layout;
@@ -482,8 +490,93 @@ namespace DevComponents.DotNetBar
         internal void Rebuild()
         {
             SuspendLayout();
-            BaseItem.ReplaceViews(Items, source, false);
+            if (!overflowMenu)
+            {
+                BaseItem.ReplaceViews(Items, source, false);
+            }
+            else
+            {
+                if (more != null)
+                {
+                    BaseItem.ReplaceViews(more.DropDownItems, new BaseItem[0], true);
+                }
+                BaseItem.ReplaceViews(Items, new BaseItem[0], false);
+                owners.Clear();
+                foreach (BaseItem item in source)
+                {
+                    int first = Items.Count;
+                    item.AddViews(Items, false);
+                    for (int i = first; i < Items.Count; i++)
+                    {
+                        owners[Items[i]] = item;
+                    }
+                }
+                overflow = new List<BaseItem>();
+                more = new ToolStripDropDownButton("\u00bb") { ShowDropDownArrow = false, Available = false };
+                Items.Add(more);
+            }
             ResumeLayout();
+        }
+
+        protected override void OnLayout(LayoutEventArgs e)
+        {
+            if (more != null && !fitting)
+            {
+                fitting = true;
+                SuspendLayout();
+                List<BaseItem> hidden = new List<BaseItem>();
+                bool all = Place(DisplayRectangle.Width - 1, hidden);
+                if (!all)
+                {
+                    hidden.Clear();
+                    Place(DisplayRectangle.Width - 1 - more.GetPreferredSize(Size.Empty).Width - more.Margin.Horizontal, hidden);
+                }
+                more.Available = !all;
+                if (!hidden.SequenceEqual(overflow))
+                {
+                    overflow = hidden;
+                    BaseItem.ReplaceViews(more.DropDownItems, overflow, true);
+                }
+                ResumeLayout(false);
+                fitting = false;
+            }
+            base.OnLayout(e);
+        }
+
+        // Shows the wanted items in order while they fit; returns whether all did, the rest are listed in hidden.
+        bool Place(int room, List<BaseItem> hidden)
+        {
+            int x = 0;
+            bool shown = false;
+            ToolStripItem separator = null;
+            foreach (ToolStripItem view in Items)
+            {
+                if (!owners.TryGetValue(view, out BaseItem owner))
+                {
+                    continue;
+                }
+                bool isSeparator = view is ToolStripSeparator;
+                bool wanted = owner.Visible && (shown || !isSeparator);
+                int width = view.GetPreferredSize(Size.Empty).Width + view.Margin.Horizontal;
+                bool fits = wanted && hidden.Count == 0 && x + width <= room;
+                if (wanted && !fits && !isSeparator && !hidden.Contains(owner))
+                {
+                    hidden.Add(owner);
+                    // a group's line goes with the item it begins
+                    if (separator != null)
+                    {
+                        separator.Available = false;
+                    }
+                }
+                view.Available = fits;
+                if (fits)
+                {
+                    x += width;
+                    shown |= !isSeparator;
+                }
+                separator = fits && isSeparator ? view : null;
+            }
+            return hidden.Count == 0;
         }
     }
 
@@ -519,7 +612,7 @@ namespace DevComponents.DotNetBar
         public RibbonBar()
         {
             Items = new SubItemsCollection(null);
-            Controls.Add(new ItemStrip(Items, ToolStripLayoutStyle.HorizontalStackWithOverflow));
+            Controls.Add(new ItemStrip(Items, ToolStripLayoutStyle.HorizontalStackWithOverflow, true));
         }
 
         public SubItemsCollection Items { get; }

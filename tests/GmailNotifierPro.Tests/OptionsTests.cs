@@ -84,6 +84,7 @@ public class OptionsTests
         AppController.Initialize();
         Assert.True(shortcut.GetHandler().IsRegistered());
         Assert.Equal("Ctrl+Alt+N", shortcut.GetHandler().ToString());
+        Assert.Equal("Control+Alt+N", ShortcutManager.FormatKeys(shortcut.Keys));
 
         Message other = Message.Create(context.GetTrayIcon().Handle, 0x0312, (IntPtr)(shortcut.ID + 1), IntPtr.Zero);
         shortcut.GetHandler().PreFilterMessage(ref other);

@@ -127,25 +127,51 @@ public class ServicesTests
             new ReleaseManager().ReplaceFileInDirectory("Extra.txt", data, target);
             Assert.Equal("new " + id, File.ReadAllText(target + "Extra.txt"));
 
-            // Upgrade starts the updater (here a script in its place) with this process's id, and the program ends for it
-            bool upgrading = false;
-            WithDialogs(form =>
+            // In the running program the tray's "Check for updates" shows the dialog on its own thread; Upgrade starts the
+            // updater (here a script in its place) with this process's id, and the program ends for it
+            StartTests.NewDataFolder();
+            DataFolderManager.Initialize();
+            ClearServices();
+            ResetExitCleanup();
+            GNconfig.Data = new ConfigData { IsFirstRun = false, AutoUpdates = false };
+            Assert.True(GNconfig.Save());
+            string updater = DataFolderManager.GetLogFolder() + "gmnupdate.exe";
+            int step = 0;
+            System.Windows.Forms.Timer driver = new System.Windows.Forms.Timer { Interval = 100 };
+            driver.Tick += delegate
             {
-                if (form is UpgradeDialog && form.Visible && !upgrading)
+                MainApplicationContext context = MainApplicationContext.GetInstance();
+                Form dialog = Application.OpenForms.OfType<UpgradeDialog>().FirstOrDefault();
+                if (step == 0 && context.MainForm != null && context.MainForm.Visible)
                 {
-                    upgrading = true;
-                    File.WriteAllText(data + "gmnupdate.exe", "#!/bin/sh\necho \"$@\" > " + data + "updater.args\n");
-                    System.Diagnostics.Process.Start("chmod", "+x " + data + "gmnupdate.exe").WaitForExit();
-                    form.BeginInvoke((Action)((Button)form.Controls.Find("upgradeButton", true)[0]).PerformClick);
+                    step = 1;
+                    Field<ToolStripMenuItem>(context.GetTrayIcon(), "updatesItem").PerformClick();
                 }
-                CloseMessageBox(form, messages);
-            }, () => UpdateChecker.CheckForUpdates(false));
+                else if (step == 1 && dialog != null && dialog.Visible)
+                {
+                    step = 2;
+                    File.WriteAllText(updater, "#!/bin/sh\necho \"$@\" > " + data + "updater.args\n");
+                    System.Diagnostics.Process.Start("chmod", "+x " + updater).WaitForExit();
+                    dialog.BeginInvoke((Action)((Button)dialog.Controls.Find("upgradeButton", true)[0]).PerformClick);
+                }
+            };
+            driver.Start();
+            try
+            {
+                new MainController(false).Run(new string[0]);
+            }
+            finally
+            {
+                driver.Dispose();
+            }
             for (int i = 0; i < 50 && !File.Exists(data + "updater.args"); i++)
             {
                 Thread.Sleep(100);
             }
             Assert.StartsWith(System.Diagnostics.Process.GetCurrentProcess().Id + " ", File.ReadAllText(data + "updater.args"));
-            Assert.True(MainApplicationContext.IsExiting());
+            Assert.True(MainApplicationContext.GetInstance().GetTrayIcon().IsDisposed);
+            // the background loops stop on the exit flags
+            Thread.Sleep(2500);
         }
         finally
         {

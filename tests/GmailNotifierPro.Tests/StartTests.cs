@@ -213,6 +213,7 @@ public class StartTests
         AccountsSettingsPanel page = OpenAccountsPage(new FeedAccount { ID = 1, Description = "Feed A", AccountType = AccountType.Feed });
         DevComponents.AdvTree.AdvTree list = Field<DevComponents.AdvTree.AdvTree>(page, "mail_account_list");
         Func<int, Account> at = index => (Account)list.Nodes[index].Tag;
+        Func<string[]> names = () => list.Nodes.Cast<DevComponents.AdvTree.Node>().Select(n => ((Account)n.Tag).Description).ToArray();
         // the picker's button is pressed; an editor's empty fields get the new value (ports and lists their first item),
         // fields holding the old value get the new one, then OK; the clicks run after the timer's tick, as a user's would
         string button = null, oldValue = null, newValue = null;
@@ -283,8 +284,17 @@ public class StartTests
                 Assert.NotEqual(at(1).ID, at(2).ID);
                 list.SelectedNode = list.Nodes[2];
                 Field<Button>(page, "moveUpButton").PerformClick();
-                Assert.Equal(new[] { "Feed A", newValue + " - 1", newValue }, list.Nodes.Cast<DevComponents.AdvTree.Node>().Select(n => ((Account)n.Tag).Description));
+                Assert.Equal(new[] { "Feed A", newValue + " - 1", newValue }, names());
+                // a clone or a removal after moves keeps the moved order
+                page.cloneButton.PerformClick();
+                Assert.Equal(new[] { "Feed A", newValue + " - 1", newValue, newValue + " - 1 - 1" }, names());
+                list.SelectedNode = list.Nodes[2];
+                Field<Button>(page, "moveUpButton").PerformClick();
+                list.SelectedNode = list.Nodes[3];
+                page.removeButton.PerformClick();
+                Assert.Equal(new[] { "Feed A", newValue, newValue + " - 1" }, names());
 
+                list.SelectedNode = list.Nodes[2];
                 page.removeButton.PerformClick();
                 list.SelectedNode = list.Nodes[1];
                 page.removeButton.PerformClick();

@@ -139,15 +139,15 @@ internal sealed partial class ShortcutManager
 		string text = string.Empty;
 		if (((int)key & 131072) > 0)
 		{
-			text += "Alt+";
+			text += "Control+";
 		}
 		if (((int)key & 65536) > 0)
 		{
-			text += "Control+";
+			text += "Shift+";
 		}
 		if (((int)key & 262144) > 0)
 		{
-			text += "Shift+";
+			text += "Alt+";
 		}
 		if (text.Length == 0)
 		{

@@ -63,10 +63,11 @@ internal sealed class UpgradeDialog : Form
             finished = update.IsUpgradeFinished();
         }
         Close();
-        // the updater replaces the files once this program has ended
+        // the updater replaces the files once this program has ended; the check shows this dialog on its own thread, the end runs on the tray's
         if (finished)
         {
-            MainApplicationContext.GetInstance().ShutdownApplication();
+            MainApplicationContext context = MainApplicationContext.GetInstance();
+            context.GetTrayIcon().BeginInvoke((MethodInvoker)context.ShutdownApplication);
         }
     }
 

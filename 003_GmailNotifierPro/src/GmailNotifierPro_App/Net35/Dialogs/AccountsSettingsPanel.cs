@@ -289,6 +289,7 @@ internal sealed class AccountsSettingsPanel : BaseUserControl
             Account acc = mail_account_list.SelectedNode.Tag as Account;
             accountManager.RemoveAccount(acc.ID);
 
+            SaveAccountOrder();
             LoadAccountList();
 
             editButton.Enabled = false;
@@ -476,6 +477,7 @@ internal sealed class AccountsSettingsPanel : BaseUserControl
 
                 accountManager.AddAccount(copy);
 
+                SaveAccountOrder();
                 LoadAccountList();
 
                 UpdateButtons();
