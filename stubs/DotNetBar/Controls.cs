@@ -52,8 +52,9 @@ namespace DevComponents.DotNetBar
             StringBuilder plain = new StringBuilder();
             int pos = 0, linkStart = -1;
             // in markup only <br/> and block ends break a line; a run of white space, line breaks included, is one space
-            bool isMarkup = Tag.IsMatch(Raw);
-            foreach (Match tag in Tag.Matches(Raw))
+            MatchCollection tags = Tag.Matches(Raw);
+            bool isMarkup = tags.Count > 0;
+            foreach (Match tag in tags)
             {
                 Append(plain, Raw.Substring(pos, tag.Index - pos), isMarkup);
                 pos = tag.Index + tag.Length;

@@ -71,9 +71,9 @@ internal sealed class FlyoutForm : Form
         Size size = settings.WindowSize;
         if (settings.Autosize)
         {
-            // the rows as the list lays them out, group headers included
-            int rows = itemList.Items.Count == 0 ? 0 : itemList.GetItemRect(itemList.Items.Count - 1).Bottom;
-            size = new Size(size.Width, Math.Max(60, Math.Min(Screen.PrimaryScreen.WorkingArea.Height / 2, rows + 12)));
+            // the bottom of the last row as the list lays them out, group headers included
+            int rowsBottom = itemList.Items.Count == 0 ? 0 : itemList.GetItemRect(itemList.Items.Count - 1).Bottom;
+            size = new Size(size.Width, Math.Max(60, Math.Min(Screen.PrimaryScreen.WorkingArea.Height / 2, rowsBottom + 12)));
         }
         ClientSize = size;
         Location = GNconfig.Data.FlyoutSettings.LocationType == LocationType.Custom
