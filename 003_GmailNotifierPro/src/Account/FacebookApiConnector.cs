@@ -325,7 +325,7 @@ sealed class FacebookNotifier
                     }
 
                     model.Link = tmpLink;
-                    if (!string.IsNullOrEmpty(tmpFilterKey) && !tmpFilterKey.Equals("0"))
+                    if (!string.IsNullOrEmpty(tmpFilterKey) && tmpFilterKey.Equals("0"))
                     {
                         model.State = AS.Read;
                     }
