@@ -90,7 +90,15 @@ internal sealed class AccountEditControl : UserControl
 		if (passwordAccount != null)
 		{
 			passwordAccount.User = this.mailTextBox.Text;
-			passwordAccount.PlainPassword = this.passwordTextBox.Text;
+			IServerEndpoint endpoint = passwordAccount as IServerEndpoint;
+			if (endpoint != null)
+			{
+				endpoint.WebUrl = this.passwordTextBox.Text;
+			}
+			else
+			{
+				passwordAccount.PlainPassword = this.passwordTextBox.Text;
+			}
 		}
 		return passwordAccount;
 	}
