@@ -102,6 +102,8 @@ internal sealed class SkyDriveAccountDialog : BaseUserControl {
         SkyDriveAccount skyDriveAccountTest = new SkyDriveAccount();
         skyDriveAccountTest.AccountType = this.skyDriveAccount.AccountType;
         scheduler.GetCheckResult(skyDriveAccountTest);
+        if (String.IsNullOrEmpty(skyDriveAccountTest.AccessToken))
+            return;
         this.skyDriveAccount.AccessToken = skyDriveAccountTest.AccessToken;
         this.skyDriveAccount.RefreshToken = skyDriveAccountTest.RefreshToken;
         this.skyDriveAccount.AuthorizationCode = skyDriveAccountTest.AuthorizationCode;
