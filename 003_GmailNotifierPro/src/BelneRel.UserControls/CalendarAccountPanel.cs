@@ -136,10 +136,13 @@ internal sealed class CalendarAccountPanel : BaseUserControl {
 		account.User = settings.GetUser();
 		account.PlainPassword = settings.GetPassword();
 		
-		scheduler.GetCheckResult(account);
+		AuthResult result = scheduler.GetCheckResult(account);
+		if(result != AuthResult.Success) {
+			MessageDialogs.ShowError(ResourceLocalizer.Translate(LStrings.AccountSettingsNOK, false) + ConnectionStatus2.GetStatusText(result), null);
+			return;
+		}
 		
-		calAccount.AccessToken = account.AccessToken;
-		calAccount.RefreshToken = account.RefreshToken;
+		CopyTokens(account);
 	}
 	
 	protected override void Dispose(bool disposing) {
