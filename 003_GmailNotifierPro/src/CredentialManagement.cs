@@ -181,24 +181,24 @@ internal sealed class TextHelper
         {
             html = html.Replace("\n\n", "\n");
             html = html.Replace("\r\r", "\n");
-            html = System.Text.RegularExpressions.Regex.Replace(html, "<[^>]*>", "\n");
             html = System.Text.RegularExpressions.Regex.Replace(html, @"<IMG[^>]*>", string.Empty, System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline);
-            html = System.Text.RegularExpressions.Regex.Replace(html, "<head .*?>.*?</head>", string.Empty, System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline);
-            html = System.Text.RegularExpressions.Regex.Replace(html, "<style .*?>.*?</style>", string.Empty, System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline);
+            html = System.Text.RegularExpressions.Regex.Replace(html, @"<head\b[^>]*>.*?</head>", string.Empty, System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline);
+            html = System.Text.RegularExpressions.Regex.Replace(html, @"<style\b[^>]*>.*?</style>", string.Empty, System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline);
+            html = System.Text.RegularExpressions.Regex.Replace(html, "<[^>]*>", "\n");
 
             var sb = new System.Text.StringBuilder(System.Web.HttpUtility.HtmlDecode(html));
             sb.Replace("\"", "\n");
             sb.Replace("&quot;", "\n");
             sb.Replace("&gt;", ">");
             sb.Replace("&lt;", "<");
-            strippedhtml = System.Text.RegularExpressions.Regex.Replace(sb.ToString(), @"[ \n]{2,}", string.Empty);
+            strippedhtml = System.Text.RegularExpressions.Regex.Replace(sb.ToString(), @"[ \n]{2,}", " ");
         }
         catch (Exception e)
         {
             Logger.LogException(e, true, null);
             if (html != null)
             {
-                strippedhtml = System.Text.RegularExpressions.Regex.Replace(html, @"[ \n]{2,}", string.Empty);
+                strippedhtml = System.Text.RegularExpressions.Regex.Replace(html, @"[ \n]{2,}", " ");
             }
         }
         return strippedhtml;
