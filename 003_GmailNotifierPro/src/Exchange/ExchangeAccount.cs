@@ -92,9 +92,9 @@ namespace GmailNotifierPro
             }
             else
             {
-                res = string.Format(@"https://{0}", ExchangeServerSettings.ServerAddress);
+                res = string.Format(@"https://{0}/EWS/Exchange.asmx", ExchangeServerSettings.ServerAddress);
             }
-            return string.Concat(res, @"/EWS/Exchange.asmx");
+            return res;
         }
 
         public string GetEffectiveOwaUrl()
