@@ -128,6 +128,12 @@ namespace GmailNotifierPro
             }
             // the exporting machine may have used either kind of separator
             string target = Path.Combine(DataFolderManager.GetSettingsFolder(), file.Substring(file.LastIndexOfAny(new[] { '\\', '/' }) + 1));
+            string baseName = Path.GetFileNameWithoutExtension(target);
+            string extension = Path.GetExtension(target);
+            for (int i = 1; File.Exists(target); i++)
+            {
+                target = Path.Combine(DataFolderManager.GetSettingsFolder(), baseName + " (" + i + ")" + extension);
+            }
             File.WriteAllBytes(target, Convert.FromBase64String(data));
             return target;
         }
