@@ -271,6 +271,7 @@ class NotifierPageDialog : EdgeSnapForm {
 				this.OnApplied();
 			} else {
 				e.Cancel = true;
+				return;
 			}
 		}
 		foreach (BaseUserControl current in this.Pages) {
