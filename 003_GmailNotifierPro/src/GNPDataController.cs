@@ -61,6 +61,7 @@ internal sealed class LocalDatabase
                 if (_sqliteConnection != null)
                 {
                     _sqliteConnection.Close();
+                    SQLiteConnection.ClearAllPools();
                 }
 
                 File.Move(oldpath, newpath);
@@ -72,6 +73,10 @@ internal sealed class LocalDatabase
             {
 
                 Logger.LogException(ex, true, null);
+                if (_sqliteConnection != null && _sqliteConnection.State != System.Data.ConnectionState.Open)
+                {
+                    _sqliteConnection.Open();
+                }
             }
         }
     }

@@ -27,6 +27,16 @@ namespace System.Data.SQLite
             SqliteConnection.CreateFile(databaseFileName);
         }
 
+        public static void ClearAllPools()
+        {
+            SqliteConnection.ClearAllPools();
+        }
+
+        public ConnectionState State
+        {
+            get { return Inner.State; }
+        }
+
         public void Open()
         {
             Inner.Open();
