@@ -134,7 +134,7 @@ internal sealed class ReleaseUpdateForm : EdgeSnapForm
         {
             Logger.LogException(ex, true, null);
             MessageDialogs.ShowError(ResourceLocalizer.Translate(LStrings.ErrorUpdateFailed, false), null);
-            CloseButton.Enabled = true;
+            Invoke(new MethodInvoker(delegate { CloseButton.Enabled = true; }));
             return;
         }
 
@@ -146,7 +146,7 @@ internal sealed class ReleaseUpdateForm : EdgeSnapForm
         catch (Exception ex)
         {
             MessageDialogs.ShowError(ResourceLocalizer.Translate(LStrings.ErrorUpdateFailed, false), null);
-            CloseButton.Enabled = true;
+            Invoke(new MethodInvoker(delegate { CloseButton.Enabled = true; }));
             Logger.LogException(ex, true, null);
             return;
         }
