@@ -137,14 +137,14 @@ internal sealed class ReplyComposeForm : HtmlEditorPanel
 			List<KeyValuePair<string, string>> infoPairs = mail.GetInfoPairs(GNconfig.Data.EnglishReplyHeader);
 			foreach (KeyValuePair<string, string> pair in infoPairs)
 			{
-				header += string.Format(lineFormat, pair.Key, pair.Value);
+				header += string.Format(lineFormat, HttpUtility.HtmlEncode(pair.Key), HttpUtility.HtmlEncode(pair.Value));
 			}
 			string subjectLabel = GNconfig.Data.EnglishReplyHeader ? LStrings.Subject : ResourceLocalizer.Translate(LStrings.Subject, false);
-			header += string.Format(lineFormat, subjectLabel, mail.Title);
+			header += string.Format(lineFormat, HttpUtility.HtmlEncode(subjectLabel), HttpUtility.HtmlEncode(mail.Title));
 		}
 		else
 		{
-			header = AppHelpers.FormatDateAndTime(mail.Issued) + StringDecoder.Decode(-870390648) + mail.GetAuthorString() + StringDecoder.Decode(-870388794);
+			header = AppHelpers.FormatDateAndTime(mail.Issued) + StringDecoder.Decode(-870390648) + HttpUtility.HtmlEncode(mail.GetAuthorString()) + StringDecoder.Decode(-870388794);
 		}
 
 		if (GNconfig.Data.ComposeFormatHtml)
