@@ -92,6 +92,7 @@ public sealed class HotKeyFilter : IMessageFilter
 		this.control = control;
 		this.alt = alt;
 		this.win = win;
+		Reregister();
 	}
 
 	/// <summary>
