@@ -31,6 +31,8 @@ namespace GmailNotifierPro
         public SkyDriveAccount(SkyDriveAccount copy)
             : base(copy)
         {
+            DocsData = new AccountItems(this);
+            NotifiedDocsList = new List<String>();
             Copy(copy, this);
         }
         #endregion //Initialization
