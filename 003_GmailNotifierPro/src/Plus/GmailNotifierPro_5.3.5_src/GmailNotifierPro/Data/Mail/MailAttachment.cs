@@ -21,7 +21,10 @@ namespace GmailNotifierPro
         public void StoreEncrypted(Stream attStream)
         {
             byte[] buffer = new byte[Size];
-            attStream.Read(buffer, 0, (int)Size);
+            int offset = 0;
+            int read;
+            while (offset < Size && (read = attStream.Read(buffer, offset, (int)Size - offset)) > 0)
+                offset += read;
             using (FileCipher cipher = new FileCipher(null, null))
             {
                 byte[] encBuffer = cipher.Encrypt(buffer);
