@@ -24,6 +24,8 @@ namespace GmailNotifierPro
 
         public GPlusAccount(GPlusAccount copy): base(copy)
         {
+            GPlusData = new AccountItems(this);
+            NotifiedGPlusList = new List<string>();
             this.Copy(copy, this);
         }
 
