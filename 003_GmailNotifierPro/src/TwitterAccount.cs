@@ -63,6 +63,9 @@ namespace GmailNotifierPro
         public TwitterAccount(TwitterAccount copy)
             : base(copy)
         {
+            this.NotifiedItemList = new List<string>();
+            this.ReadItemList = new List<string>(copy.ReadItemList);
+            TwitterData = new AccountItems(this);
             Copy(copy, this);
         }
 
