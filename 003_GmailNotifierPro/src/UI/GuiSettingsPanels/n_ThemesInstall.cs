@@ -142,7 +142,7 @@ internal sealed class ThemeOptionsForm : BaseUserControl
         exportButton.Tooltip = ResourceLocalizer.Translate(LStrings.SaveToFileBtn, false);
         soundLabel.Text = ResourceLocalizer.Translate(LStrings.SoundNotification, false);
         soundNotificationLabel.Text = ResourceLocalizer.Translate(LStrings.SoundNotification, false) + ":";
-        bgImageFileDlg.Filter = ResourceLocalizer.Translate(LStrings.Images, false) + " (*.wav)|*.wav";
+        bgImageFileDlg.Filter = ResourceLocalizer.Translate(LStrings.Images, false) + " (*.bmp;*.jpg;*.jpeg;*.png;*.gif)|*.bmp;*.jpg;*.jpeg;*.png;*.gif";
         ((SuperTooltipInfo)toolTipTheme_info.SuperTooltipInfoTable[tooltipLabel]).HeaderText = ResourceLocalizer.Translate(LStrings.ToolTipThemeInfo, false);
         ((SuperTooltipInfo)toolTipTheme_info.SuperTooltipInfoTable[tooltipLabel]).BodyText = ResourceLocalizer.Translate(LStrings.ToolTipThemeInfoText, true);
     }
