@@ -111,7 +111,7 @@ internal sealed class PathHelper
             return false;
         }
 
-        string ext = GetFileExtension(filePath, true).ToLower();
+        string ext = GetFileExtension(filePath, false).ToLower();
         string[] exts = new string[]{@"bmp", @"gif", @"jpg", @"jpeg", @"png"};
 
         return Array.Exists(exts, delegate(string s) { return s == ext; });
