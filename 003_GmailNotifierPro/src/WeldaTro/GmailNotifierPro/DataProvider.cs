@@ -37,7 +37,7 @@ public sealed class EntryRepository<T0, T1, T2> : IValueLookup
         try
         {
             QueryState tsql = new QueryState();
-            tsql.SetText(s_SelCommand);
+            tsql.SetText(string.Format(s_SelCommand, "DatabaseEntry"));
 
             List<SQLiteParameter> m_params = new List<SQLiteParameter>();
             m_params.Add(new SQLiteParameter(SQL_InsertParentAccountId, id));
@@ -74,7 +74,7 @@ public sealed class EntryRepository<T0, T1, T2> : IValueLookup
         try
         {
             QueryState tsql = new QueryState();
-            tsql.SetText(string.Format(s_DelCommand, AppHelpers.JoinList<int>(items.ConvertAll<int>(delegate(T1 n) { return n.ID; }), true), accountId));
+            tsql.SetText(string.Format(s_DelCommand, "DatabaseEntry", accountId));
 
             List<T1> updlistAll = items.FindAll(delegate(T1 n) { return n.ID == 0; });
             QueryState updAll = UpdateEntryIntoTsqlBuilder(s_UpdAllCommand, updlistAll, true);
@@ -150,7 +150,7 @@ public sealed class EntryRepository<T0, T1, T2> : IValueLookup
     private QueryState UpdateEntryIntoTsqlBuilder(string cmm, List<T1> stats, bool isAll)
     {
         QueryState tsql = new QueryState();
-        tsql.SetText(cmm);
+        tsql.SetText(string.Format(cmm, "DatabaseEntry", AppHelpers.JoinList<int>(stats.ConvertAll<int>(delegate(T1 n) { return n.ID; }), true)));
         tsql.SetFlagged(isAll);
 
         foreach (T1 s in stats)
