@@ -571,7 +571,7 @@ internal sealed class ImapMailSyncer : AccountEditorBase
         {
             MailInfo q = mff as MailInfo;
             string z = actualOP.Lookup(q.UniqueId);
-            if (!String.IsNullOrEmpty(z))
+            if (!String.IsNullOrEmpty(z) && (q.Folder == imap.CurrentFolder.Name || q.Folder == toFolder))
             {
                 q.UniqueId = z;
             }
