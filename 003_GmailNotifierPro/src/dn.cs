@@ -70,7 +70,7 @@ internal static class dn
         {
             message.Load(stream);
         }
-        MailInfo mail = MailConverter.ConvertMail(message, Path.GetFileName(path), 0);
+        MailInfo mail = MailConverter.ConvertMail(message, Path.GetFileName(path.Trim('"')), 0);
         new MessageViewForm().ShowItem(mail, Features.View);
     }
 }
