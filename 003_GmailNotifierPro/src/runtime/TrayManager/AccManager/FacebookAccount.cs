@@ -31,7 +31,7 @@ internal sealed class FacebookAuthenticator : ViewHostBase
 
     public override AuthResult GetAccountCheckResult(Account account)
     {
-        AuthResult serviceResult = AuthResult.OK;
+        AuthResult serviceResult = AuthResult.Refused;
 
         _acc = account as FacebookAccount;
 
