@@ -118,7 +118,7 @@ public sealed class ReleaseManager
         }
         if (result.EndsWith("/"))
         {
-            result = result.Substring(0, result.Length - 2);
+            result = result.Substring(0, result.Length - 1);
         }
         return result;
     }
