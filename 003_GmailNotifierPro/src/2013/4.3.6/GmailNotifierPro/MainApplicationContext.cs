@@ -523,7 +523,7 @@ sealed class MainApplicationContext : ApplicationContext
         try
         {
             result = dn.cbm(path, null);
-            var extension = System.IO.Path.GetExtension(path).ToLower();
+            var extension = System.IO.Path.GetExtension(path.Trim('"')).ToLower();
             if (!result && ServerDefaults.extraHosts.Contains(extension))
             {
                 dn.cbz(path);
