@@ -139,6 +139,8 @@ internal sealed partial class FeedlyAccountForm : BaseUserControl
 		FeedlyAccount freshAccount = new FeedlyAccount();
 		freshAccount.AccountType = this.account.AccountType;
 		scheduler.GetCheckResult(freshAccount);
+		if (String.IsNullOrEmpty(freshAccount.AccessToken))
+			return;
 		this.account.AccessToken = freshAccount.AccessToken;
 		this.account.RefreshToken = freshAccount.RefreshToken;
 		this.account.Code = freshAccount.Code;

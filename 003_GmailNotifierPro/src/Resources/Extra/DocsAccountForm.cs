@@ -111,6 +111,8 @@ internal sealed class DocsAccountForm : BaseUserControl
 			newProfile.AccountType = profile.AccountType;
 
 			scheduler.GetCheckResult(newProfile);
+			if (String.IsNullOrEmpty(newProfile.AccessToken))
+				return;
 
 			profile.AccessToken = newProfile.AccessToken;
 			profile.RefreshToken = newProfile.RefreshToken;
