@@ -25,6 +25,9 @@ namespace GmailNotifierPro
 
         public FacebookAccount(FacebookAccount copy) : base(copy)
         {
+            NotifiedItemList = new List<string>();
+            ReadItemList = new List<string>(copy.ReadItemList);
+            FacebookData = new AccountItems(this);
             Copy(copy, this);
         }
 

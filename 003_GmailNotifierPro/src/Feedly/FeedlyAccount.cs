@@ -23,6 +23,8 @@ namespace GmailNotifierPro
         public FeedlyAccount(FeedlyAccount copy)
             : base(copy)
         {
+            FeedlyData = new AccountItems(this);
+            FeedlyList = new List<string>();
             Copy(copy, this);
         }
 
