@@ -497,6 +497,7 @@ public class MailTests
         Assert.Contains("<blockquote", reply.HtmlBody);
         Assert.Contains("Original words", reply.HtmlBody);
         Assert.Contains("Signed by Test", reply.HtmlBody);
+        Assert.Contains("Sender &lt;sender@example.com&gt;", reply.HtmlBody);
         Assert.Equal(mail.MailID, reply.InReplyTo);
         Assert.Contains("audit@example.com", reply.Headers["X-Envelope-To"]);
         MimeMessage forward = Sent("Fwd: " + subject);
@@ -572,6 +573,15 @@ public class MailTests
         Assert.Equal("b@example.com", Field<System.Windows.Forms.TextBox>(mailto, "bccText").Text);
         Assert.Equal("Hi there", Field<System.Windows.Forms.TextBox>(mailto, "subjectText").Text);
         mailto.Close();
+
+        // a saved mail, its path quoted as Windows passes it, opens in the message window
+        string eml = Path.Combine(Path.GetTempPath(), "gnp-" + Guid.NewGuid().ToString("N") + ".eml");
+        new MimeMessage(new[] { new MailboxAddress("Sender", "sender@example.com") }, new[] { new MailboxAddress("To", "to@example.com") }, "Saved mail", new TextPart("plain") { Text = "Saved body" }).WriteTo(eml);
+        context.OpenFileArgument("\"" + eml + "\"");
+        MessageViewForm saved = OpenForm<MessageViewForm>();
+        Assert.Equal("Saved mail", saved.Text);
+        saved.Close();
+        File.Delete(eml);
         MainApplicationContext.SetRestarting(true);
     }
 

@@ -282,6 +282,7 @@ public class StartTests
                 Assert.Equal(newValue + " - 1", at(2).Description);
                 Assert.IsType(at(1).GetType(), at(2));
                 Assert.NotEqual(at(1).ID, at(2).ID);
+                Assert.NotNull(at(2).GetNodeDescription());
                 list.SelectedNode = list.Nodes[2];
                 Field<Button>(page, "moveUpButton").PerformClick();
                 Assert.Equal(new[] { "Feed A", newValue + " - 1", newValue }, names());
