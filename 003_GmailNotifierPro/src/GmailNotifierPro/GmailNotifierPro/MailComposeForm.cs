@@ -121,7 +121,7 @@ internal sealed class MailComposeForm : Form
             return;
         }
         bool html = GNconfig.Data.ComposeFormatHtml;
-        string body = html ? editor.GetPlainText() : editor.GetHtml();
+        string body = html ? editor.GetHtml() : editor.GetPlainText();
         bool sent;
         using (new WaitCursor())
         {

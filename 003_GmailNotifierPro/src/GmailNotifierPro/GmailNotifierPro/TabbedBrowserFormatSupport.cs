@@ -73,7 +73,7 @@ internal sealed class ReplyComposeForm : HtmlEditorPanel
 
 	public void ApplyDefaultSignature()
 	{
-		string html = TextHelper.NormalizeLineBreaks(GetHtml());
+		string html = TextHelper.NormalizeLineBreaks(GetPlainText());
 		SetDocumentHtml(html, GetFontStyle(false));
 	}
 

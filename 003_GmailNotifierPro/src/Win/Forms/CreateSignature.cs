@@ -46,7 +46,7 @@ internal sealed class SignatureEditor : BaseUserControl
     public MailSignature GetSignature()
     {
         this.signature.Description = this.descriptionTextBox.Text;
-        this.signature.HtmlBody = this.htmlEditor.GetPlainText();
+        this.signature.HtmlBody = this.htmlEditor.GetHtml();
         return this.signature;
     }
 

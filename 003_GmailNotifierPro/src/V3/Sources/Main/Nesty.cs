@@ -294,7 +294,7 @@ internal class HtmlEditorPanel : UserControl
         }
     }
 
-    public string GetHtml()
+    public string GetPlainText()
     {
         return myHtmlBox.GetBodyText();
     }
@@ -304,7 +304,7 @@ internal class HtmlEditorPanel : UserControl
         myHtmlBox.SetHtml(html, style);
     }
 
-    public string GetPlainText()
+    public string GetHtml()
     {
         return myHtmlBox.GetBodyHtml();
     }
