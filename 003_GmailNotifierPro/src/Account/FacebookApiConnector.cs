@@ -169,13 +169,13 @@ sealed class FacebookNotifier
         }
     }
 
-    public NT ValidateToken(string accessToken, DateTime postsIssuedFrom)
+    public NT ValidateToken(string accessToken, DateTime tokenExpires)
     {
-        if (postsIssuedFrom < DateTime.Now.AddMinutes(1) || String.IsNullOrEmpty(accessToken))
+        if (tokenExpires < DateTime.Now.AddMinutes(1) || String.IsNullOrEmpty(accessToken))
         {
             return NT.Error;
         }
-        Logger.LogInfoI("GetStreamItems " + postsIssuedFrom);
+        Logger.LogInfoI("GetStreamItems " + tokenExpires);
         NT result = NT.Error;
         try
         {

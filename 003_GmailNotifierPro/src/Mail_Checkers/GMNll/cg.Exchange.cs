@@ -142,7 +142,7 @@ internal sealed class ExchangeMailSync : AccountEditorBase
                             }
                             else
                             {
-                                item.HasStar = fetcher.ContainsUnread(item.ItemID);
+                                item.HasStar = fetcher.ContainsFlagged(item.ItemID);
                                 item.State = fetcher.GetItemState(item.ItemID);
                                 c.items.Add(item);
                                 x = true;

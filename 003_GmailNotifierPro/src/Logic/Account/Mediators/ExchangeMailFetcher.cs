@@ -89,21 +89,21 @@ internal sealed class ExchangeMailFetcher
 		return service.FindItems(WellKnownFolderName.Inbox, dateTimeOpFilter, emailViewProp);
 	}
 
-	public bool ContainsUnread(string a)
+	public bool ContainsFlagged(string a)
 	{
-		bool isUnread = false;
+		bool isFlagged = false;
 		foreach (var item in flaggedItems)
 		{
 			if (item.Id != null && item.Id.UniqueId != null)
 			{
 				if (item.Id.UniqueId.Equals(a))
 				{
-					isUnread = true;
+					isFlagged = true;
 					break;
 				}
 			}
 		}
-		return isUnread;
+		return isFlagged;
 	}
 
 	public ItemState GetItemState(string a)
