@@ -15,7 +15,7 @@ internal sealed class ServerDefaults
 
     public static int[] smtpPorts = new int[] { 25, 465, 587 };
 
-    public static List<string> extraHosts = new List<string>
+    public static List<string> mailFileExtensions = new List<string>
     {
         StringDecoder.Decode(-870402221),
         StringDecoder.Decode(-870402210)

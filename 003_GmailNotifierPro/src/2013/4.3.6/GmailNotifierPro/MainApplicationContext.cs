@@ -522,11 +522,11 @@ sealed class MainApplicationContext : ApplicationContext
         var result = false;
         try
         {
-            result = dn.cbm(path, null);
+            result = StartArguments.OpenMailtoLink(path, null);
             var extension = System.IO.Path.GetExtension(path.Trim('"')).ToLower();
-            if (!result && ServerDefaults.extraHosts.Contains(extension))
+            if (!result && ServerDefaults.mailFileExtensions.Contains(extension))
             {
-                dn.cbz(path);
+                StartArguments.OpenMailFile(path);
             }
         }
         catch (Exception ex)

@@ -4,10 +4,10 @@ using System.Collections.Generic;
 using System.IO;
 using GmailNotifierPro;
 
-internal static class dn
+internal static class StartArguments
 {
     // A mailto: link opens the composer from the given account (null: the default one); false for anything else.
-    public static bool cbm(string argument, MailAccount account)
+    public static bool OpenMailtoLink(string argument, MailAccount account)
     {
         string link = argument.Trim().Trim('"');
         if (!link.StartsWith("mailto:", StringComparison.OrdinalIgnoreCase))
@@ -63,7 +63,7 @@ internal static class dn
     }
 
     // Shows a mail file (MIME) in the message window.
-    public static void cbz(string path)
+    public static void OpenMailFile(string path)
     {
         Rebex.Mail.MailMessage message = new Rebex.Mail.MailMessage();
         using (FileStream stream = File.OpenRead(path.Trim('"')))
