@@ -1,4 +1,4 @@
-// NotificationItem (UpdateItemInfo.cs): when the user last viewed the changed document.
+// NotificationItem: when the user last viewed the changed document.
 using System;
 
 public sealed partial class NotificationItem
