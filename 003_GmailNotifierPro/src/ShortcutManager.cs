@@ -137,15 +137,15 @@ internal sealed partial class ShortcutManager
 	public static string FormatKeys (Keys key)
 	{
 		string text = string.Empty;
-		if (((int)key & 131072) > 0)
+		if ((key & Keys.Control) != 0)
 		{
 			text += "Control+";
 		}
-		if (((int)key & 65536) > 0)
+		if ((key & Keys.Shift) != 0)
 		{
 			text += "Shift+";
 		}
-		if (((int)key & 262144) > 0)
+		if ((key & Keys.Alt) != 0)
 		{
 			text += "Alt+";
 		}
@@ -220,8 +220,7 @@ internal sealed partial class ShortcutManager
 	{
 		foreach (Shortcut shortcut in GNconfig.Data.ShortcutList)
 		{
-			bool flag = this.IsInScope(shortcut.Action.Type, scope);
-			if (flag)
+			if (this.IsInScope(shortcut.Action.Type, scope))
 			{
 				shortcut.TryUnhook ();
 			}
@@ -232,12 +231,11 @@ internal sealed partial class ShortcutManager
 	{
 		foreach (Shortcut shortcut in GNconfig.Data.ShortcutList)
 		{
-			bool flag = this.IsInScope(shortcut.Action.Type, scope);
-			if (flag)
+			if (this.IsInScope(shortcut.Action.Type, scope))
 			{
-				bool flag2 = ((int)shortcut.Keys & 65536) > 0;
-				bool flag3 = ((int)shortcut.Keys & 131072) > 0;
-				bool flag4 = ((int)shortcut.Keys & 262144) > 0;
+				bool shift = (shortcut.Keys & Keys.Shift) != 0;
+				bool control = (shortcut.Keys & Keys.Control) != 0;
+				bool alt = (shortcut.Keys & Keys.Alt) != 0;
 				Keys k = shortcut.Keys & ~Keys.Control & ~Keys.Alt & ~Keys.Shift;
 				if (shortcut.GetHandler() == null)
 				{
@@ -245,7 +243,7 @@ internal sealed partial class ShortcutManager
 					{
 						shortcut.ID = this.GetNextShortcutId();
 					}
-					shortcut.SetHandler(new HotKeyFilter(k, shortcut.ID, flag2, flag3, flag4, false, shortcut));
+					shortcut.SetHandler(new HotKeyFilter(k, shortcut.ID, shift, control, alt, false, shortcut));
 					shortcut.GetHandler().AddHotKeyPressedHandler(new HandledEventHandler((object sender, HandledEventArgs e) => {
 						Shortcut pressed = sender as Shortcut;
 						if (pressed != null && !ShortcutManager.GetActionsSuppressed())
@@ -258,7 +256,7 @@ internal sealed partial class ShortcutManager
 				else if (shortcut.IsKeyModified)
 				{
 					shortcut.TryUnhook ();
-					shortcut.GetHandler().SetHotKey (k, flag2, flag3, flag4, false);
+					shortcut.GetHandler().SetHotKey (k, shift, control, alt, false);
 					shortcut.HandleControl (this.appWindow);
 				}
 			}
