@@ -522,8 +522,9 @@ sealed class MainApplicationContext : ApplicationContext
         var result = false;
         try
         {
+            path = path.Trim('"');
             result = StartArguments.OpenMailtoLink(path, null);
-            var extension = System.IO.Path.GetExtension(path.Trim('"')).ToLower();
+            var extension = System.IO.Path.GetExtension(path).ToLower();
             if (!result && ServerDefaults.mailFileExtensions.Contains(extension))
             {
                 StartArguments.OpenMailFile(path);

@@ -66,11 +66,11 @@ internal static class StartArguments
     public static void OpenMailFile(string path)
     {
         Rebex.Mail.MailMessage message = new Rebex.Mail.MailMessage();
-        using (FileStream stream = File.OpenRead(path.Trim('"')))
+        using (FileStream stream = File.OpenRead(path))
         {
             message.Load(stream);
         }
-        MailInfo mail = MailConverter.ConvertMail(message, Path.GetFileName(path.Trim('"')), 0);
+        MailInfo mail = MailConverter.ConvertMail(message, Path.GetFileName(path), 0);
         new MessageViewForm().ShowItem(mail, Features.View);
     }
 }
