@@ -57,7 +57,7 @@ sealed class FacebookNotifier
 
         try
         {
-            JsonObject response = fb.Get("/me?fields=id,name") as JsonObject;
+            JsonObject response = fb.Get("/me?fields=id,name,stream,notifications,inbox,friend_requests,unread_message_count") as JsonObject;
             if (response != null)
             {
                 apiCallSucceeded = true;

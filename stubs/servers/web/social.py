@@ -44,7 +44,8 @@ def graph_get(req, m):
     s = state(req)
     me = s.get('me', {})
     if m.group(1) == 'me':
-        return oauth.reply(me)
+        fields = oauth.query(req).get('fields')
+        return oauth.reply({k: v for k, v in me.items() if fields is None or k in fields.split(',')})
     query = json.loads(oauth.query(req).get('q', '{}')).get('query1', '')
     if 'FROM profile_pic' in query:
         ids = re.findall(r'\d+|\w+', query.partition(' IN (')[2])
