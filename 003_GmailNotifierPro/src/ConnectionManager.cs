@@ -119,6 +119,7 @@ internal sealed class ConnectionManager
             {
                 Logger.LogException(ex, true, StringDecoder.Decode(-870392243));
             }
+            con.GetImap().Notification -= new Rebex.Net.ImapNotificationEventHandler(Notification);
             con.GetImap().Notification += new Rebex.Net.ImapNotificationEventHandler(Notification);
         }
     }

@@ -426,24 +426,17 @@ internal class HtmlEditorPanel : UserControl
 
     void btnUnderline_Click(object sender, EventArgs e)
     {
-        if (System.Windows.Forms.Clipboard.ContainsImage())
-        {
-            insertImageFromClipboard();
-        }
-        else
-        {
-            myHtmlBox.ExecuteCommand(StringDecoder.Decode(-870428457), null);
-        }
+        myHtmlBox.ExecuteCommand(StringDecoder.Decode(-870428457), null);
     }
 
     void _ContextMenuItemCut_Click(object sender, EventArgs e)
     {
-        myHtmlBox.ExecuteCommand(StringDecoder.Decode(-870428466), null);
+        myHtmlBox.ExecuteCommand("Cut", null);
     }
 
     void _ContextMenuItemCopy_Click(object sender, EventArgs e)
     {
-        myHtmlBox.ExecuteCommand(StringDecoder.Decode(-870428477), null);
+        myHtmlBox.ExecuteCommand("Copy", null);
     }
 
     void _ContextMenuItemPaste_Click(object sender, EventArgs e)
@@ -454,7 +447,7 @@ internal class HtmlEditorPanel : UserControl
         }
         else
         {
-            myHtmlBox.ExecuteCommand(StringDecoder.Decode(-870428457), null);
+            myHtmlBox.ExecuteCommand("Paste", null);
         }
     }
 

@@ -244,10 +244,9 @@ internal sealed class MailCommandHandler
                         }
                     }
 
+                    account.AsyncCommand(reqMail, b, null, null, null);
+                    reqMail.Clear();
                 }
-
-                account.AsyncCommand(reqMail, b, null, null, null);
-                reqMail.Clear();
             }
 
             // Update Folder

@@ -241,6 +241,13 @@ public class MailTests
         scheduler.Start();
         WaitFor(() => account.ProviderUpdateInfo.IsConnected() && !account.Updating);
         Thread.Sleep(300);
+        // The idle ends as when its time runs out, and the manager idles again with one change handler.
+        MailSession session = Field<Dictionary<string, MailSession>>(MainApplicationContext.GetInstance().GetNotificationQueue(), "mailConnectionDictonary").Values.Single();
+        IAsyncResult firstIdle = session.GetPendingResult();
+        session.GetImap().Abort();
+        WaitFor(() => session.GetPendingResult() != firstIdle);
+        Thread.Sleep(300);
+        Assert.Single(Field<Delegate>(session.GetImap(), "Notification").GetInvocationList());
 
         string subject = Put("test@example.com");
 
@@ -317,7 +324,8 @@ public class MailTests
         Assert.NotNull(FlagsOf("test@example.com", folder, subjects[7]));
         Assert.Null(FlagsOf("test@example.com", "Trash", subjects[5]));
 
-        Command(handler.MarkAllRead, account);
+        // An account of another kind in the group is passed over.
+        Command(handler.MarkAllRead, account, new FeedAccount());
         WaitFor(() => FlagsOf("test@example.com", folder, subjects[7]).GetValueOrDefault().HasFlag(MessageFlags.Seen)
             && FlagsOf("test@example.com", folder, subjects[2]).GetValueOrDefault().HasFlag(MessageFlags.Seen));
     }
@@ -484,6 +492,7 @@ public class MailTests
             Command(handler.Forward, mail);
             Send(OpenForm<MailComposeForm>(), "friend@example.com", null);
             AttachmentHelper.ComposeNewMail(account);
+            EditorCommandsReachTheDocument(OpenForm<MailComposeForm>());
             Send(OpenForm<MailComposeForm>(), "other@example.com, third@example.com", "New " + subject);
         }
         finally
@@ -508,6 +517,37 @@ public class MailTests
         Assert.Equal(new[] { "other@example.com", "third@example.com" }, created.To.Mailboxes.Select(m => m.Address));
         Assert.Contains("Signed by Test", created.HtmlBody);
         Assert.DoesNotContain("Original words", created.HtmlBody);
+    }
+
+    // The toolbar's Bold, Italic and Underline and the editor menu's Cut, Copy and Paste each hand their own command to the
+    // document (no browser engine here, so a recording one stands in while they are clicked).
+    private static void EditorCommandsReachTheDocument(MailComposeForm composer)
+    {
+        ReplyComposeForm editor = Field<ReplyComposeForm>(composer, "editor");
+        RichTextToolbar toolbar = Field<RichTextToolbar>(composer, "toolbar");
+        HtmlEditor box = Field<HtmlEditor>(editor, "myHtmlBox");
+        System.Reflection.FieldInfo documentField = typeof(HtmlEditor).GetField("myhtmlDoc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+        object shown = documentField.GetValue(box);
+        RecordingDocument document = new RecordingDocument();
+        documentField.SetValue(box, document);
+        foreach (DevComponents.DotNetBar.BaseItem item in new DevComponents.DotNetBar.BaseItem[] { toolbar.BoldButton, toolbar.ItalicButton, toolbar.UnderlineButton, editor.CutItem, editor.CopyItem, editor.PasteItem })
+        {
+            Call(item, "RaiseClick");
+        }
+        documentField.SetValue(box, shown);
+        Assert.Equal(new[] { "Bold", "Italic", "Underline", "Cut", "Copy", "Paste" }, document.Commands);
+    }
+
+    private sealed class RecordingDocument : mshtml.HTMLDocument
+    {
+        public readonly List<string> Commands = new List<string>();
+        public mshtml.IHTMLSelectionObject selection { get { return null; } }
+        public string designMode { get; set; }
+        public string dir { get; set; }
+        public bool execCommand(string cmdID, bool showUI, object value) { Commands.Add(cmdID); return true; }
+        public bool queryCommandState(string cmdID) { return false; }
+        public object queryCommandValue(string cmdID) { return null; }
+        public void focus() { }
     }
 
     private static void Write(BinaryWriter writer, string text)
